@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+
+namespace TaskTrackAnalyst
+{
+	/// <summary>
+	/// A note for one calendar day.
+	/// </summary>
+	[Serializable]
+	public class DailyNote
+	{
+		public DateTime date;
+		public string note;
+
+		[NonSerialized]
+		public int nextPrintOffset;
+
+		/// <summary>
+		/// note must be non-null, because BinaryWriter throws on a null string.
+		/// </summary>
+		public void SaveToFile(BinaryWriter writer, int ver)
+		{
+			writer.Write(Convert.ToInt64(date.Ticks));
+			
+			writer.Write(note);
+		}
+	}
+}

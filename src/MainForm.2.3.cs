@@ -1,0 +1,586 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinTabs;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinStatusBar;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinSchedule;
+using System.Security.Cryptography;
+
+namespace TaskTrackAnalyst
+{
+public partial class MainForm : System.Windows.Forms.Form 
+{
+//
+// categoryTree_MouseDown - handle right click on nodes
+//
+private void categoryTree1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+{
+UltraTreeNode node = this.categoryTree1.GetNodeFromPoint ( new Point(e.X,e.Y) );
+
+	// Recorded before the hit test, so a click on empty space still makes this tree the active
+	// one.
+	selectedTree = categoryTree1;
+
+	if(node != null)
+		{
+		Category cat = GetCategoryFromTreeKey(node.Key);
+		node.Selected = true;
+		if(e.Button == MouseButtons.Right)
+			{
+			this.ultraToolbarsManager1.SetContextMenuUltra(categoryTree1, "Category");
+			}
+		}
+	else
+		{
+		categoryDetailsPanel.Enabled = false;
+		categoryTree1.SelectedNodes.Clear();
+		if(e.Button == MouseButtons.Right)
+			{
+			this.ultraToolbarsManager1.SetContextMenuUltra(categoryTree1, "Category Small");
+			}
+		}
+}
+//
+// categoryTree_BeforeSelect
+//
+private void categoryTree1_BeforeSelect(object sender, BeforeSelectEventArgs e)
+{
+// An enabled Accept button means the details panel has unsaved edits. They are saved, prompted for
+// or dropped before the selection moves.
+if(categoryAcceptButton.Enabled)
+	{
+	if(promptAutoSaveCategory)
+		{
+		ConfirmDialog cd = new ConfirmDialog();
+		cd.label1.Text = "Category details have changed.";
+		cd.label2.Text = "Do you want to save the changes?";
+		cd.checkBox1.Checked = false;
+		if(cd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+			// A checked "remember" box stops later prompts and fixes the choice for the rest of
+			// the session.
+			if(cd.checkBox1.Checked)
+				{
+				promptAutoSaveCategory = false;
+				autoSaveCategory = true;
+				}
+			ProcessCategoryDetailsAcceptButton();
+			}
+		else
+			{
+			if(cd.checkBox1.Checked)
+				{
+				promptAutoSaveCategory = false;
+				autoSaveCategory = false;
+				}
+			}
+		}
+	else 
+		{
+		if(autoSaveCategory)
+			ProcessCategoryDetailsAcceptButton();
+		}
+	}
+}
+//
+// categoryTree_AfterSelect
+//
+private void categoryTree1_AfterSelect(object sender, SelectEventArgs e)
+{
+if(e.NewSelections.Count > 0)
+	{
+	UltraTreeNode node = e.NewSelections[0];
+	categoryTree1.ActiveNode = node;
+	Category cat = GetCategoryFromTreeKey(node.Key);
+	ShowCategoryDetails(cat.ID);
+	ultraStatusBar1.Panels["Details"].Text = "Category: " + cat.name;
+	// The details panel stays read-only in restricted mode.
+	categoryDetailsPanel.Enabled = okayToRun;
+	}
+}
+//
+// PopulateCategoryTree - populate category tree from database
+//
+//
+private void PopulateCategoryTree(TreeNodesCollection Nodes, int id)
+{
+// Rebuilds from scratch. Each category's treenode is reset to the new node, so references to old
+// nodes go stale after this call.
+Nodes.Clear();
+
+Category task = (Category)taskdb.tables[CATEGORY][id];
+while(task != null)
+	{
+	UltraTreeNode node;
+	string nodetext;
+	if(debug) nodetext = task.ID.ToString() + ": " + task.name;
+	else nodetext = task.name;
+	// The node key is the category ID as text, and GetCategoryFromTreeKey depends on that.
+	node = Nodes.Add(task.ID.ToString(),nodetext);
+	node.Expanded = task.expanded;
+	node.Tag = task;
+	task.treenode = node;
+	SetCategoryAppearance(node, task);
+
+	if(task.subID > 0)
+		{
+		PopulateCategoryTree(node.Nodes, task.subID);
+		}
+	task = (Category)taskdb.tables[CATEGORY][task.nextID];
+	}
+}
+//
+// PopulateCategories - populate categories
+//
+private void PopulateCategories()
+{
+PopulateCategoryTree(categoryTree1.Nodes, taskdb.FirstRoot[CATEGORY]);
+}
+//
+// PopulateAllCategoryTrees - populate/repopulate various category trees in main window
+//
+void PopulateAllCategoryTrees()
+{
+	PopulateCategories();
+}
+//
+// categoryTree_AfterNodeChanged - need to update database name field
+//
+private void categoryTree1_AfterNodeChanged(object sender, NodeEventArgs e)
+{
+donotselect = false;
+Category cat = GetCategoryFromTreeKey(e.TreeNode.Key);
+if(cat != null)
+	{
+	cat.name = e.TreeNode.Text;
+	}
+// Rebuilding the tree replaces e.TreeNode, so the fresh node is looked up again by key to select
+// it.
+PopulateAllCategoryTrees();
+UltraTreeNode node = categoryTree1.GetNodeByKey(e.TreeNode.Key);
+node.Selected = true;
+
+SaveCategories();
+}
+//
+// GetCategoryFromTreeKey - retrieve the category corresponding to the given key string
+//
+Category GetCategoryFromTreeKey(string strkey)
+{
+// Throws on a key that isn't numeric. Returns null for an unknown id.
+int taskid = Convert.ToInt32(strkey);
+Category cat = (Category)taskdb.tables[CATEGORY][taskid];
+
+return cat;
+}
+//
+// CategoryInUse - check if a category is in use by any tasks
+//
+private bool CategoryInUse(Category c)
+{
+Category cat;
+Task t;
+if(c.subID > 0)
+	{
+	cat = (Category)taskdb.tables[CATEGORY][c.subID];
+	while(cat != null)
+		{
+		if(CategoryInUse(cat)) return true;
+		cat = (Category)taskdb.tables[CATEGORY][cat.nextID];
+		}
+	}
+
+// Iterative depth-first walk over the whole task tree: go down to the first child, else to the
+// next sibling, else climb up parents to the first one that has a next sibling.
+t = (Task)taskdb.tables[TASK][(int)taskdb.FirstRoot[TASK]];
+while(t != null)
+	{
+	if(t.categoryId == c.ID)
+		return true;
+	if(t.subID > 0)
+		{
+		t = (Task)taskdb.tables[TASK][t.subID];
+		}
+	else if(t.nextID > 0)
+		{
+		t = (Task)taskdb.tables[TASK][t.nextID];
+		}
+	else if(t.parentID > 0)
+		{
+		// Ends either at an ancestor with a next sibling or at a root that has none, which ends
+		// the walk.
+		while(t.parentID > 0)
+			{
+			t = (Task)taskdb.tables[TASK][t.parentID];
+			if(t.nextID > 0) break;
+			}
+		if(t.nextID > 0)
+			{
+			t = (Task)taskdb.tables[TASK][t.nextID];
+			}
+		else
+			{
+			t = null;
+			}
+		}
+	else
+		{
+		t = null;
+		}
+
+	}
+
+if(CategoryUsedInFilters(c)) return true;
+
+return false;
+
+}
+//
+// CategoryUsedInFilter - check if a category is in use by this particular filter
+//
+private bool CategoryUsedInFilter(Category c, Filter f)
+{
+if(f.subID > 0)
+	{
+	Filter fsub = (Filter)taskdb.tables[FILTER][f.subID];
+	while(fsub != null)
+		{
+		if(CategoryUsedInFilter(c, fsub)) return true;
+		fsub = (Filter)taskdb.tables[FILTER][fsub.nextID];
+		}
+	}
+
+// Nodes flagged isFilter act as containers; only leaf conditions of Category type are matched
+// against the id.
+if(f.isFilter) return false;
+if(f.type != Filter.FilterType.Category) return false;
+if(f.val == c.ID) return true;
+
+return false;
+
+}
+//
+// CategoryUsedInFilters - check if a category is in use by any filters
+//
+private bool CategoryUsedInFilters(Category c)
+{
+Filter f = (Filter)taskdb.tables[FILTER][(int)taskdb.FirstRoot[FILTER]];
+while(f != null)
+	{
+	if(CategoryUsedInFilter(c, f)) return true;
+	f = (Filter)taskdb.tables[FILTER][f.nextID];
+	}
+
+return false;
+
+}
+//
+// categoryTree_BeforeDeleted - delete nodes & all children
+//
+private void categoryTree1_BeforeDelete(object sender, BeforeNodesDeletedEventArgs e)
+{
+// disable immediate deletion
+e.Cancel = true;
+
+if(okayToRun == false) return;
+
+Category cat = (Category)taskdb.tables[CATEGORY][Convert.ToInt32(e.Nodes[0].Key)];
+if(cat != null)
+	{
+
+	// don't delete any categories that are in use...
+	if(CategoryInUse(cat))
+		{
+		// inUse tells RemoveCategory whether it must purge references first. It is set on the top
+		// category only; the purge recurses into subcategories itself.
+		cat.inUse = true;
+
+		ConfirmDialog cd = new ConfirmDialog();
+		cd.checkBox1.Visible = false;
+		cd.label1.Text = "Selected category and/or its sub-categories is in use by some tasks or filters";
+		cd.label2.Text = "Do you want to continue?";
+		if(cd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+			// The nodes are stashed here because the actual database removal happens in
+			// AfterDelete.
+			nodestodelete = e.Nodes;
+			e.Cancel = false;
+			}
+		}
+	else
+		{
+		cat.inUse = false;
+		nodestodelete = e.Nodes;
+		e.Cancel = false;
+		}
+
+	}
+e.DisplayPromptMsg = false;
+}
+//
+// categoryTree_AfterDeleted - this is where we *actually* do the deletion
+//
+private void categoryTree1_AfterDelete(object sender, System.EventArgs e)
+{
+foreach (UltraTreeNode node in nodestodelete) 
+	{
+	// get category corresponding to this node
+	string key = node.Key;
+	Category cat = (Category)taskdb.tables[CATEGORY][Convert.ToInt32(key)];
+	RemoveCategory(cat);
+	}
+
+
+// need to do this here, to clear out the deleted nodes...
+PopulateAllCategoryTrees();
+}
+//
+// PurgeCategoryTreeFromAllTasks - remove all references to a category and its subcategories
+//
+private void PurgeCategoryTreeFromAllTasks(Category c)
+{
+Category cat;
+Task t;
+if(c.subID > 0)
+	{
+	cat = (Category)taskdb.tables[CATEGORY][c.subID];
+	while(cat != null)
+		{
+		PurgeCategoryTreeFromAllTasks(cat);
+		cat = (Category)taskdb.tables[CATEGORY][cat.nextID];
+		}
+	}
+
+t = (Task)taskdb.tables[TASK][(int)taskdb.FirstRoot[TASK]];
+while(t != null)
+	{
+	if(t.categoryId == c.ID)
+		t.categoryId = 0;
+	if(t.subID > 0)
+		{
+		t = (Task)taskdb.tables[TASK][t.subID];
+		}
+	else if(t.nextID > 0)
+		{
+		t = (Task)taskdb.tables[TASK][t.nextID];
+		}
+	else if(t.parentID > 0)
+		{
+		while(t.parentID > 0)
+			{
+			t = (Task)taskdb.tables[TASK][t.parentID];
+			if(t.nextID > 0) break;
+			}
+		if(t.nextID > 0)
+			{
+			t = (Task)taskdb.tables[TASK][t.nextID];
+			}
+		else
+			{
+			t = null;
+			}
+		}
+	else
+		{
+		t = null;
+		}
+
+	}
+
+c.inUse = false;
+}
+//
+// PurgeCategoryFromFilter - remove any reference to the given category in this filter
+//
+private void PurgeCategoryFromFilter(Category c, Filter f)
+{
+if(f.subID > 0)
+	{
+	Filter fsub = (Filter)taskdb.tables[FILTER][f.subID];
+	while(fsub != null)
+		{
+		PurgeCategoryFromFilter(c, fsub);
+		fsub = (Filter)taskdb.tables[FILTER][fsub.nextID];
+		}
+	}
+
+if(f.isFilter) return;
+if(f.type != Filter.FilterType.Category) return;
+// A matching leaf filter is removed outright rather than cleared.
+if(f.val == c.ID) RemoveFilter(f);
+
+}
+//
+// PurgeCategoryFromAllFilters - remove any reference to the given category in all filters
+//
+private void PurgeCategoryFromAllFilters(Category c)
+{
+Filter f = (Filter)taskdb.tables[FILTER][(int)taskdb.FirstRoot[FILTER]];
+while(f != null)
+	{
+	PurgeCategoryFromFilter(c, f);
+	f = (Filter)taskdb.tables[FILTER][f.nextID];
+	}
+PopulateAllFiltersTrees();
+}
+//
+// RemoveCategory - remove given category and all sub-categories recursively
+//
+void RemoveCategory(Category t)
+{
+// clean category out of any tasks and filters if necessary
+if(t.inUse)
+	{
+	PurgeCategoryTreeFromAllTasks(t);
+	PurgeCategoryFromAllFilters(t);
+	SaveTasks();
+	}
+
+if(t.subID > 0)
+	{
+	Category subtask = (Category)taskdb.tables[t.tableID][t.subID];
+	while(subtask != null)
+		{
+		RemoveCategory(subtask);
+		// This rereads t.subID, not the sibling's nextID. That relies on RemoveTreeNode unlinking
+		// each removed child so subID moves on; otherwise the loop would never end.
+		subtask = (Category)taskdb.tables[t.tableID][t.subID];
+		}
+	}
+RemoveTreeNode(t);
+SaveCategories();
+// Filters may show category styling, so they are marked for refresh after any change.
+filtersChanged = true;
+}
+
+//
+// ShowCategoryDetails - show details for given category
+//
+private void ShowCategoryDetails(int cid)
+{
+
+Category cat = (Category)taskdb.tables[CATEGORY][cid];
+if(cat == null) return;
+selectedCategoryId = cat.ID;
+categoryName.Text = cat.name;
+categoryPreviewLabel.Text = cat.name;
+categoryPreviewLabel.Font = cat.font;
+categoryPreviewLabel.ForeColor = cat.color;
+categoryPreviewLabel.BackColor = cat.backcolor;
+categoryUseFont = cat.useFont;
+colorDialog1.Color = cat.color;
+// Loading fresh details discards any pending edits; the Cancel button simply reloads through this
+// method.
+categoryCancelButton.Enabled = false;
+categoryAcceptButton.Enabled = false;
+
+}
+//
+// categoryFontButton_Click - set font
+//
+private void categoryFontButton_Click(object sender, System.EventArgs e)
+{
+Category cat = (Category)taskdb.tables[CATEGORY][selectedCategoryId];
+if(cat == null) return;
+fontDialog1.ShowColor = false;
+fontDialog1.Font = cat.font;
+if (fontDialog1.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+    {
+        
+	// Once a font is chosen, useFont stays on for this category until another category is loaded.
+	categoryUseFont = true;
+
+	categoryPreviewLabel.Font = fontDialog1.Font;
+
+	categoryCancelButton.Enabled = true;
+	categoryAcceptButton.Enabled = true;
+    }
+
+}
+
+private void categoryColorButton_Click(object sender, System.EventArgs e)
+{
+if(colorDialog1.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+    {
+	categoryPreviewLabel.ForeColor = colorDialog1.Color;
+
+	categoryCancelButton.Enabled = true;
+	categoryAcceptButton.Enabled = true;
+    }
+}
+
+private void categoryBackgroundButton_Click(object sender, System.EventArgs e)
+{
+if(colorDialog1.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+    {
+	categoryPreviewLabel.BackColor = colorDialog1.Color;
+
+	categoryCancelButton.Enabled = true;
+	categoryAcceptButton.Enabled = true;
+    }
+}
+
+private void categoryCancelButton_Click(object sender, System.EventArgs e)
+{
+ShowCategoryDetails(selectedCategoryId);
+}
+
+private void ProcessCategoryDetailsAcceptButton() 
+{
+Category cat = (Category)taskdb.tables[CATEGORY][selectedCategoryId];
+if(cat == null) return;
+cat.useFont = categoryUseFont;
+cat.name = categoryName.Text;
+cat.font = categoryPreviewLabel.Font;
+cat.color = categoryPreviewLabel.ForeColor;
+cat.backcolor = categoryPreviewLabel.BackColor;
+
+categoryPreviewLabel.Text = cat.name;
+
+UltraTreeNode node =  cat.treenode;
+// Updating the stored node avoids a full tree rebuild, but it requires that the tree was built
+// after this category was loaded.
+node.Text = cat.name;
+
+SetCategoryAppearance(node,cat);
+
+SaveCategories();
+filtersChanged = true;
+}
+
+private void categoryAcceptButton_Click(object sender, System.EventArgs e)
+{
+	ProcessCategoryDetailsAcceptButton();
+}
+
+//
+// SetCategoryAppearance - set the appointment formatting information according to the provided category
+//
+private void SetCategoryAppearance(Appointment a, int cid)
+{
+Category cat = (Category)taskdb.tables[CATEGORY][cid];
+if(cat == null || a == null) return;
+// Without useFont only the colours are applied, and the appointment's default font is kept.
+if(cat.useFont)
+	{
+	a.Appearance.FontData.Name = cat.font.Name;
+	a.Appearance.FontData.SizeInPoints = cat.font.SizeInPoints;
+
+	a.Appearance.FontData.Bold = GetDefaultableBoolean(cat.font.Bold);
+	a.Appearance.FontData.Strikeout = GetDefaultableBoolean(cat.font.Strikeout);
+	a.Appearance.FontData.Italic = GetDefaultableBoolean(cat.font.Italic);
+	a.Appearance.FontData.Underline = GetDefaultableBoolean(cat.font.Underline);
+	}
+a.Appearance.BackColor = cat.backcolor;
+a.Appearance.ForeColor = cat.color;
+}
+
+}
+}

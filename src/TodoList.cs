@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+
+namespace TaskTrackAnalyst
+{
+	[Serializable]
+	public class TodoList
+	{
+		public DateTime date;
+		public int firstTodoItemId;
+		public int lastTodoItemId;
+
+		public void SaveToFile(BinaryWriter writer, int ver)
+		{
+			writer.Write(Convert.ToInt64(date.Ticks));
+			writer.Write(firstTodoItemId);
+			writer.Write(lastTodoItemId);
+		}
+	}
+}
