@@ -172,5 +172,41 @@ namespace TaskTrackAnalyst
 				writer.Write(outlookId);
 			}
 		}
+
+		/// <summary>
+		/// Reads the fields in the order SaveToFile writes them.
+		/// </summary>
+		public override void LoadFromFile(BinaryReader reader, int ver)
+		{
+			base.LoadFromFile(reader, ver);
+
+			fileAs = reader.ReadString();
+			notes = reader.ReadString();
+			highlighted = reader.ReadBoolean();
+			fullname = reader.ReadString();
+			company = reader.ReadString();
+			contactGroupAsCompanyId = reader.ReadInt32();
+			jobTitle = reader.ReadString();
+			officeNumber = reader.ReadString();
+			homeNumber = reader.ReadString();
+			mobileNumber = reader.ReadString();
+			faxNumber = reader.ReadString();
+			officeAddress = reader.ReadString();
+			homeAddress = reader.ReadString();
+			email = reader.ReadString();
+
+			firstActiveTaskId = reader.ReadInt32();
+			lastActiveTaskId = reader.ReadInt32();
+
+			activeTaskListValid = reader.ReadBoolean();
+
+			if (ver >= 2)
+			{
+				syncWithOutlook = reader.ReadBoolean();
+				creationTime = new DateTime(reader.ReadInt64());
+				lastModTime = new DateTime(reader.ReadInt64());
+				outlookId = reader.ReadString();
+			}
+		}
 	}
 }

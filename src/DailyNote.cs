@@ -24,5 +24,12 @@ namespace TaskTrackAnalyst
 			
 			writer.Write(note);
 		}
+
+		public void LoadFromFile(BinaryReader reader, int ver)
+		{
+			date = new DateTime(reader.ReadInt64());
+
+			note = reader.ReadString();
+		}
 	}
 }

@@ -78,4 +78,11 @@ namespace TaskTrackAnalyst
 			activeTaskListValid = reader.ReadBoolean();
 		}
 	}
+
+	/// <summary>
+	/// Kind of resource. Saved as an int before the name.
+	/// </summary>
+	public enum ResourceType
+	{
+	}
 }

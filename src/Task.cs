@@ -65,7 +65,7 @@ namespace TaskTrackAnalyst
 		public bool highlighted;
 		public Color highlightColor;
 
-		public string history;
+		public string history = "";
 
 		[NonSerialized]
 		public RecordState state;
@@ -166,5 +166,86 @@ namespace TaskTrackAnalyst
 				writer.Write(hideCompletedSubtasks);
 			}
 		}
+
+		/// <summary>
+		/// Reads the fields in the order SaveToFile writes them.
+		/// </summary>
+		public override void LoadFromFile(BinaryReader reader, int ver)
+		{
+			base.LoadFromFile(reader, ver);
+			desc = reader.ReadString();
+
+			categoryId = reader.ReadInt32();
+			statusId = reader.ReadInt32();
+			priorityId = reader.ReadInt32();
+			assignToId = reader.ReadInt32();
+
+			dueDate = new DateTime(reader.ReadInt64());
+			startDate = new DateTime(reader.ReadInt64());
+			completeDate = new DateTime(reader.ReadInt64());
+			hasDueDate = reader.ReadBoolean();
+			hasStartDate = reader.ReadBoolean();
+			notes = reader.ReadString();
+
+			isBillable = reader.ReadBoolean();
+			isBilledByHour = reader.ReadBoolean();
+			billingRate = reader.ReadDouble();
+			sameRateAsParent = reader.ReadBoolean();
+			sameRateForSubtasks = reader.ReadBoolean();
+
+			durationEst = reader.ReadDouble();
+
+			hasBillForThisTask = reader.ReadBoolean();
+			billIncludesSubtasks = reader.ReadBoolean();
+			billAmount = reader.ReadDouble();
+
+			firstContactListId = reader.ReadInt32();
+			lastContactListId = reader.ReadInt32();
+
+			firstResourceListId = reader.ReadInt32();
+			lastResourceListId = reader.ReadInt32();
+
+			firstChangeHistoryId = reader.ReadInt32();
+			lastChangeHistoryId = reader.ReadInt32();
+
+			firstWorkItemId = reader.ReadInt32();
+			lastWorkItemId = reader.ReadInt32();
+
+			recurring = reader.ReadBoolean();
+			running = reader.ReadBoolean();
+			complete = reader.ReadBoolean();
+
+			highlighted = reader.ReadBoolean();
+			highlightColor = Color.FromArgb(reader.ReadInt32());
+
+			history = reader.ReadString();
+
+			if (ver >= 2)
+			{
+				syncOutlookAs = (SyncOutlookAsType)reader.ReadInt32();
+				creationTime = new DateTime(reader.ReadInt64());
+				lastModTime = new DateTime(reader.ReadInt64());
+				outlookId = reader.ReadString();
+				hideCompletedSubtasks = reader.ReadBoolean();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Which kind of Outlook item a task is synchronised as. Saved as an int.
+	/// </summary>
+	public enum SyncOutlookAsType
+	{
+		None = 0,
+		Note,
+		Task,
+		Calendar
+	}
+
+	/// <summary>
+	/// Edit state of a record in memory; it is not saved.
+	/// </summary>
+	public enum RecordState
+	{
 	}
 }

@@ -123,5 +123,40 @@ namespace TaskTrackAnalyst
 				writer.Write(Convert.ToInt64(lastOutlookSyncTime.Ticks));
 			}
 		}
+
+		/// <summary>
+		/// Reads the header in the order SaveToFile writes it. The tables, LastRoot, FirstRoot,
+		/// Total and MaxId arrays must already be allocated.
+		/// </summary>
+		public void ReadFromFile(BinaryReader reader, int ver)
+		{
+			version = reader.ReadInt32();
+			for (int n=0; n<11; n++)
+			{
+				LastRoot[n] = reader.ReadInt32();
+				FirstRoot[n] = reader.ReadInt32();
+				Total[n] = reader.ReadInt32();
+				MaxId[n] = reader.ReadInt32();
+			}
+			TotalWorkItems = reader.ReadInt32();
+			MaxWorkItemId = reader.ReadInt32();
+			TotalTodoLists = reader.ReadInt32();
+			TotalTodoItems = reader.ReadInt32();
+			MaxTodoItemId = reader.ReadInt32();
+			TotalContacts = reader.ReadInt32();
+			MaxContactId = reader.ReadInt32();
+			TotalDailyNotes = reader.ReadInt32();
+
+			TotalNotes = reader.ReadInt32();
+			MaxNoteId = reader.ReadInt32();
+			TotalFilterTabs = reader.ReadInt32();
+			MaxFilterTabId = reader.ReadInt32();
+			listItemFreeList = reader.ReadInt32();
+
+			if (ver >= 2)
+			{
+				lastOutlookSyncTime = new DateTime(reader.ReadInt64());
+			}
+		}
 	}
 }

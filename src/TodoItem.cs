@@ -50,5 +50,26 @@ namespace TaskTrackAnalyst
 			writer.Write(nextTodoItemId);
 			writer.Write(prevTodoItemId);
 		}
+
+		/// <summary>
+		/// Reads the fields in the order SaveToFile writes them; desc is there only when taskId is 0.
+		/// </summary>
+		public void LoadFromFile(BinaryReader reader, int ver)
+		{
+			todoItemId = reader.ReadInt32();
+			taskId = reader.ReadInt32();
+			if (taskId == 0)
+			{
+				desc = reader.ReadString();
+			}
+			date = new DateTime(reader.ReadInt64());
+			completeDate = new DateTime(reader.ReadInt64());
+
+			notes = reader.ReadString();
+
+			complete = reader.ReadBoolean();
+			nextTodoItemId = reader.ReadInt32();
+			prevTodoItemId = reader.ReadInt32();
+		}
 	}
 }

@@ -16,5 +16,12 @@ namespace TaskTrackAnalyst
 			writer.Write(firstTodoItemId);
 			writer.Write(lastTodoItemId);
 		}
+
+		public void LoadFromFile(BinaryReader reader, int ver)
+		{
+			date = new DateTime(reader.ReadInt64());
+			firstTodoItemId = reader.ReadInt32();
+			lastTodoItemId = reader.ReadInt32();
+		}
 	}
 }

@@ -133,5 +133,47 @@ namespace TaskTrackAnalyst
 				writer.Write(outlookId);
 			}
 		}
+
+		/// <summary>
+		/// Reads the fields in the order SaveToFile writes them; desc is there only when taskId is 0.
+		/// </summary>
+		public void LoadFromFile(BinaryReader reader, int ver)
+		{
+			workitemId = reader.ReadInt32();
+			taskId = reader.ReadInt32();
+			if (taskId == 0)
+			{
+				desc = reader.ReadString();
+			}
+			nextWorkItemId = reader.ReadInt32();
+			prevWorkItemId = reader.ReadInt32();
+
+			start = new DateTime(reader.ReadInt64());
+			end = new DateTime(reader.ReadInt64());
+
+			firstContactListId = reader.ReadInt32();
+			lastContactListId = reader.ReadInt32();
+			firstResourceListId = reader.ReadInt32();
+			lastResourceListId = reader.ReadInt32();
+
+			running = reader.ReadBoolean();
+			complete = reader.ReadBoolean();
+			hasrun = reader.ReadBoolean();
+
+			hasReminder = reader.ReadBoolean();
+			reminderMinutes = reader.ReadInt32();
+
+			hasAction = reader.ReadBoolean();
+			actionCommand = reader.ReadString();
+			actionParams = reader.ReadString();
+			notes = reader.ReadString();
+
+			if (ver >= 2)
+			{
+				creationTime = new DateTime(reader.ReadInt64());
+				lastModTime = new DateTime(reader.ReadInt64());
+				outlookId = reader.ReadString();
+			}
+		}
 	}
 }

@@ -1,0 +1,156 @@
+// Stand-in for Infragistics' print document and print preview dialog (namespace
+// Infragistics.Win.Printing): a PrintDocument that draws a header and a footer on every page and
+// hands the PrintPage handlers the body area between them as MarginBounds, and a dialog that
+// shows the Windows Forms print preview of a document. Written from TaskTrackAnalyst's callers only.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Printing
+{
+	/// <summary>Space kept around a part of the page, in hundredths of an inch.</summary>
+	public class SectionPadding
+	{
+		public int Left;
+		public int Top;
+		public int Right;
+		public int Bottom;
+	}
+
+	/// <summary>A part of the page: header, footer, body or the page itself.</summary>
+	public class PageSection
+	{
+		public PageSection() { Padding = new SectionPadding(); }
+
+		/// <summary>Texts at the left, centre and right; [Page #], [Date Printed] and [Time Printed] are filled in.</summary>
+		public string TextLeft { get; set; } = "";
+		public string TextCenter { get; set; } = "";
+		public string TextRight { get; set; } = "";
+		public SectionPadding Padding { get; private set; }
+		public object Tag { get; set; }
+
+		internal bool HasText
+		{
+			get { return !string.IsNullOrEmpty(TextLeft) || !string.IsNullOrEmpty(TextCenter) || !string.IsNullOrEmpty(TextRight); }
+		}
+	}
+
+	public class UltraPrintDocument : PrintDocument
+	{
+		int pageNumber;
+		DateTime printed;
+
+		public UltraPrintDocument()
+		{
+			Header = new PageSection();
+			Footer = new PageSection();
+			PageBody = new PageSection();
+			Page = new PageSection();
+			Appearance = new Appearance();
+		}
+
+		public UltraPrintDocument(IContainer container) : this()
+		{
+			container.Add(this);
+		}
+
+		public PageSection Header { get; private set; }
+		public PageSection Footer { get; private set; }
+		public PageSection PageBody { get; private set; }
+		public PageSection Page { get; private set; }
+		public Appearance Appearance { get; set; }
+
+		protected override void OnBeginPrint(PrintEventArgs e)
+		{
+			pageNumber = 0;
+			printed = DateTime.Now;
+			base.OnBeginPrint(e);
+		}
+
+		/// <summary>Draws the header and footer, then raises PrintPage with the body rectangle as MarginBounds.</summary>
+		protected override void OnPrintPage(PrintPageEventArgs e)
+		{
+			pageNumber++;
+			Graphics g = e.Graphics;
+			Rectangle area = e.MarginBounds;
+			using (Font headerFont = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold))
+			using (Font footerFont = new Font(FontFamily.GenericSansSerif, 8))
+			{
+				int headerHeight = DrawSection(g, Header, headerFont, area, true);
+				int footerHeight = DrawSection(g, Footer, footerFont, area, false);
+				area = new Rectangle(area.Left + PageBody.Padding.Left,
+					area.Top + headerHeight + PageBody.Padding.Top,
+					area.Width - PageBody.Padding.Left - PageBody.Padding.Right,
+					area.Height - headerHeight - footerHeight - PageBody.Padding.Top - PageBody.Padding.Bottom);
+			}
+			PrintPageEventArgs body = new PrintPageEventArgs(g, area, e.PageBounds, e.PageSettings);
+			base.OnPrintPage(body);
+			e.HasMorePages = body.HasMorePages;
+			e.Cancel = body.Cancel;
+		}
+
+		/// <summary>Draws a header (at the top of the area) or a footer (at its bottom) and returns the height it takes.</summary>
+		int DrawSection(Graphics g, PageSection section, Font font, Rectangle area, bool top)
+		{
+			if (!section.HasText)
+				return 0;
+			int textHeight = (int)Math.Ceiling(font.GetHeight(g));
+			int height = textHeight + section.Padding.Top + section.Padding.Bottom;
+			int y = top ? area.Top + section.Padding.Top : area.Bottom - section.Padding.Bottom - textHeight;
+			RectangleF line = new RectangleF(area.Left + section.Padding.Left, y,
+				area.Width - section.Padding.Left - section.Padding.Right, textHeight);
+			DrawText(g, Fill(section.TextLeft), font, line, StringAlignment.Near);
+			DrawText(g, Fill(section.TextCenter), font, line, StringAlignment.Center);
+			DrawText(g, Fill(section.TextRight), font, line, StringAlignment.Far);
+			return height;
+		}
+
+		static void DrawText(Graphics g, string text, Font font, RectangleF line, StringAlignment alignment)
+		{
+			if (string.IsNullOrEmpty(text))
+				return;
+			using (StringFormat format = new StringFormat())
+			{
+				format.Alignment = alignment;
+				format.FormatFlags = StringFormatFlags.NoWrap;
+				g.DrawString(text, font, Brushes.Black, line, format);
+			}
+		}
+
+		string Fill(string text)
+		{
+			if (string.IsNullOrEmpty(text))
+				return text;
+			return text.Replace("[Page #]", pageNumber.ToString())
+				.Replace("[Date Printed]", printed.ToShortDateString())
+				.Replace("[Time Printed]", printed.ToShortTimeString());
+		}
+	}
+
+	/// <summary>Shows the print preview of its document.</summary>
+	public class UltraPrintPreviewDialog : Component
+	{
+		public UltraPrintPreviewDialog() { }
+
+		public UltraPrintPreviewDialog(IContainer container)
+		{
+			container.Add(this);
+		}
+
+		public PrintDocument Document { get; set; }
+		public string Name { get; set; }
+
+		public DialogResult ShowDialog()
+		{
+			using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+			{
+				dialog.Document = Document;
+				dialog.Width = 800;
+				dialog.Height = 700;
+				return dialog.ShowDialog();
+			}
+		}
+	}
+}
