@@ -10,7 +10,6 @@ namespace TaskTrackAnalyst {
 	using Infragistics.Win.UltraWinToolbars;
 	using Infragistics.Win.UltraWinTree;
 	using Infragistics.Win.UltraWinSchedule;
-	using Outlook;
 	
 	public partial class MainForm : System.Windows.Forms.Form {
 		/// <summary>
@@ -447,6 +446,79 @@ namespace TaskTrackAnalyst {
 		}
 
 		/// <summary>
+		/// Adds a priority right after the keyed one, then opens its name for editing.
+		/// </summary>
+		private void AddPriority(UltraTree tree, string key)
+		{
+			if (!okayToRun) return;
+			Priority sibling = GetPriorityFromTreeKey(key);
+
+			taskdb.MaxId[PRIORITY]++;
+			Priority p = new Priority();
+			p.ID = taskdb.MaxId[PRIORITY];
+			p.name = "New Priority";
+			taskdb.tables[PRIORITY].Add(p.ID, p);
+			AttachTreeNodeAfterTreeNode(p, sibling);
+
+			PopulateAllPriorityTrees();
+			SavePriority();
+			UltraTreeNode node = tree.GetNodeByKey(p.ID.ToString());
+			node.Selected = true;
+			tree.ActiveNode = node;
+			node.BeginEdit();
+		}
+
+		/// <summary>
+		/// Adds a priority as the last child of the keyed one, then opens its name for editing.
+		/// </summary>
+		private void AddSubPriority(UltraTree tree, string key)
+		{
+			if (!okayToRun) return;
+			Priority parent = GetPriorityFromTreeKey(key);
+
+			taskdb.MaxId[PRIORITY]++;
+			Priority p = new Priority();
+			p.ID = taskdb.MaxId[PRIORITY];
+			p.name = "New Priority";
+			taskdb.tables[PRIORITY].Add(p.ID, p);
+			AttachTreeNodeAsChild(p, parent);
+
+			PopulateAllPriorityTrees();
+			SavePriority();
+			UltraTreeNode node = tree.GetNodeByKey(p.ID.ToString());
+			node.Selected = true;
+			tree.ActiveNode = node;
+			node.BeginEdit();
+		}
+
+		/// <summary>
+		/// Adds a priority at the end of the root list, then opens its name for editing.
+		/// </summary>
+		private void AddRootPriority(UltraTree tree)
+		{
+			if (!okayToRun) return;
+
+			taskdb.MaxId[PRIORITY]++;
+			Priority p = new Priority();
+			p.ID = taskdb.MaxId[PRIORITY];
+			p.name = "New Priority";
+			Priority last = (Priority)taskdb.tables[PRIORITY][taskdb.LastRoot[PRIORITY]];
+			taskdb.tables[PRIORITY].Add(p.ID, p);
+			if (last != null) AttachTreeNodeAfterTreeNode(p, last);
+			else {
+				taskdb.FirstRoot[PRIORITY] = p.ID;
+				taskdb.LastRoot[PRIORITY] = p.ID;
+			}
+
+			PopulateAllPriorityTrees();
+			SavePriority();
+			UltraTreeNode node = tree.GetNodeByKey(p.ID.ToString());
+			node.Selected = true;
+			tree.ActiveNode = node;
+			node.BeginEdit();
+		}
+
+		/// <summary>
 		/// A click on empty space clears the selection, sets the selected priority ID to 0 and
 		/// disables editing and Add Sub-Priority.
 		/// </summary>
@@ -590,6 +662,7 @@ namespace TaskTrackAnalyst {
 			if (p.showImage) {
 				priorityImagePreview.Visible = true;
 				priorityImagePreview.Appearance.Image = p.imageIndex;
+				priorityImagePreview.Appearance.Key = p.imageIndex.ToString();
 			}
 			else {
 				priorityImagePreview.Visible = false;

@@ -389,6 +389,86 @@ namespace TaskTrackAnalyst
                   PopulateStatusTree(statusTree1.Nodes, taskdb.FirstRoot[STATUS]);
             }
 
+            /// <summary>
+            /// Adds a status right after the keyed one, then opens its name for editing.
+            /// </summary>
+            private void AddStatus(UltraTree tree, string key)
+            {
+                  if (!okayToRun)
+                        return;
+                  Status sibling = GetStatusFromTreeKey(key);
+
+                  taskdb.MaxId[STATUS]++;
+                  Status s = new Status();
+                  s.ID = taskdb.MaxId[STATUS];
+                  s.name = "New Status";
+                  taskdb.tables[STATUS].Add(s.ID, s);
+                  AttachTreeNodeAfterTreeNode(s, sibling);
+
+                  PopulateAllStatusTrees();
+                  SaveStatus();
+                  UltraTreeNode n = tree.GetNodeByKey(s.ID.ToString());
+                  n.Selected = true;
+                  tree.ActiveNode = n;
+                  n.BeginEdit();
+            }
+
+            /// <summary>
+            /// Adds a status as the last child of the keyed one, then opens its name for editing.
+            /// </summary>
+            private void AddSubStatus(UltraTree tree, string key)
+            {
+                  if (!okayToRun)
+                        return;
+                  Status parent = GetStatusFromTreeKey(key);
+
+                  taskdb.MaxId[STATUS]++;
+                  Status s = new Status();
+                  s.ID = taskdb.MaxId[STATUS];
+                  s.name = "New Status";
+                  taskdb.tables[STATUS].Add(s.ID, s);
+                  AttachTreeNodeAsChild(s, parent);
+
+                  PopulateAllStatusTrees();
+                  SaveStatus();
+                  UltraTreeNode n = tree.GetNodeByKey(s.ID.ToString());
+                  n.Selected = true;
+                  tree.ActiveNode = n;
+                  n.BeginEdit();
+            }
+
+            /// <summary>
+            /// Adds a status at the end of the root list, then opens its name for editing.
+            /// </summary>
+            private void AddRootStatus(UltraTree tree)
+            {
+                  if (!okayToRun)
+                        return;
+
+                  taskdb.MaxId[STATUS]++;
+                  Status s = new Status();
+                  s.ID = taskdb.MaxId[STATUS];
+                  s.name = "New Status";
+                  Status last = taskdb.tables[STATUS][taskdb.LastRoot[STATUS]] as Status;
+                  taskdb.tables[STATUS].Add(s.ID, s);
+                  if (last != null)
+                  {
+                        AttachTreeNodeAfterTreeNode(s, last);
+                  }
+                  else
+                  {
+                        taskdb.FirstRoot[STATUS] = s.ID;
+                        taskdb.LastRoot[STATUS] = s.ID;
+                  }
+
+                  PopulateAllStatusTrees();
+                  SaveStatus();
+                  UltraTreeNode n = tree.GetNodeByKey(s.ID.ToString());
+                  n.Selected = true;
+                  tree.ActiveNode = n;
+                  n.BeginEdit();
+            }
+
             private void statusTree1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
             {
                   UltraTreeNode n = statusTree1.GetNodeFromPoint(new Point(e.X, e.Y));
@@ -687,6 +767,7 @@ namespace TaskTrackAnalyst
                   {
                         statusImagePreview.Visible = true;
                         statusImagePreview.Appearance.Image = c.imageIndex;
+                        statusImagePreview.Appearance.Key = c.imageIndex.ToString();
                   }
                   else
                   {
@@ -780,8 +861,8 @@ namespace TaskTrackAnalyst
                   c.showImage = statusShowImageCheckbox.Checked;
                   if (c.showImage)
                   {
-                        // The key is filled in only when an image button was clicked. Without one,
-                        // the status keeps its current imageIndex.
+                        // The key is set by ShowStatusDetails and by each image button click. While
+                        // it is empty, the status keeps its current imageIndex.
                         if (statusImagePreview.Appearance.Key.Length > 0)
                               c.imageIndex = Convert.ToInt32(statusImagePreview.Appearance.Key);
                   }

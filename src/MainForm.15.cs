@@ -159,5 +159,105 @@ namespace TaskTrackAnalyst {
 		{
 			PopulateMainResourceTree();
 		}
+
+		/// <summary>
+		/// Adds a resource right after the keyed one, then opens its name for editing where the
+		/// tree in use shows it.
+		/// </summary>
+		private void AddResource(Infragistics.Win.UltraWinTree.UltraTree tree, string key)
+		{
+			if(!okayToRun) {
+				return;
+			}
+			Resource sibling = GetResourceFromTreeKey(key);
+
+			taskdb.MaxId[RESOURCE]++;
+			Resource r = new Resource();
+			r.ID = taskdb.MaxId[RESOURCE];
+			r.name = "New Resource";
+			taskdb.tables[RESOURCE].Add(r.ID, r);
+			AttachTreeNodeAfterTreeNode(r, sibling);
+
+			PopulateAllResourceTrees();
+			// resourceTree2 (Filters page) is not one of the trees PopulateAllResourceTrees fills.
+			if(tree == resourceTree2) {
+				PopulateResourceTree(resourceTree2.Nodes, taskdb.FirstRoot[RESOURCE], 0);
+			}
+			SaveResources();
+			Infragistics.Win.UltraWinTree.UltraTreeNode node = tree.GetNodeByKey(r.ID.ToString());
+			if(node != null) {
+				node.Selected = true;
+				tree.ActiveNode = node;
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
+		/// Adds a resource as the last child of the keyed one, then opens its name for editing
+		/// where the tree in use shows it.
+		/// </summary>
+		private void AddSubResource(Infragistics.Win.UltraWinTree.UltraTree tree, string key)
+		{
+			if(!okayToRun) {
+				return;
+			}
+			Resource parent = GetResourceFromTreeKey(key);
+
+			taskdb.MaxId[RESOURCE]++;
+			Resource r = new Resource();
+			r.ID = taskdb.MaxId[RESOURCE];
+			r.name = "New Resource";
+			taskdb.tables[RESOURCE].Add(r.ID, r);
+			AttachTreeNodeAsChild(r, parent);
+
+			PopulateAllResourceTrees();
+			if(tree == resourceTree2) {
+				PopulateResourceTree(resourceTree2.Nodes, taskdb.FirstRoot[RESOURCE], 0);
+			}
+			SaveResources();
+			Infragistics.Win.UltraWinTree.UltraTreeNode node = tree.GetNodeByKey(r.ID.ToString());
+			if(node != null) {
+				node.Selected = true;
+				tree.ActiveNode = node;
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
+		/// Adds a resource at the end of the root list, then opens its name for editing where the
+		/// tree in use shows it.
+		/// </summary>
+		private void AddRootResource(Infragistics.Win.UltraWinTree.UltraTree tree)
+		{
+			if(!okayToRun) {
+				return;
+			}
+
+			taskdb.MaxId[RESOURCE]++;
+			Resource r = new Resource();
+			r.ID = taskdb.MaxId[RESOURCE];
+			r.name = "New Resource";
+			Resource last = (Resource) taskdb.tables[RESOURCE][taskdb.LastRoot[RESOURCE]];
+			taskdb.tables[RESOURCE].Add(r.ID, r);
+			if(last != null) {
+				AttachTreeNodeAfterTreeNode(r, last);
+			}
+			else {
+				taskdb.FirstRoot[RESOURCE] = r.ID;
+				taskdb.LastRoot[RESOURCE] = r.ID;
+			}
+
+			PopulateAllResourceTrees();
+			if(tree == resourceTree2) {
+				PopulateResourceTree(resourceTree2.Nodes, taskdb.FirstRoot[RESOURCE], 0);
+			}
+			SaveResources();
+			Infragistics.Win.UltraWinTree.UltraTreeNode node = tree.GetNodeByKey(r.ID.ToString());
+			if(node != null) {
+				node.Selected = true;
+				tree.ActiveNode = node;
+				node.BeginEdit();
+			}
+		}
 	}
 }

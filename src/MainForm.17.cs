@@ -87,7 +87,7 @@ public partial class MainForm : System.Windows.Forms.Form
 			}
 		}
 
-		if((overviewWorkTabControl.SelectedTab.Key=="Details")){	// activiate the Task Details Update UI
+		if((overviewWorkTabControl.SelectedTab.Key=="Task Details")){	// activiate the Task Details Update UI
 
 			ShowTaskDetails(selectedTaskId);
 		}

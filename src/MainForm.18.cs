@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Outlook = Microsoft.Office.Interop.Outlook;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace TaskTrackAnalyst
 {

@@ -492,6 +492,182 @@ namespace TaskTrackAnalyst
 			}
 		}
 
+		/// <summary>
+		/// Adds a task at the end of the root list, selects it and opens its name for editing.
+		/// When the selected tab's filter hides it, the "All" tab is shown first.
+		/// </summary>
+		private void AddNewRootTask(UltraTree tree)
+		{
+			if (okayToRun == false) return;
+
+			taskdb.MaxId[TASK]++;
+			Task t = new Task();
+			t.tableID = TASK;
+			t.ID = taskdb.MaxId[TASK];
+			t.desc = "New Task";
+			t.notes = "";
+			t.history = "";
+			t.creationTime = DateTime.Now;
+			t.lastModTime = t.creationTime;
+
+			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
+			taskdb.tables[TASK].Add(t.ID, t);
+			if (last != null)
+			{
+				AttachTreeNodeAfterTreeNode(t, last);
+			}
+			else
+			{
+				taskdb.FirstRoot[TASK] = t.ID;
+				taskdb.LastRoot[TASK] = t.ID;
+			}
+
+			PopulateAllTaskTrees(t.ID.ToString());
+			SaveTasks();
+
+			UltraTreeNode node = tree.GetNodeByKey(t.ID.ToString());
+			if (node == null)
+			{
+				overviewTaskTabControl.Tabs["0"].Selected = true;
+				SetActiveTaskTreeNode(tree, t.ID.ToString());
+				node = tree.GetNodeByKey(t.ID.ToString());
+			}
+			if (node != null)
+			{
+				node.BringIntoView();
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
+		/// Adds a task right after the keyed task, under the same parent and in its category,
+		/// selects it and opens its name for editing.
+		/// </summary>
+		private void AddNewTask(UltraTree tree, string siblingKey)
+		{
+			if (okayToRun == false) return;
+			Task sibling = GetTaskFromTreeKey(siblingKey);
+
+			taskdb.MaxId[TASK]++;
+			Task t = new Task();
+			t.tableID = TASK;
+			t.ID = taskdb.MaxId[TASK];
+			t.desc = "New Task";
+			t.notes = "";
+			t.history = "";
+			t.creationTime = DateTime.Now;
+			t.lastModTime = t.creationTime;
+			t.categoryId = sibling.categoryId;
+
+			taskdb.tables[TASK].Add(t.ID, t);
+			AttachTreeNodeAfterTreeNode(t, sibling);
+
+			PopulateAllTaskTrees(t.ID.ToString());
+			SaveTasks();
+
+			UltraTreeNode node = tree.GetNodeByKey(t.ID.ToString());
+			if (node == null)
+			{
+				overviewTaskTabControl.Tabs["0"].Selected = true;
+				SetActiveTaskTreeNode(tree, t.ID.ToString());
+				node = tree.GetNodeByKey(t.ID.ToString());
+			}
+			if (node != null)
+			{
+				node.BringIntoView();
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
+		/// Adds a task as the last sub-task of the keyed task, in its category, selects it and
+		/// opens its name for editing. The parent is expanded to show it.
+		/// </summary>
+		private void AddNewSubTask(UltraTree tree, string parentKey)
+		{
+			if (okayToRun == false) return;
+			Task parent = GetTaskFromTreeKey(parentKey);
+
+			taskdb.MaxId[TASK]++;
+			Task t = new Task();
+			t.tableID = TASK;
+			t.ID = taskdb.MaxId[TASK];
+			t.desc = "New Task";
+			t.notes = "";
+			t.history = "";
+			t.creationTime = DateTime.Now;
+			t.lastModTime = t.creationTime;
+			t.categoryId = parent.categoryId;
+
+			taskdb.tables[TASK].Add(t.ID, t);
+			AttachTreeNodeAsChild(t, parent);
+
+			PopulateAllTaskTrees(t.ID.ToString());
+			SaveTasks();
+
+			UltraTreeNode node = tree.GetNodeByKey(t.ID.ToString());
+			if (node == null)
+			{
+				overviewTaskTabControl.Tabs["0"].Selected = true;
+				SetActiveTaskTreeNode(tree, t.ID.ToString());
+				node = tree.GetNodeByKey(t.ID.ToString());
+			}
+			if (node != null)
+			{
+				node.BringIntoView();
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
+		/// Moves the keyed task, with its sub-tasks, to the end of the "Ad-Hoc Tasks" task (the
+		/// task that ChildOfAdhocTask looks for by name), which is made as a root task if there is
+		/// none. The moved tasks take its category, as on a drop.
+		/// </summary>
+		private void ReparentToAdhocTasks(string key)
+		{
+			if (okayToRun == false) return;
+			Task t = GetTaskFromTreeKey(key);
+
+			Task adhoc = FindTaskWithName("Ad-Hoc Tasks");
+			if (adhoc == null)
+			{
+				taskdb.MaxId[TASK]++;
+				adhoc = new Task();
+				adhoc.tableID = TASK;
+				adhoc.ID = taskdb.MaxId[TASK];
+				adhoc.desc = "Ad-Hoc Tasks";
+				adhoc.notes = "";
+				adhoc.history = "";
+				adhoc.creationTime = DateTime.Now;
+				adhoc.lastModTime = adhoc.creationTime;
+
+				Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
+				taskdb.tables[TASK].Add(adhoc.ID, adhoc);
+				if (last != null)
+				{
+					AttachTreeNodeAfterTreeNode(adhoc, last);
+				}
+				else
+				{
+					taskdb.FirstRoot[TASK] = adhoc.ID;
+					taskdb.LastRoot[TASK] = adhoc.ID;
+				}
+			}
+
+			// The ad-hoc task itself, or one of its ancestors, cannot go under it.
+			if (t.ID == adhoc.ID || IsParentTreeNodeOf(t, adhoc)) return;
+
+			DragDropTreeNodeOnTreeNode(t, adhoc);
+			if (t.categoryId != adhoc.categoryId)
+			{
+				ChangeTaskTreeCategory(t, adhoc.categoryId);
+			}
+
+			PopulateAllTaskTrees(key);
+			SaveTasks();
+		}
+
 		private void taskTree1_SelectionDragStart(object sender, EventArgs e)
 		{
 			if (okayToRun == false) return;

@@ -151,6 +151,80 @@ void PopulateAllCategoryTrees()
 	PopulateCategories();
 }
 //
+// AddCategory - add a category right after the given one, and open its name for editing
+//
+private void AddCategory(UltraTree tree, string key)
+{
+if(okayToRun == false) return;
+Category sibling = GetCategoryFromTreeKey(key);
+
+taskdb.MaxId[CATEGORY]++;
+Category cat = new Category();
+cat.ID = taskdb.MaxId[CATEGORY];
+cat.name = "New Category";
+taskdb.tables[CATEGORY].Add(cat.ID, cat);
+AttachTreeNodeAfterTreeNode(cat, sibling);
+
+PopulateAllCategoryTrees();
+SaveCategories();
+UltraTreeNode node = tree.GetNodeByKey(cat.ID.ToString());
+node.Selected = true;
+tree.ActiveNode = node;
+node.BeginEdit();
+}
+//
+// AddSubCategory - add a category as the last child of the given one, and open its name for editing
+//
+private void AddSubCategory(UltraTree tree, string key)
+{
+if(okayToRun == false) return;
+Category parent = GetCategoryFromTreeKey(key);
+
+taskdb.MaxId[CATEGORY]++;
+Category cat = new Category();
+cat.ID = taskdb.MaxId[CATEGORY];
+cat.name = "New Category";
+taskdb.tables[CATEGORY].Add(cat.ID, cat);
+AttachTreeNodeAsChild(cat, parent);
+
+PopulateAllCategoryTrees();
+SaveCategories();
+UltraTreeNode node = tree.GetNodeByKey(cat.ID.ToString());
+node.Selected = true;
+tree.ActiveNode = node;
+node.BeginEdit();
+}
+//
+// AddRootCategory - add a category at the end of the root list, and open its name for editing
+//
+private void AddRootCategory(UltraTree tree)
+{
+if(okayToRun == false) return;
+
+taskdb.MaxId[CATEGORY]++;
+Category cat = new Category();
+cat.ID = taskdb.MaxId[CATEGORY];
+cat.name = "New Category";
+Category last = (Category)taskdb.tables[CATEGORY][taskdb.LastRoot[CATEGORY]];
+taskdb.tables[CATEGORY].Add(cat.ID, cat);
+if(last != null)
+	{
+	AttachTreeNodeAfterTreeNode(cat, last);
+	}
+else
+	{
+	taskdb.FirstRoot[CATEGORY] = cat.ID;
+	taskdb.LastRoot[CATEGORY] = cat.ID;
+	}
+
+PopulateAllCategoryTrees();
+SaveCategories();
+UltraTreeNode node = tree.GetNodeByKey(cat.ID.ToString());
+node.Selected = true;
+tree.ActiveNode = node;
+node.BeginEdit();
+}
+//
 // categoryTree_AfterNodeChanged - need to update database name field
 //
 private void categoryTree1_AfterNodeChanged(object sender, NodeEventArgs e)
@@ -168,6 +242,123 @@ UltraTreeNode node = categoryTree1.GetNodeByKey(e.TreeNode.Key);
 node.Selected = true;
 
 SaveCategories();
+}
+//
+// categoryTree1_DragDrop - move the dragged categories onto, after or before the highlighted one
+//
+private void categoryTree1_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+{
+UltraTreeNode dropNode = categoryTree1_DropHightLight_DrawFilter.DropHightLightNode;
+SelectedNodesCollection nodes = (SelectedNodesCollection)e.Data.GetData(typeof(SelectedNodesCollection));
+// Cloned and sorted into tree order, so the moves keep the dragged nodes' relative order.
+nodes = nodes.Clone() as SelectedNodesCollection;
+nodes.SortByPosition();
+
+switch(categoryTree1_DropHightLight_DrawFilter.DropLinePosition)
+	{
+	case DropLinePositionEnum.OnNode:
+		for(int i = 0; i <= nodes.Count - 1; i++)
+			{
+			dropNode.Expanded = true;
+			Category dragcat = GetCategoryFromTreeKey(nodes[i].Key);
+			Category dropcat = GetCategoryFromTreeKey(dropNode.Key);
+			if(dragcat.ID != dropcat.ID)
+				DragDropTreeNodeOnTreeNode(dragcat, dropcat);
+			}
+		break;
+	case DropLinePositionEnum.BelowNode:
+		for(int i = 0; i <= nodes.Count - 1; i++)
+			{
+			Category dragcat = GetCategoryFromTreeKey(nodes[i].Key);
+			Category dropcat = GetCategoryFromTreeKey(dropNode.Key);
+			DragDropTreeNodeAfterTreeNode(dragcat, dropcat);
+			}
+		break;
+	case DropLinePositionEnum.AboveNode:
+		for(int i = 0; i <= nodes.Count - 1; i++)
+			{
+			Category dragcat = GetCategoryFromTreeKey(nodes[i].Key);
+			Category dropcat = GetCategoryFromTreeKey(dropNode.Key);
+			DragDropTreeNodeBeforeTreeNode(dragcat, dropcat);
+			}
+		break;
+	}
+
+categoryTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+PopulateAllCategoryTrees();
+SaveCategories();
+}
+//
+// categoryTree1_SelectionDragStart - drag the selected categories
+//
+private void categoryTree1_SelectionDragStart(object sender, System.EventArgs e)
+{
+if(okayToRun)
+	categoryTree1.DoDragDrop(categoryTree1.SelectedNodes, DragDropEffects.Move);
+}
+//
+// categoryTree1_DragOver - refuse empty space, the dragged category itself and its descendants
+//
+private void categoryTree1_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
+{
+Point pt = categoryTree1.PointToClient(new Point(e.X, e.Y));
+UltraTreeNode node = categoryTree1.GetNodeFromPoint(pt);
+
+if(node == null)
+	{
+	e.Effect = DragDropEffects.None;
+	categoryTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+	return;
+	}
+if(Convert.ToInt32(node.Key) == selectedCategoryId)
+	{
+	e.Effect = DragDropEffects.None;
+	categoryTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+	return;
+	}
+Category dragcat = (Category)taskdb.tables[CATEGORY][selectedCategoryId];
+Category dropcat = (Category)taskdb.tables[CATEGORY][Convert.ToInt32(node.Key)];
+if(IsParentTreeNodeOf(dragcat, dropcat))
+	{
+	e.Effect = DragDropEffects.None;
+	categoryTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+	return;
+	}
+
+categoryTree1_DropHightLight_DrawFilter.SetDropHighlightNode(node, pt);
+e.Effect = DragDropEffects.Move;
+}
+//
+// categoryTree1_DragLeave
+//
+private void categoryTree1_DragLeave(object sender, System.EventArgs e)
+{
+categoryTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+}
+//
+// categoryTree1_QueryContinueDrag - Escape cancels the drag
+//
+private void categoryTree1_QueryContinueDrag(object sender, System.Windows.Forms.QueryContinueDragEventArgs e)
+{
+if(e.EscapePressed)
+	{
+	e.Action = DragAction.Cancel;
+	categoryTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+	}
+}
+//
+// categoryTree1_DropHightLight_DrawFilter_Invalidate - repaint the tree when the drop target changes
+//
+private void categoryTree1_DropHightLight_DrawFilter_Invalidate(object sender, System.EventArgs e)
+{
+categoryTree1.Invalidate();
+}
+//
+// categoryTree1_DropHightLight_DrawFilter_QueryStateAllowedForNode - top and bottom thirds of a node mean above and below
+//
+private void categoryTree1_DropHightLight_DrawFilter_QueryStateAllowedForNode(object sender, UltraTree_DropHightLight_DrawFilter_Class.QueryStateAllowedForNodeEventArgs e)
+{
+categoryTree1_DropHightLight_DrawFilter.EdgeSensitivity = e.Node.Bounds.Height / 3;
 }
 //
 // GetCategoryFromTreeKey - retrieve the category corresponding to the given key string
@@ -527,6 +718,12 @@ if(colorDialog1.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
     }
 }
 
+private void categoryName_TextChanged(object sender, System.EventArgs e)
+{
+categoryCancelButton.Enabled = true;
+categoryAcceptButton.Enabled = true;
+}
+
 private void categoryCancelButton_Click(object sender, System.EventArgs e)
 {
 ShowCategoryDetails(selectedCategoryId);
@@ -580,6 +777,41 @@ if(cat.useFont)
 	}
 a.Appearance.BackColor = cat.backcolor;
 a.Appearance.ForeColor = cat.color;
+}
+//
+// SetCategoryAppearance - set the tree node formatting information according to the provided category
+//
+private void SetCategoryAppearance(UltraTreeNode node, Category cat)
+{
+if(cat == null || node == null) return;
+// As for appointments: the font only with useFont, the colours always.
+if(cat.useFont)
+	{
+	node.Override.NodeAppearance.FontData.Name = cat.font.Name;
+	node.Override.NodeAppearance.FontData.SizeInPoints = cat.font.SizeInPoints;
+
+	node.Override.NodeAppearance.FontData.Bold = GetDefaultableBoolean(cat.font.Bold);
+	node.Override.NodeAppearance.FontData.Strikeout = GetDefaultableBoolean(cat.font.Strikeout);
+	node.Override.NodeAppearance.FontData.Italic = GetDefaultableBoolean(cat.font.Italic);
+	node.Override.NodeAppearance.FontData.Underline = GetDefaultableBoolean(cat.font.Underline);
+	}
+node.Override.NodeAppearance.BackColor = cat.backcolor;
+node.Override.NodeAppearance.ForeColor = cat.color;
+}
+//
+// SetCategoryAppearance - set the tree node formatting information according to the category with the given id
+//
+private void SetCategoryAppearance(UltraTreeNode node, int cid)
+{
+SetCategoryAppearance(node, (Category)taskdb.tables[CATEGORY][cid]);
+}
+//
+// GetDefaultableBoolean - convert a bool to a DefaultableBoolean
+//
+private DefaultableBoolean GetDefaultableBoolean(bool b)
+{
+if(b) return DefaultableBoolean.True;
+return DefaultableBoolean.False;
 }
 
 }

@@ -294,6 +294,7 @@ namespace TaskTrackAnalyst
             this.filtersTree1.Name = "filtersTree1";
             Infragistics.Win.UltraWinTree.Override filtersTreeOverride1 = new Infragistics.Win.UltraWinTree.Override();
             filtersTreeOverride1.AllowDelete = DefaultableBoolean.True;
+            filtersTreeOverride1.LabelEdit = DefaultableBoolean.True;
             filtersTreeOverride1.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
             this.filtersTree1.Override = filtersTreeOverride1;
             this.filtersTree1.ShowLines = false;

@@ -8,6 +8,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;			// for suppressing focus rectangle from button
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace TaskTrackAnalyst
 {

@@ -758,6 +758,8 @@ namespace TaskTrackAnalyst
                 list.firstTodoItemId = td.todoItemId;
                 list.lastTodoItemId = td.todoItemId;
                 list.date = day.Date;
+                td.prevTodoItemId = 0;
+                td.nextTodoItemId = 0;
 
                 taskdb.TodoLists.Add(day.Date, list);
                 return;

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinPrintPreviewDialog;
 using Application = Microsoft.Office.Interop.Outlook.Application;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace TaskTrackAnalyst
 {
@@ -613,11 +614,57 @@ namespace TaskTrackAnalyst
             if (e.IsExistingAppointment)
             {
                 selectedappointment = apt;
+                // The dialog shows the work period's notes as the appointment's description.
+                apt.Description = ((WorkItem)taskdb.WorkItems[(int)apt.Tag]).notes;
             }
             else
             {
                 selectedappointment = null;
             }
+        }
+
+        private void workItemCalendarInfo_AfterCloseAppointmentDialog(object sender, AppointmentEventArgs e)
+        {
+            Appointment a = e.Appointment;
+
+            // Every appointment on the schedule is a work period of a task, so one made new in
+            // the dialog, which has no work item in its Tag, is taken off again.
+            if (a.Tag == null)
+            {
+                workItemCalendarInfo.Appointments.Remove(a);
+                return;
+            }
+
+            WorkItem w = (WorkItem)taskdb.WorkItems[(int)a.Tag];
+            if (w == null) return;
+            Task t = GetTaskFromTaskId(w.taskId);
+
+            // The subject stays the task's name: subjects change only through code.
+            a.Subject = t.desc;
+
+            // A cancelled or unchanged dialog leaves the work period as it was.
+            if (a.StartDateTime == w.start && a.EndDateTime == w.end && a.Description == w.notes)
+                return;
+
+            // The task totals follow the change of length, as StartWorkNow keeps them.
+            TimeSpan change = (a.EndDateTime - a.StartDateTime) - (w.end - w.start);
+            w.start = a.StartDateTime;
+            w.end = a.EndDateTime;
+            w.notes = a.Description;
+            w.lastModTime = DateTime.Now;
+
+            t.workedThisTask += change;
+            Task p = (Task)taskdb.tables[TASK][t.parentID];
+            while (p != null)
+            {
+                p.workedSubTasks += change;
+                p = (Task)taskdb.tables[TASK][p.parentID];
+            }
+
+            SetAppointmentAppearanceFromWorkItem(a, w);
+
+            SaveTasks();
+            SaveWorkItems();
         }
 
         #endregion
@@ -1058,6 +1105,7 @@ namespace TaskTrackAnalyst
 			// Each deleting pass starts the count again from zero, so only the appointments in
 			// this event are removed from the work item table afterwards.
 			workitemsDeleteCount = 0;
+			workitemsToBeDeleted = new int[e.Appointments.Length];
             foreach(Appointment a in e.Appointments)
 			{
 				// The buffer is filled here and drained in AfterAppointmentsDeleted, because by

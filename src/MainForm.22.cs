@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinSchedule;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace TaskTrackAnalyst
 {
@@ -334,6 +335,8 @@ private void mainTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 			TodoItem ti = (TodoItem)taskdb.TodoItems[tl.firstTodoItemId];
 			while(ti != null)
 				{
+				// the next one is taken before ti moves, since moving relinks ti into today's list
+				TodoItem next = (TodoItem)taskdb.TodoItems[ti.nextTodoItemId];
 				if(ti.complete == false)
 					{
 					// not completed - move it to new day
@@ -341,7 +344,7 @@ private void mainTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 					AddDailyTodo(ti, curtime.Date);
 					theSame = true;
 					}
-				ti = (TodoItem)taskdb.TodoItems[ti.nextTodoItemId];
+				ti = next;
 				}
 			}
 		if(theSame)

@@ -77,6 +77,545 @@ namespace TaskTrackAnalyst
 		}
 		#endregion
 
+		#region Task details panel
+
+		/// <summary>
+		/// Fills the details panel from the task and makes it the selected task. The choices the
+		/// buttons and check boxes change are copied into tempTask, where they wait for Accept.
+		/// A task id of 0 (or one that no longer resolves) empties the panel.
+		/// </summary>
+		private void ShowTaskDetails(int taskId)
+		{
+			Task t = (Task)taskdb.tables[TASK][taskId];
+			if (t == null)
+				taskId = 0;
+			selectedTaskId = taskId;
+			TaskSummaryLabel.Text = "Task " + taskId + " Summary";
+
+			if (t == null)
+			{
+				summaryEditor.Text = "";
+				notesEditor.Text = "";
+				statusLabel.Text = "";
+				completeDate.Text = "";
+				priorityLabel.Text = "";
+				categoryLabel.Text = "";
+				assignToLabel.Text = "";
+				contactsEditor.Text = "";
+				resourcesEditor.Text = "";
+				hasDueDateCheckbox.Checked = false;
+				dueDateTimePicker.Enabled = false;
+				tempTask = new Task();
+				cancelButton.Enabled = false;
+				acceptButton.Enabled = false;
+				return;
+			}
+
+			summaryEditor.Text = t.desc;
+			notesEditor.Text = t.notes;
+
+			// A task under a completed parent counts as complete too, as in the printed details.
+			if (TaskIsComplete(t))
+			{
+				if (t.complete)
+					statusLabel.Text = "Complete";
+				else
+					statusLabel.Text = "Complete by parent task";
+				DateTime d = TaskCompletionDate(t);
+				completeDate.Text = d.ToLongDateString() + " " + d.ToLongTimeString();
+			}
+			else
+			{
+				Status s = (Status)taskdb.tables[STATUS][t.statusId];
+				if (s == null)
+					statusLabel.Text = "";
+				else
+					statusLabel.Text = s.name;
+				completeDate.Text = "";
+			}
+
+			Priority p = (Priority)taskdb.tables[PRIORITY][t.priorityId];
+			if (p == null)
+				priorityLabel.Text = "";
+			else
+				priorityLabel.Text = p.name;
+
+			Category cat = (Category)taskdb.tables[CATEGORY][t.categoryId];
+			if (cat == null)
+				categoryLabel.Text = "";
+			else
+				categoryLabel.Text = cat.name;
+
+			Resource r = (Resource)taskdb.tables[RESOURCE][t.assignToId];
+			if (r == null)
+				assignToLabel.Text = "";
+			else
+				assignToLabel.Text = r.name;
+
+			// The contact and resource lists are joined with ", ", in list order.
+			string str = "";
+			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
+			while (li != null)
+			{
+				Contact c = (Contact)taskdb.Contacts[li.refID];
+				str += c.fileAs;
+				if (li.nextID > 0)
+					str += ", ";
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+			contactsEditor.Text = str;
+
+			str = "";
+			li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
+			while (li != null)
+			{
+				Resource lr = (Resource)taskdb.tables[RESOURCE][li.refID];
+				str += lr.name;
+				if (li.nextID > 0)
+					str += ", ";
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+			resourcesEditor.Text = str;
+
+			// The picker always needs a date; a task without a due date is offered today.
+			if (t.hasDueDate)
+				dueDateTimePicker.Value = t.dueDate;
+			else
+				dueDateTimePicker.Value = DateTime.Today;
+			hasDueDateCheckbox.Checked = t.hasDueDate;
+
+			// The check box and picker handlers have just written into tempTask, so it is filled
+			// afresh after them.
+			tempTask = new Task();
+			tempTask.ID = t.ID;
+			tempTask.statusId = t.statusId;
+			tempTask.priorityId = t.priorityId;
+			tempTask.categoryId = t.categoryId;
+			tempTask.assignToId = t.assignToId;
+			tempTask.hasDueDate = t.hasDueDate;
+			tempTask.dueDate = t.dueDate;
+
+			// A completed task's status is not chosen (taskTree1_AfterCheck does the same), and
+			// the read-only box keeps its lock.
+			bool editable = !taskDetailsReadonlyCheckbox.Checked;
+			statusButton.Enabled = editable && !t.complete;
+			dueDateTimePicker.Enabled = editable && t.hasDueDate;
+
+			cancelButton.Enabled = false;
+			acceptButton.Enabled = false;
+		}
+
+		/// <summary>
+		/// Stores the panel's edits in the task it shows. That is tempTask.ID, since selectedTaskId
+		/// may already name the next task when taskTree1_BeforeSelect calls this. With "Apply to
+		/// all sub-tasks" ticked, the starred fields changed here are given to every sub-task too.
+		/// </summary>
+		private void ProcessTaskDetailsAcceptButton()
+		{
+			Task t = (Task)taskdb.tables[TASK][tempTask.ID];
+			if (t == null)
+				return;
+
+			bool priorityChanged = tempTask.priorityId != t.priorityId;
+			bool categoryChanged = tempTask.categoryId != t.categoryId;
+			bool assignToChanged = tempTask.assignToId != t.assignToId;
+			bool dueDateChanged = (tempTask.hasDueDate != t.hasDueDate)
+				|| (tempTask.hasDueDate && tempTask.dueDate != t.dueDate);
+
+			t.desc = summaryEditor.Text;
+			t.notes = notesEditor.Text;
+			t.statusId = tempTask.statusId;
+			t.priorityId = tempTask.priorityId;
+			t.categoryId = tempTask.categoryId;
+			t.assignToId = tempTask.assignToId;
+			t.hasDueDate = tempTask.hasDueDate;
+			t.dueDate = tempTask.dueDate;
+			t.lastModTime = DateTime.Now;
+
+			if (recursiveTaskUpdateCheckbox.Checked)
+			{
+				// Pre-order walk of t's subtree: down to the first child, otherwise on to the next
+				// sibling of the nearest ancestor that is still below t.
+				Task st = (Task)taskdb.tables[TASK][t.subID];
+				while (st != null)
+				{
+					if (priorityChanged)
+						st.priorityId = t.priorityId;
+					if (categoryChanged)
+						st.categoryId = t.categoryId;
+					if (assignToChanged)
+						st.assignToId = t.assignToId;
+					if (dueDateChanged)
+					{
+						st.hasDueDate = t.hasDueDate;
+						st.dueDate = t.dueDate;
+					}
+					if (st.subID > 0)
+					{
+						st = (Task)taskdb.tables[TASK][st.subID];
+					}
+					else
+					{
+						while (st.nextID == 0 && st.parentID != t.ID)
+							st = (Task)taskdb.tables[TASK][st.parentID];
+						st = (Task)taskdb.tables[TASK][st.nextID];
+					}
+				}
+				SetTaskTreeAppearance(t);
+			}
+			else
+			{
+				SetTreenodeAppearanceFromTask(t.treenode, t);
+			}
+			if (t.treenode != null)
+				t.treenode.Text = t.desc;
+
+			// The appearance refresh drops the anchor mark, so it is put back.
+			Task at = (Task)taskdb.tables[TASK][anchorTaskId];
+			if (at != null && at.treenode != null)
+			{
+				SetTreenodeAppearanceFromTask(at.treenode, at);
+				at.treenode.LeftImages.Add(77);
+			}
+
+			// The task's appointments show its name and look; a running one gets its subject
+			// from the timer. The other views are rebuilt when they are shown next.
+			WorkItem w = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
+			while (w != null)
+			{
+				if (w.apt != null)
+				{
+					if (!w.running)
+						w.apt.Subject = t.desc;
+					SetAppointmentAppearanceFromWorkItem(w.apt, w);
+				}
+				w = (WorkItem)taskdb.WorkItems[w.nextWorkItemId];
+			}
+			dbChanged = true;
+
+			ultraStatusBar1.Panels["Details"].Text = "Task: " + t.desc;
+
+			cancelButton.Enabled = false;
+			acceptButton.Enabled = false;
+			SaveTasks();
+		}
+
+		private void acceptButton_Click(object sender, System.EventArgs e)
+		{
+			ProcessTaskDetailsAcceptButton();
+		}
+
+		private void cancelButton_Click(object sender, System.EventArgs e)
+		{
+			// Reloads the stored values over the edits; ShowTaskDetails turns both buttons off.
+			ShowTaskDetails(tempTask.ID);
+		}
+
+		private void statusButton_Click(object sender, System.EventArgs e)
+		{
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Choose Status";
+			PopulateStatusTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[STATUS]);
+			chooseTaskDetailsForm.ShowDialog();
+			// Filling the chooser pointed every status at the chooser's nodes; the status tree is
+			// rebuilt so that they point at its own nodes again.
+			PopulateAllStatusTrees();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Status s = (Status)taskdb.tables[STATUS][chooseTaskDetailsForm.selectedId];
+				tempTask.statusId = s.ID;
+				statusLabel.Text = s.name;
+				cancelButton.Enabled = true;
+				acceptButton.Enabled = true;
+			}
+		}
+
+		private void priorityButton_Click(object sender, System.EventArgs e)
+		{
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Choose Priority";
+			PopulatePriorityTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[PRIORITY]);
+			chooseTaskDetailsForm.ShowDialog();
+			PopulateAllPriorityTrees();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Priority p = (Priority)taskdb.tables[PRIORITY][chooseTaskDetailsForm.selectedId];
+				tempTask.priorityId = p.ID;
+				priorityLabel.Text = p.name;
+				cancelButton.Enabled = true;
+				acceptButton.Enabled = true;
+			}
+		}
+
+		private void categoryButton_Click(object sender, System.EventArgs e)
+		{
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Choose Category";
+			PopulateCategoryTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[CATEGORY]);
+			chooseTaskDetailsForm.ShowDialog();
+			PopulateAllCategoryTrees();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Category cat = (Category)taskdb.tables[CATEGORY][chooseTaskDetailsForm.selectedId];
+				tempTask.categoryId = cat.ID;
+				categoryLabel.Text = cat.name;
+				cancelButton.Enabled = true;
+				acceptButton.Enabled = true;
+			}
+		}
+
+		private void assignToButton_Click(object sender, System.EventArgs e)
+		{
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Assign to";
+			// Filter 0 offers every resource. A resource's treenode only serves its tree's
+			// "sub-resources" count, so the resource tree is not rebuilt afterwards.
+			PopulateResourceTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[RESOURCE], 0);
+			chooseTaskDetailsForm.ShowDialog();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Resource r = (Resource)taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
+				tempTask.assignToId = r.ID;
+				assignToLabel.Text = r.name;
+				cancelButton.Enabled = true;
+				acceptButton.Enabled = true;
+			}
+		}
+
+		/// <summary>
+		/// Contacts and resources are linked to the task at once, not on Accept; with "Apply to
+		/// all sub-tasks" ticked, to every sub-task as well.
+		/// </summary>
+		private void addContactButton_Click(object sender, System.EventArgs e)
+		{
+			Task t = (Task)taskdb.tables[TASK][tempTask.ID];
+			if (t == null)
+				return;
+
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Add Contact";
+			PopulateContactTree(chooseTaskDetailsForm.tree);
+			chooseTaskDetailsForm.ShowDialog();
+			PopulateAllContactTrees();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Contact c = (Contact)taskdb.Contacts[chooseTaskDetailsForm.selectedId];
+				if (ContactInTask(c, t) == false)
+				{
+					AddContactToTask(t, c.ID);
+					if (contactsEditor.Text.Length > 0)
+						contactsEditor.Text += ", ";
+					contactsEditor.Text += c.fileAs;
+				}
+				if (recursiveTaskUpdateCheckbox.Checked)
+				{
+					Task st = (Task)taskdb.tables[TASK][t.subID];
+					while (st != null)
+					{
+						if (ContactInTask(c, st) == false)
+							AddContactToTask(st, c.ID);
+						if (st.subID > 0)
+						{
+							st = (Task)taskdb.tables[TASK][st.subID];
+						}
+						else
+						{
+							while (st.nextID == 0 && st.parentID != t.ID)
+								st = (Task)taskdb.tables[TASK][st.parentID];
+							st = (Task)taskdb.tables[TASK][st.nextID];
+						}
+					}
+				}
+				SaveTasks();
+			}
+		}
+
+		private void removeContactButton_Click(object sender, System.EventArgs e)
+		{
+			Task t = (Task)taskdb.tables[TASK][tempTask.ID];
+			if (t == null)
+				return;
+
+			// The chooser offers the task's own contacts.
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Remove Contact";
+			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
+			while (li != null)
+			{
+				Contact lc = (Contact)taskdb.Contacts[li.refID];
+				chooseTaskDetailsForm.tree.Nodes.Add(lc.ID.ToString(), lc.fileAs);
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+			chooseTaskDetailsForm.ShowDialog();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Contact c = (Contact)taskdb.Contacts[chooseTaskDetailsForm.selectedId];
+				RemoveContactFromTask(t, c.ID);
+				if (recursiveTaskUpdateCheckbox.Checked)
+				{
+					Task st = (Task)taskdb.tables[TASK][t.subID];
+					while (st != null)
+					{
+						if (ContactInTask(c, st))
+							RemoveContactFromTask(st, c.ID);
+						if (st.subID > 0)
+						{
+							st = (Task)taskdb.tables[TASK][st.subID];
+						}
+						else
+						{
+							while (st.nextID == 0 && st.parentID != t.ID)
+								st = (Task)taskdb.tables[TASK][st.parentID];
+							st = (Task)taskdb.tables[TASK][st.nextID];
+						}
+					}
+				}
+
+				string str = "";
+				li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
+				while (li != null)
+				{
+					Contact lc = (Contact)taskdb.Contacts[li.refID];
+					str += lc.fileAs;
+					if (li.nextID > 0)
+						str += ", ";
+					li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+				}
+				contactsEditor.Text = str;
+				SaveTasks();
+			}
+		}
+
+		private void addResourceButton_Click(object sender, System.EventArgs e)
+		{
+			Task t = (Task)taskdb.tables[TASK][tempTask.ID];
+			if (t == null)
+				return;
+
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Add Resource";
+			PopulateResourceTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[RESOURCE], 0);
+			chooseTaskDetailsForm.ShowDialog();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Resource r = (Resource)taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
+				// ResourceInTask also counts the assignee, who is not listed a second time.
+				if (ResourceInTask(r, t) == false)
+				{
+					AddResourceToTask(t, r.ID);
+					if (resourcesEditor.Text.Length > 0)
+						resourcesEditor.Text += ", ";
+					resourcesEditor.Text += r.name;
+				}
+				if (recursiveTaskUpdateCheckbox.Checked)
+				{
+					Task st = (Task)taskdb.tables[TASK][t.subID];
+					while (st != null)
+					{
+						if (ResourceInTask(r, st) == false)
+							AddResourceToTask(st, r.ID);
+						if (st.subID > 0)
+						{
+							st = (Task)taskdb.tables[TASK][st.subID];
+						}
+						else
+						{
+							while (st.nextID == 0 && st.parentID != t.ID)
+								st = (Task)taskdb.tables[TASK][st.parentID];
+							st = (Task)taskdb.tables[TASK][st.nextID];
+						}
+					}
+				}
+				SaveTasks();
+			}
+		}
+
+		private void removeResourceButton_Click(object sender, System.EventArgs e)
+		{
+			Task t = (Task)taskdb.tables[TASK][tempTask.ID];
+			if (t == null)
+				return;
+
+			chooseTaskDetailsForm.ReInit();
+			chooseTaskDetailsForm.Text = "Remove Resource";
+			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
+			while (li != null)
+			{
+				Resource lr = (Resource)taskdb.tables[RESOURCE][li.refID];
+				chooseTaskDetailsForm.tree.Nodes.Add(lr.ID.ToString(), lr.name);
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+			chooseTaskDetailsForm.ShowDialog();
+
+			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			{
+				Resource r = (Resource)taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
+				RemoveResourceFromTask(t, r.ID);
+				if (recursiveTaskUpdateCheckbox.Checked)
+				{
+					Task st = (Task)taskdb.tables[TASK][t.subID];
+					while (st != null)
+					{
+						if (ResourceInTask(r, st))
+							RemoveResourceFromTask(st, r.ID);
+						if (st.subID > 0)
+						{
+							st = (Task)taskdb.tables[TASK][st.subID];
+						}
+						else
+						{
+							while (st.nextID == 0 && st.parentID != t.ID)
+								st = (Task)taskdb.tables[TASK][st.parentID];
+							st = (Task)taskdb.tables[TASK][st.nextID];
+						}
+					}
+				}
+
+				string str = "";
+				li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
+				while (li != null)
+				{
+					Resource lr = (Resource)taskdb.tables[RESOURCE][li.refID];
+					str += lr.name;
+					if (li.nextID > 0)
+						str += ", ";
+					li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+				}
+				resourcesEditor.Text = str;
+				SaveTasks();
+			}
+		}
+
+		/// <summary>
+		/// When read-only is checked, every editor and chooser of the panel is disabled.
+		/// </summary>
+		private void taskDetailsReadonlyCheckbox_CheckedChanged(object sender, System.EventArgs e)
+		{
+			bool b = !taskDetailsReadonlyCheckbox.Checked;
+			Task t = (Task)taskdb.tables[TASK][tempTask.ID];
+			summaryEditor.Enabled = b;
+			notesEditor.Enabled = b;
+			statusButton.Enabled = b && (t == null || !t.complete);
+			priorityButton.Enabled = b;
+			categoryButton.Enabled = b;
+			assignToButton.Enabled = b;
+			hasDueDateCheckbox.Enabled = b;
+			dueDateTimePicker.Enabled = b && hasDueDateCheckbox.Checked;
+			addContactButton.Enabled = b;
+			removeContactButton.Enabled = b;
+			addResourceButton.Enabled = b;
+			removeResourceButton.Enabled = b;
+			recursiveTaskUpdateCheckbox.Enabled = b;
+		}
+		#endregion
+
 		private string DateToString(DateTime d)
 		{
 			// Produces MM/DD/YYYY with no zero-padding on the year. For example, 3 July 2024 gives
@@ -423,6 +962,79 @@ namespace TaskTrackAnalyst
 			}
 		}
 
+		private bool PopulateWorkLogTreeByTask(Infragistics.Win.UltraWinTree.TreeNodesCollection nodes, int taskid, DateTime begin, DateTime end)
+		{
+			Task t = (Task)taskdb.tables[TASK][taskid];
+			if (t == null)
+				return false;
+
+			// The totals are counted again from the work items shown for this period.
+			ResetTaskTimes(t);
+
+			UltraTreeNode node = nodes.Add("T" + t.ID, t.desc);
+
+			bool foundany = PopulateWorkItemsToWorkLogTreeByTask(node, taskid, begin, end);
+
+			if (TaskCompleteWithin(t, begin, end))
+				foundany = true;
+
+			// Completed to-dos of the period, one node each, keyed by the to-do's own id. The
+			// days are sorted, because the to-do lists are kept in a Hashtable.
+			ArrayList days = new ArrayList(taskdb.TodoLists.Keys);
+			days.Sort();
+			foreach (DateTime day in days)
+			{
+				if (day < begin.Date || day >= end)
+					continue;
+
+				TodoItem item = (TodoItem)taskdb.TodoItems[((TodoList)taskdb.TodoLists[day]).firstTodoItemId];
+				while (item != null)
+				{
+					if (item.taskId == t.ID && (TaskIsComplete(t) || item.complete))
+					{
+						UltraTreeNode todoitemNode = node.Nodes.Add("Z" + item.todoItemId, DateToString(day) + ": " + TimeToLongString(TodoCompletionDate(item)) + NEWLINE + item.notes);
+						if (item.complete)
+							todoitemNode.LeftImages.Add(Images.TASK_GREEN_CHECK_RIGHT);
+						else
+							todoitemNode.LeftImages.Add(Images.TASK_GRAY_CHECK_RIGHT);
+						foundany = true;
+					}
+
+					item = (TodoItem)taskdb.TodoItems[item.nextTodoItemId];
+				}
+			}
+
+			Task sub = (Task)taskdb.tables[TASK][t.subID];
+			while (sub != null)
+			{
+				if (PopulateWorkLogTreeByTask(node.Nodes, sub.ID, begin, end))
+					foundany = true;
+				t.workedSubTasks += sub.workedThisTask + sub.workedSubTasks;
+
+				sub = (Task)taskdb.tables[TASK][sub.nextID];
+			}
+
+			// A task with nothing in the period, neither itself nor below, is left out.
+			if (!foundany)
+			{
+				node.Remove();
+				return false;
+			}
+
+			// The same text the timer writes while a work period runs: "desc (total = own + subtasks)".
+			node.Text = t.desc + " (" + strTimeSpan(t.workedThisTask + t.workedSubTasks) + " = " + strTimeSpan(t.workedThisTask) + " + " + strTimeSpan(t.workedSubTasks) + ")";
+			if (TaskIsComplete(t))
+			{
+				if (t.complete)
+					node.LeftImages.Add(Images.TASK_GREEN_CHECK);
+				else
+					node.LeftImages.Add(Images.TASK_GRAY_CHECK);
+			}
+			node.Expanded = t.expanded;
+
+			return true;
+		}
+
 		private void AddWorkItemToWorkLogTreeByDate(UltraTree tree, WorkItem w, Task t)
 		{
 			string key;
@@ -579,9 +1191,8 @@ namespace TaskTrackAnalyst
 
 			daynode.Tag = workcomp;
 
-			// key was reassigned to the work item key above, so this substring is the work item
-			// id, not the date. The label follows that value exactly as written.
-			string newtext = key.Substring(1) + 
+			// The day's date and total, as the timer writes it while a work period runs.
+			string newtext = DateToString(w.start) + 
 							" (" + 
 							strTimeSpan(workcomp) +
 							")";
@@ -631,17 +1242,15 @@ namespace TaskTrackAnalyst
 			string text = "";
 			text += TimeToLongString(TodoCompletionDate(item));
 
-			// t is looked up from item.taskId before this check, and t.ID and t.categoryId are
-			// used below regardless. So even an item with no task relies on the lookup returning a
-			// task.
+			// t is looked up from item.taskId before this check, and t.categoryId is used below
+			// regardless. So even an item with no task relies on the lookup returning a task.
 			if (item.taskId > 0)
 				text += ": " + t.desc;
 			else
 				text += ": " + item.desc;
 
-			// A to-do node is keyed by its task's ID, not the to-do's own id. Two completed to-dos
-			// for the same task therefore share a key.
-			key = "Z" + t.ID.ToString();
+			// A to-do node is keyed by the to-do's own id, since a task may have several.
+			key = "Z" + item.todoItemId.ToString();
 			
 			UltraTreeNode todoitemNode = null;
 			if (daynode.Nodes.Count > 0)
@@ -874,8 +1483,6 @@ namespace TaskTrackAnalyst
 
 			//search within task itself (complete or not)
 			PopulateWorkItemsToWorkLogTreeByDate(tree, taskId, begin, end);
-			// To-dos are also added for each root in the caller loop. For root tasks this runs
-			// twice, and it can duplicate nodes.
 			PopulateTodoItemsToWorkLogTreeByDate(tree, taskId, begin, end);
 
 			Task sub = (Task)taskdb.tables[TASK][t.subID];
@@ -896,7 +1503,6 @@ namespace TaskTrackAnalyst
 				// it is a container for some of its subtasks, which *do* have visibility.
 
 				PopulateWorkLogTreeByDate(tree, taskid, begin, end);
-				PopulateTodoItemsToWorkLogTreeByDate(tree, taskid, begin, end);
 
 				Task son = (Task)taskdb.tables[TASK][taskid];
 				taskid = son.nextID;
@@ -921,13 +1527,10 @@ namespace TaskTrackAnalyst
 						if (tdl != null && tdl.firstTodoItemId > 0)
 						{
 							TodoItem item = (TodoItem)taskdb.TodoItems[tdl.firstTodoItemId];
-							// This loop stops at the first item whose taskId differs from tid, not
-							// just at the end of the list. Items for tid that come after another
-							// task's item on the same day are never reached.
-							while (item != null && item.taskId == tid)
+							while (item != null)
 							{
 								Task t = (Task)taskdb.tables[TASK][item.taskId];
-								if (TaskIsComplete(t) || item.complete)
+								if (item.taskId == tid && (TaskIsComplete(t) || item.complete))
 									AddCompleteTodoItemToWorkLogTreeByDate(tree, day, item);
 
 								item = (TodoItem)taskdb.TodoItems[item.nextTodoItemId];
@@ -944,10 +1547,10 @@ namespace TaskTrackAnalyst
 					if (tdl != null && tdl.firstTodoItemId > 0)
 					{
 						TodoItem item = (TodoItem)taskdb.TodoItems[tdl.firstTodoItemId];
-						while (item != null && item.taskId == tid)
+						while (item != null)
 						{
 							Task t = (Task)taskdb.tables[TASK][item.taskId];
-							if (TaskIsComplete(t) || item.complete)
+							if (item.taskId == tid && (TaskIsComplete(t) || item.complete))
 								AddCompleteTodoItemToWorkLogTreeByDate(tree, day, item);
 
 							item = (TodoItem)taskdb.TodoItems[item.nextTodoItemId];

@@ -36,10 +36,12 @@ public partial class MainForm : System.Windows.Forms.Form
             // that was right-clicked rather than on an earlier selection.
             u.Selected = true;
             string key = u.Key;
-            // The first character of a node key gives its kind and the rest is its id. 'T' and 'Z'
-            // carry a task id, 'W' a work item id and 'D' a date. "T42" gives task 42.
+            // The first character of a node key gives its kind and the rest is its id. 'T' carries
+            // a task id, 'Z' a to-do id (its task is taken), 'W' a work item id and 'D' a date.
+            // "T42" gives task 42.
             if ( key[0] == 'T' || key[0] == 'Z' ) {//task details menu item ok for task or todo item
                 selectedTaskId = Convert.ToInt32(key.Substring(1));
+                if ( key[0] == 'Z' ) selectedTaskId = ((TodoItem) this.taskdb.TodoItems[selectedTaskId]).taskId;
                 // The menu items are enabled only while okayToRun is set, even when a valid node
                 // was hit.
                 ultraToolbarsManager1.Tools["Go to associated task details"].SharedProps.Enabled = okayToRun;
@@ -274,13 +276,264 @@ public partial class MainForm : System.Windows.Forms.Form
     if ( thisItem == null ) return;
     }
 
+    /// <summary>
+    /// List items are reused from the free list (a chain through nextID that starts at
+    /// listItemFreeList) before a new id is taken. Free items stay in the LISTITEM table, so the
+    /// chain is saved with the file.
+    /// </summary>
     private ListItem GetListItem()
     {
-    return null;
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][taskdb.listItemFreeList];
+    if ( l != null ) {
+        taskdb.listItemFreeList = l.nextID;
+    } else {
+        l = new ListItem();
+        l.ID = ++taskdb.MaxId[LISTITEM];
+        taskdb.tables[LISTITEM].Add(l.ID,l);
+    }
+    l.prevID = 0;
+    l.nextID = 0;
+    l.refID = 0;
+    l.type = 0;
+    return l;
     }
 
+    /// <summary>
+    /// The item must already be unlinked from its list; it goes to the head of the free list.
+    /// </summary>
     private void ReturnListItemToFreeList(ListItem l)
     {
+    l.prevID = 0;
+    l.refID = 0;
+    l.type = 0;
+    l.nextID = taskdb.listItemFreeList;
+    taskdb.listItemFreeList = l.ID;
+    }
+
+    // The lists below are doubly linked through prevID/nextID, with the first and last ids kept
+    // on the owner. refID is the id of the record listed and type the table it is in (6 for
+    // contacts, RESOURCE, TASK). A first id of 0 means an empty list.
+
+    private void AddContactToTask(Task t, int contactId)
+    {
+    ListItem l = GetListItem();
+    l.refID = contactId;
+    l.type = 6;
+    if ( t.firstContactListId == 0 ) {
+        t.firstContactListId = l.ID;
+    } else {
+        ListItem last = (ListItem) taskdb.tables[LISTITEM][t.lastContactListId];
+        last.nextID = l.ID;
+        l.prevID = last.ID;
+    }
+    t.lastContactListId = l.ID;
+    }
+
+    private void AddResourceToTask(Task t, int resourceId)
+    {
+    ListItem l = GetListItem();
+    l.refID = resourceId;
+    l.type = RESOURCE;
+    if ( t.firstResourceListId == 0 ) {
+        t.firstResourceListId = l.ID;
+    } else {
+        ListItem last = (ListItem) taskdb.tables[LISTITEM][t.lastResourceListId];
+        last.nextID = l.ID;
+        l.prevID = last.ID;
+    }
+    t.lastResourceListId = l.ID;
+    }
+
+    private void RemoveContactFromTask(Task t, int contactId)
+    {
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][t.firstContactListId];
+    while ( l != null && l.refID != contactId ) {
+        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    }
+    if ( l == null ) return;
+    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
+    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    if ( prev != null ) {
+        prev.nextID = l.nextID;
+    } else {
+        t.firstContactListId = l.nextID;
+    }
+    if ( next != null ) {
+        next.prevID = l.prevID;
+    } else {
+        t.lastContactListId = l.prevID;
+    }
+    ReturnListItemToFreeList(l);
+    }
+
+    /// <summary>
+    /// ResourceInTask counts the assignee as well, so the resource is taken off both: the
+    /// assignment and the resource list.
+    /// </summary>
+    private void RemoveResourceFromTask(Task t, int resourceId)
+    {
+    if ( t.assignToId == resourceId ) {
+        t.assignToId = 0;
+    }
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][t.firstResourceListId];
+    while ( l != null && l.refID != resourceId ) {
+        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    }
+    if ( l == null ) return;
+    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
+    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    if ( prev != null ) {
+        prev.nextID = l.nextID;
+    } else {
+        t.firstResourceListId = l.nextID;
+    }
+    if ( next != null ) {
+        next.prevID = l.prevID;
+    } else {
+        t.lastResourceListId = l.prevID;
+    }
+    ReturnListItemToFreeList(l);
+    }
+
+    /// <summary>
+    /// A contact dropped on a work period that already lists it is not listed twice.
+    /// </summary>
+    private void AddContactToWorkItem(Contact c, WorkItem w)
+    {
+    if ( ContactInWorkItem(c,w) ) return;
+    ListItem l = GetListItem();
+    l.refID = c.ID;
+    l.type = c.tableID;
+    if ( w.firstContactListId == 0 ) {
+        w.firstContactListId = l.ID;
+    } else {
+        ListItem last = (ListItem) taskdb.tables[LISTITEM][w.lastContactListId];
+        last.nextID = l.ID;
+        l.prevID = last.ID;
+    }
+    w.lastContactListId = l.ID;
+    }
+
+    private void AddResourceToWorkItem(Resource r, WorkItem w)
+    {
+    if ( ResourceInWorkItem(r,w) ) return;
+    ListItem l = GetListItem();
+    l.refID = r.ID;
+    l.type = RESOURCE;
+    if ( w.firstResourceListId == 0 ) {
+        w.firstResourceListId = l.ID;
+    } else {
+        ListItem last = (ListItem) taskdb.tables[LISTITEM][w.lastResourceListId];
+        last.nextID = l.ID;
+        l.prevID = last.ID;
+    }
+    w.lastResourceListId = l.ID;
+    }
+
+    private void RemoveContactFromWorkItem(WorkItem w, int contactId)
+    {
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstContactListId];
+    while ( l != null && l.refID != contactId ) {
+        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    }
+    if ( l == null ) return;
+    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
+    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    if ( prev != null ) {
+        prev.nextID = l.nextID;
+    } else {
+        w.firstContactListId = l.nextID;
+    }
+    if ( next != null ) {
+        next.prevID = l.prevID;
+    } else {
+        w.lastContactListId = l.prevID;
+    }
+    ReturnListItemToFreeList(l);
+    }
+
+    private void RemoveResourceFromWorkItem(WorkItem w, int resourceId)
+    {
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstResourceListId];
+    while ( l != null && l.refID != resourceId ) {
+        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    }
+    if ( l == null ) return;
+    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
+    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    if ( prev != null ) {
+        prev.nextID = l.nextID;
+    } else {
+        w.firstResourceListId = l.nextID;
+    }
+    if ( next != null ) {
+        next.prevID = l.prevID;
+    } else {
+        w.lastResourceListId = l.prevID;
+    }
+    ReturnListItemToFreeList(l);
+    }
+
+    /// <summary>
+    /// The chooser offers the work period's own contacts; the one picked is taken off.
+    /// </summary>
+    private void PromptRemoveContactFromWorkItem(WorkItem w)
+    {
+    if ( w == null ) return;
+    chooseTaskDetailsForm.ReInit();
+    chooseTaskDetailsForm.Text = "Remove Contact from Work Period";
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstContactListId];
+    while ( l != null ) {
+        Contact lc = (Contact) taskdb.Contacts[l.refID];
+        chooseTaskDetailsForm.tree.Nodes.Add(lc.ID.ToString(),lc.fileAs);
+        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    }
+    chooseTaskDetailsForm.ShowDialog();
+    if ( chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0 ) {
+        Contact c = (Contact) taskdb.Contacts[chooseTaskDetailsForm.selectedId];
+        RemoveContactFromWorkItem(w,c.ID);
+        ultraStatusBar1.Panels["Details"].Text = c.fileAs + " removed";
+        SaveWorkItems();
+    }
+    }
+
+    private void PromptRemoveResourceFromWorkItem(WorkItem w)
+    {
+    if ( w == null ) return;
+    chooseTaskDetailsForm.ReInit();
+    chooseTaskDetailsForm.Text = "Remove Resource from Work Period";
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstResourceListId];
+    while ( l != null ) {
+        Resource lr = (Resource) taskdb.tables[RESOURCE][l.refID];
+        chooseTaskDetailsForm.tree.Nodes.Add(lr.ID.ToString(),lr.name);
+        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
+    }
+    chooseTaskDetailsForm.ShowDialog();
+    if ( chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0 ) {
+        Resource r = (Resource) taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
+        RemoveResourceFromWorkItem(w,r.ID);
+        ultraStatusBar1.Panels["Details"].Text = r.name + " removed";
+        SaveWorkItems();
+    }
+    }
+
+    /// <summary>
+    /// Appends the task to the contact's cached active-task list. PurgeActiveTaskList leaves
+    /// lastActiveTaskId behind, so an empty list is told by its first id.
+    /// </summary>
+    private void AddTaskToContactActiveTaskList(Contact c, Task t)
+    {
+    ListItem l = GetListItem();
+    l.refID = t.ID;
+    l.type = TASK;
+    if ( c.firstActiveTaskId == 0 ) {
+        c.firstActiveTaskId = l.ID;
+    } else {
+        ListItem last = (ListItem) taskdb.tables[LISTITEM][c.lastActiveTaskId];
+        last.nextID = l.ID;
+        l.prevID = last.ID;
+    }
+    c.lastActiveTaskId = l.ID;
     }
 
     private void PurgeActiveTaskList(Contact c)
@@ -690,6 +943,93 @@ public partial class MainForm : System.Windows.Forms.Form
     }
     }
 
+    /// <summary>
+    /// The Task Log of one contact: the tasks with the work items, completion and completed
+    /// to-dos that concern the contact in the period, as the Day Log picks them. wtime and wahead
+    /// are handed on to the subtasks as they come.
+    /// </summary>
+    private bool PopulateWorkLogTreeByTaskUsingContact(int cid,
+        TreeNodesCollection nodes, int tid, System.DateTime begin,
+        System.DateTime end, System.TimeSpan wtime, System.TimeSpan wahead)
+    {
+    Task t = (Task) this.taskdb.tables[TASK][tid];
+    if ( t == null ) return false;
+
+    // The totals are counted again from the work items shown for this contact and period.
+    this.ResetTaskTimes(t);
+
+    UltraTreeNode node = nodes.Add("T" + t.ID,t.desc);
+    bool foundany = false;
+
+    WorkItem work = (WorkItem) this.taskdb.WorkItems[t.firstWorkItemId];
+    while ( work != null ) {
+        if ( TaskUsingContact(t.ID,cid) ||
+                this.WorkItemUsingContact(work,cid)) {
+            if ( work.start >= begin && work.start < end ) {
+                this.AddWorkItemToWorkLogTreeByTask(node,work,t);
+                foundany = true;
+            }
+        }
+        work = (WorkItem) this.taskdb.WorkItems[work.nextWorkItemId];
+    }
+    if ( this.TaskCompleteWithinUsingContact(t,cid,begin,end) ) {
+        foundany = true;
+    }
+    // Completed to-dos count only for a task that uses the contact, one node each, keyed by the
+    // to-do's own id. The days are sorted, because the to-do lists are kept in a Hashtable.
+    if ( TaskUsingContact(t.ID,cid) ) {
+        ArrayList days = new ArrayList(this.taskdb.TodoLists.Keys);
+        days.Sort();
+        foreach ( System.DateTime day in days ) {
+            if ( day < begin.Date || day >= end ) continue;
+            TodoItem item = (TodoItem) this.taskdb.TodoItems[
+                ((TodoList) this.taskdb.TodoLists[day]).firstTodoItemId];
+            while ( item != null ) {
+                if ( item.taskId == t.ID && (TaskIsComplete(t) || item.complete) ) {
+                    UltraTreeNode todoitemNode = node.Nodes.Add("Z" + item.todoItemId,
+                        DateToString(day) + ": " + TimeToLongString(TodoCompletionDate(item)) +
+                        NEWLINE + item.notes);
+                    if ( item.complete ) {
+                        todoitemNode.LeftImages.Add(CommonFormStuffCS.Images.TASK_GREEN_CHECK_RIGHT);
+                    }else{
+                        todoitemNode.LeftImages.Add(CommonFormStuffCS.Images.TASK_GRAY_CHECK_RIGHT);
+                    }
+                    foundany = true;
+                }
+                item = (TodoItem) this.taskdb.TodoItems[item.nextTodoItemId];
+            }
+        }
+    }
+    // Subtasks are always visited, even when the parent does not use the contact.
+    Task st = (Task) this.taskdb.tables[TASK][t.subID];
+    while ( st != null ) {
+        if ( this.PopulateWorkLogTreeByTaskUsingContact(cid,node.Nodes,st.ID,
+                begin,end,wtime,wahead) ) {
+            foundany = true;
+        }
+        t.workedSubTasks += st.workedThisTask + st.workedSubTasks;
+        st = (Task) this.taskdb.tables[TASK][st.nextID];
+    }
+
+    // A task with nothing for the contact in the period, neither itself nor below, is left out.
+    if ( ! foundany ) {
+        node.Remove();
+        return false;
+    }
+    // The same text the timer writes while a work period runs: "desc (total = own + subtasks)".
+    node.Text = t.desc + " (" + strTimeSpan(t.workedThisTask + t.workedSubTasks) + " = " +
+        strTimeSpan(t.workedThisTask) + " + " + strTimeSpan(t.workedSubTasks) + ")";
+    if ( TaskIsComplete(t) ) {
+        if ( t.complete ) {
+            node.LeftImages.Add(CommonFormStuffCS.Images.TASK_GREEN_CHECK);
+        }else{
+            node.LeftImages.Add(CommonFormStuffCS.Images.TASK_GRAY_CHECK);
+        }
+    }
+    node.Expanded = t.expanded;
+    return true;
+    }
+
     private void AddCompleteTodoItemToWorkLogTreeByDateUsingContact(
             UltraTree tree, System.DateTime day, TodoItem item, int cid)
     {
@@ -744,7 +1084,6 @@ public partial class MainForm : System.Windows.Forms.Form
     int tid = this.taskdb.FirstRoot[TASK];
     while ( tid > 0 ) {
         PopulateWorkLogTreeByDateUsingContact(cid,tree,tid,begin,end);
-        PopulateTodoItemsToWorkLogTreeByDateUsingContact(cid,tree,tid,begin,end);
         Task t = (Task) this.taskdb.tables[TASK][tid];
         tid = t.nextID;
     }
@@ -769,11 +1108,9 @@ public partial class MainForm : System.Windows.Forms.Form
             TodoList l = (TodoList) this.taskdb.TodoLists[key];
             if ( l != null && l.firstTodoItemId > 0 ) {
             TodoItem item = (TodoItem) taskdb.TodoItems[l.firstTodoItemId];
-            // The walk stops at the first item that belongs to a different task. Only the leading
-            // run of items for tid is looked at.
-            while ( item != null && item.taskId == tid ) {
+            while ( item != null ) {
                 Task st = (Task) this.taskdb.tables[TASK][item.taskId];
-                if ( TaskUsingContact(st.ID,cid) ) {
+                if ( item.taskId == tid && TaskUsingContact(st.ID,cid) ) {
                     if ( TaskIsComplete(st) || item.complete ) {
                     AddCompleteTodoItemToWorkLogTreeByDateUsingContact(
                         tree,key,item,cid);
@@ -793,9 +1130,9 @@ public partial class MainForm : System.Windows.Forms.Form
         TodoList l = (TodoList) this.taskdb.TodoLists[day];
         if ( l != null && l.firstTodoItemId > 0 ) {
             TodoItem item = (TodoItem) taskdb.TodoItems[l.firstTodoItemId];
-            while ( item != null && item.taskId == tid ) {
+            while ( item != null ) {
             Task st = (Task) this.taskdb.tables[TASK][item.taskId];
-                if ( TaskUsingContact(st.ID,cid) ) {
+                if ( item.taskId == tid && TaskUsingContact(st.ID,cid) ) {
                     if ( TaskIsComplete(st) || item.complete ) {
                     AddCompleteTodoItemToWorkLogTreeByDateUsingContact(
                         tree,day,item,cid);
@@ -816,8 +1153,8 @@ public partial class MainForm : System.Windows.Forms.Form
     // sign that Outlook is there.
     hive = Registry.LocalMachine;
     linkKey = hive.OpenSubKey("Software");
-    linkKey = linkKey.OpenSubKey("Microsoft");
-    linkKey = linkKey.OpenSubKey("Office");
+    linkKey = linkKey?.OpenSubKey("Microsoft");
+    linkKey = linkKey?.OpenSubKey("Office");
     if ( linkKey == null ) return false;
     return true;
     }
@@ -848,13 +1185,13 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         // The data is saved before the trees are rebuilt. The sync time is stamped only when the
         // dialog was accepted.
+        this.taskdb.lastOutlookSyncTime = DateTime.Now;
         this.Save();
         ultraStatusBar1.Panels["Details"].Text = "";
         ultraStatusBar1.Panels["Status"].Text = "Ready";
         this.PopulateAllTaskTrees();
         this.PopulateAllContactTrees();
         this.Cursor = Cursors.Default;
-        this.taskdb.lastOutlookSyncTime = DateTime.Now;
     }
     mainTimer.Enabled = true;
     }
@@ -882,13 +1219,13 @@ public partial class MainForm : System.Windows.Forms.Form
         if ( objOutlook != null ) {
         objOutlook = null;
         }
+        this.taskdb.lastOutlookSyncTime = DateTime.Now;
         this.Save();
         ultraStatusBar1.Panels["Details"].Text = "";
         ultraStatusBar1.Panels["Status"].Text = "Ready";
         this.PopulateAllTaskTrees();
         this.PopulateAllContactTrees();
         this.Cursor = Cursors.Default;
-        this.taskdb.lastOutlookSyncTime = DateTime.Now;
     }
     mainTimer.Enabled = true;
     }

@@ -8,6 +8,7 @@ using Infragistics.Win.UltraWinTree;
 using Microsoft.Win32;
 using System;
 using System.Globalization;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 
 
@@ -160,6 +161,8 @@ namespace TaskTrackAnalyst
 						{
 							Console.WriteLine("DeleteContactFromOutlook: " + item.FileAs);
 							item.Delete();
+							i--;
+							itemCount--;
 						}
 					}
 					else
@@ -357,6 +360,38 @@ namespace TaskTrackAnalyst
 			return null;
 		}
 
+		/// <summary>
+		/// Builds a new task from an Outlook task and puts it at the end of the root tasks under a
+		/// fresh ID. It is linked to the item and is synced as a Task from then on.
+		/// </summary>
+		private Task AddTaskFromOutlook(Outlook.TaskItem item)
+		{
+			taskdb.MaxId[TASK]++;
+
+			Task t = new Task();
+			t.tableID = TASK;
+			t.ID = taskdb.MaxId[TASK];
+			UpdateTaskFromOutlook(t, item);
+			t.creationTime = item.CreationTime;
+			// The EntryID is what links this record to its Outlook item on later syncs.
+			t.outlookId = item.EntryID;
+			t.syncOutlookAs = SyncOutlookAsType.Task;
+
+			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
+			taskdb.tables[TASK].Add(t.ID, t);
+			if (last != null)
+			{
+				AttachTreeNodeAfterTreeNode(t, last);
+			}
+			else
+			{
+				taskdb.FirstRoot[TASK] = t.ID;
+				taskdb.LastRoot[TASK] = t.ID;
+			}
+
+			return t;
+		}
+
 		private void UpdateTaskFromOutlook(Task t, Outlook.TaskItem item)
 		{
 			/* List of fields in Outlook task
@@ -480,6 +515,8 @@ namespace TaskTrackAnalyst
 						{
 							Console.WriteLine("DeleteTaskFromOutlook: " + item.Subject);
 							item.Delete();
+							i--;
+							itemCount--;
 						}
 					}
 					else
@@ -667,6 +704,39 @@ namespace TaskTrackAnalyst
 			return "";
 		}
 
+		/// <summary>
+		/// Builds a new task from an Outlook note and puts it at the end of the root tasks under a
+		/// fresh ID. It is linked to the item and is synced as a Note from then on.
+		/// </summary>
+		private Task AddNoteFromOutlook(Outlook.NoteItem item)
+		{
+			taskdb.MaxId[TASK]++;
+
+			Task t = new Task();
+			t.tableID = TASK;
+			t.ID = taskdb.MaxId[TASK];
+			UpdateNoteFromOutlook(t, item);
+			t.creationTime = item.CreationTime;
+			t.lastModTime = item.LastModificationTime;
+			// The EntryID is what links this record to its Outlook item on later syncs.
+			t.outlookId = item.EntryID;
+			t.syncOutlookAs = SyncOutlookAsType.Note;
+
+			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
+			taskdb.tables[TASK].Add(t.ID, t);
+			if (last != null)
+			{
+				AttachTreeNodeAfterTreeNode(t, last);
+			}
+			else
+			{
+				taskdb.FirstRoot[TASK] = t.ID;
+				taskdb.LastRoot[TASK] = t.ID;
+			}
+
+			return t;
+		}
+
 		private void UpdateNoteFromOutlook(Task t, Outlook.NoteItem item)
 		{
 			t.desc = item.Subject;
@@ -743,6 +813,8 @@ namespace TaskTrackAnalyst
 						{
 							Console.WriteLine("DeleteNoteFromOutlook: " + item.Subject);
 							item.Delete();
+							i--;
+							itemCount--;
 						}
 					}
 					else
@@ -1013,6 +1085,102 @@ namespace TaskTrackAnalyst
 
 
 
+		/// <summary>
+		/// Builds a new work item from an Outlook appointment, under a fresh ID, with its
+		/// appointment on the schedule. It belongs to the task synced as Calendar whose
+		/// description is the appointment's subject; when there is none, such a task is made at
+		/// the end of the root tasks.
+		/// </summary>
+		private WorkItem AddWorkItemFromOutlook(Outlook.AppointmentItem item)
+		{
+			Task t = FindOutlookCalendarTaskWithName(item.Subject);
+			if (t == null)
+			{
+				taskdb.MaxId[TASK]++;
+
+				t = new Task();
+				t.tableID = TASK;
+				t.ID = taskdb.MaxId[TASK];
+				t.desc = item.Subject;
+				t.notes = "";
+				t.creationTime = DateTime.Now;
+				t.lastModTime = DateTime.Now;
+				t.outlookId = "";
+				t.syncOutlookAs = SyncOutlookAsType.Calendar;
+
+				Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
+				taskdb.tables[TASK].Add(t.ID, t);
+				if (last != null)
+				{
+					AttachTreeNodeAfterTreeNode(t, last);
+				}
+				else
+				{
+					taskdb.FirstRoot[TASK] = t.ID;
+					taskdb.LastRoot[TASK] = t.ID;
+				}
+			}
+
+			taskdb.MaxWorkItemId++;
+
+			WorkItem w = new WorkItem();
+			w.workitemId = taskdb.MaxWorkItemId;
+			w.start = item.Start;
+			w.end = item.End;
+			w.notes = item.Body;
+			w.creationTime = item.CreationTime;
+			w.lastModTime = item.LastModificationTime;
+			// The EntryID is what links this record to its Outlook item on later syncs.
+			w.outlookId = item.EntryID;
+			taskdb.WorkItems.Add(w.workitemId, w);
+
+			InsertWorkItemToTask(t, w);
+
+			// The appointment's Tag holds the work item id, as for every appointment.
+			Appointment apt = workItemCalendarInfo.Appointments.Add(w.start, w.end, t.desc);
+			apt.Tag = w.workitemId;
+			apt.Locked = false;
+			w.apt = apt;
+
+			SetAppointmentAppearanceFromWorkItem(apt, w);
+
+			return w;
+		}
+
+		/// <summary>
+		/// Copies Outlook's times and body over the work item and its appointment. The task totals
+		/// follow the change of length.
+		/// </summary>
+		private void UpdateWorkItemFromOutlook(WorkItem w, Outlook.AppointmentItem item)
+		{
+			TimeSpan change = (item.End - item.Start) - (w.end - w.start);
+
+			w.start = item.Start;
+			w.end = item.End;
+			w.notes = item.Body;
+			// Taking Outlook's modification time means this work item does not count as changed
+			// locally at the next sync.
+			w.lastModTime = item.LastModificationTime;
+
+			Task t = (Task)taskdb.tables[TASK][w.taskId];
+			t.workedThisTask += change;
+			Task p = (Task)taskdb.tables[TASK][t.parentID];
+			while (p != null)
+			{
+				p.workedSubTasks += change;
+				p = (Task)taskdb.tables[TASK][p.parentID];
+			}
+
+			if (w.apt != null)
+			{
+				w.apt.StartDateTime = w.start;
+				w.apt.EndDateTime = w.end;
+				SetAppointmentAppearanceFromWorkItem(w.apt, w);
+			}
+		}
+
+
+
 		//Synching calendar
 		private void SyncOutlookCalendar()
 		{
@@ -1073,6 +1241,8 @@ namespace TaskTrackAnalyst
 						{
 							Console.WriteLine("DeleteAppointmentInOutlook: " + item.Subject);
 							item.Delete();
+							i--;
+							itemCount--;
 						}
 					}
 					else

@@ -15,7 +15,6 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.Misc;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
-using Interfaces;
 using Timer = System.Windows.Forms.Timer;
 
 #endregion
@@ -74,7 +73,7 @@ namespace TaskTrackAnalyst
             this.todoTree1.Location = new System.Drawing.Point(0, 0);
             this.todoTree1.Name = "todoTree1";
             override6.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
-            override6.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.Standard;
+            override6.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.CheckBox;
             override6.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
             this.todoTree1.Override = override6;
             this.todoTree1.ShowLines = false;
@@ -315,7 +314,7 @@ namespace TaskTrackAnalyst
             this.todoTree2.Location = new System.Drawing.Point(0, 0);
             this.todoTree2.Name = "todoTree2";
             override3.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
-            override3.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.Standard;
+            override3.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.CheckBox;
             override3.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
             this.todoTree2.Override = override3;
             this.todoTree2.ShowLines = false;
@@ -550,7 +549,7 @@ namespace TaskTrackAnalyst
             this.todoTree3.Location = new System.Drawing.Point(0, 0);
             this.todoTree3.Name = "todoTree3";
             override7.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
-            override7.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.Standard;
+            override7.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.CheckBox;
             override7.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
             this.todoTree3.Override = override7;
             this.todoTree3.ShowLines = false;

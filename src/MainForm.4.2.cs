@@ -110,6 +110,89 @@ namespace TaskTrackAnalyst {
 			}
 		}
 
+		/// <summary>
+		/// The Task Log of one resource: the tasks with the work items, completion and completed
+		/// to-dos that concern the resource in the period, as the Day Log picks them. totalitems
+		/// and totaltodos are handed on to the subtasks as they come.
+		/// </summary>
+		private bool PopulateWorkLogTreeByTaskUsingResource(int rid, Infragistics.Win.UltraWinTree.TreeNodesCollection nodes, int tid, DateTime begin, DateTime end, TimeSpan totalitems, TimeSpan totaltodos)
+		{
+			Task t = (Task) taskdb.tables[TASK][tid];
+			if(t == null) return false;
+
+			// The totals are counted again from the work items shown for this resource and period.
+			ResetTaskTimes(t);
+
+			Infragistics.Win.UltraWinTree.UltraTreeNode node = nodes.Add("T" + t.ID, t.desc);
+			bool foundany = false;
+
+			WorkItem w = (WorkItem) taskdb.WorkItems[t.firstWorkItemId];
+			while(w != null) {
+				if(TaskUsingResource(t.ID, rid) || WorkItemUsingResource(w, rid)) {
+					if(w.start >= begin && w.start < end) {
+						AddWorkItemToWorkLogTreeByTask(node, w, t);
+						foundany = true;
+					}
+				}
+				w = (WorkItem) taskdb.WorkItems[w.nextWorkItemId];
+			}
+			if(TaskCompleteWithinUsingResource(t, rid, begin, end)) {
+				foundany = true;
+			}
+			// Completed to-dos count only for a task that uses the resource, one node each, keyed
+			// by the to-do's own id. The days are sorted, because the to-do lists are kept in a
+			// Hashtable.
+			if(TaskUsingResource(t.ID, rid)) {
+				ArrayList days = new ArrayList(taskdb.TodoLists.Keys);
+				days.Sort();
+				foreach(DateTime day in days) {
+					if(day < begin.Date || day >= end) continue;
+					TodoItem i = (TodoItem) taskdb.TodoItems[((TodoList) taskdb.TodoLists[day]).firstTodoItemId];
+					while(i != null) {
+						if(i.taskId == t.ID && (TaskIsComplete(t) || i.complete)) {
+							Infragistics.Win.UltraWinTree.UltraTreeNode todoitemNode = node.Nodes.Add("Z" + i.todoItemId, DateToString(day) + ": " + TimeToLongString(TodoCompletionDate(i)) + NEWLINE + i.notes);
+							if(i.complete) {
+								todoitemNode.LeftImages.Add(CommonFormStuffCS.Images.TASK_GREEN_CHECK_RIGHT);
+							}
+							else {
+								todoitemNode.LeftImages.Add(CommonFormStuffCS.Images.TASK_GRAY_CHECK_RIGHT);
+							}
+							foundany = true;
+						}
+						i = (TodoItem) taskdb.TodoItems[i.nextTodoItemId];
+					}
+				}
+			}
+			// Subtasks are always visited, even when the parent does not use the resource.
+			Task s = (Task) taskdb.tables[TASK][t.subID];
+			while(s != null) {
+				if(PopulateWorkLogTreeByTaskUsingResource(rid, node.Nodes, s.ID, begin, end, totalitems, totaltodos)) {
+					foundany = true;
+				}
+				t.workedSubTasks += s.workedThisTask + s.workedSubTasks;
+				s = (Task) taskdb.tables[TASK][s.nextID];
+			}
+
+			// A task with nothing for the resource in the period, neither itself nor below, is
+			// left out.
+			if(!foundany) {
+				node.Remove();
+				return false;
+			}
+			// The same text the timer writes while a work period runs: "desc (total = own + subtasks)".
+			node.Text = t.desc + " (" + strTimeSpan(t.workedThisTask + t.workedSubTasks) + " = " + strTimeSpan(t.workedThisTask) + " + " + strTimeSpan(t.workedSubTasks) + ")";
+			if(TaskIsComplete(t)) {
+				if(t.complete) {
+					node.LeftImages.Add(CommonFormStuffCS.Images.TASK_GREEN_CHECK);
+				}
+				else {
+					node.LeftImages.Add(CommonFormStuffCS.Images.TASK_GRAY_CHECK);
+				}
+			}
+			node.Expanded = t.expanded;
+			return true;
+		}
+
 		private void AddCompleteTodoItemToWorkLogTreeByDateUsingResource(Infragistics.Win.UltraWinTree.UltraTree tree, DateTime day, TodoItem item, int rid)
 		{
 			// this function should not be called unless item is complete
@@ -163,7 +246,6 @@ namespace TaskTrackAnalyst {
 			int tid = taskdb.FirstRoot[TASK];
 			while(tid > 0) {
 				PopulateWorkLogTreeByDateUsingResource(rid, tree, tid, begin, end);
-				PopulateTodoItemsToWorkLogTreeByDateUsingResource(rid, tree, tid, begin, end);
 				Task t = (Task) taskdb.tables[TASK][tid];
 				tid = t.nextID;
 			}
@@ -182,11 +264,9 @@ namespace TaskTrackAnalyst {
 						TodoList tl = (TodoList) taskdb.TodoLists[day];
 						if(tl != null && tl.firstTodoItemId > 0) {
 							TodoItem i = (TodoItem) taskdb.TodoItems[tl.firstTodoItemId];
-							// The walk stops at the first item belonging to another task, so only
-							// a leading run of items for tid is seen.
-							while(i != null && i.taskId == tid) {
+							while(i != null) {
 								Task t = (Task) taskdb.tables[TASK][i.taskId];
-								if(TaskUsingResource(t.ID, rid)) {
+								if(i.taskId == tid && TaskUsingResource(t.ID, rid)) {
 									if(TaskIsComplete(t) || i.complete) {
 										AddCompleteTodoItemToWorkLogTreeByDateUsingResource(tree, day, i, rid);
 									}
@@ -202,9 +282,9 @@ namespace TaskTrackAnalyst {
 					TodoList tl = (TodoList) taskdb.TodoLists[day];
 					if(tl != null && tl.firstTodoItemId > 0) {
 						TodoItem i = (TodoItem) taskdb.TodoItems[tl.firstTodoItemId];
-						while(i != null && i.taskId == tid) {
+						while(i != null) {
 							Task t = (Task) taskdb.tables[TASK][i.taskId];
-							if(TaskUsingResource(t.ID, rid)) {
+							if(i.taskId == tid && TaskUsingResource(t.ID, rid)) {
 								if(TaskIsComplete(t) || i.complete) {
 									AddCompleteTodoItemToWorkLogTreeByDateUsingResource(tree, day, i, rid);
 								}

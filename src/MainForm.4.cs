@@ -566,7 +566,7 @@ namespace TaskTrackAnalyst
             this.taskTree1.Name = "taskTree1";
             this.taskTree1.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
             this.taskTree1.Override.LabelEdit = Infragistics.Win.DefaultableBoolean.True;
-            this.taskTree1.Override.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.Standard;
+            this.taskTree1.Override.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.CheckBox;
             this.taskTree1.Override.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
             this.taskTree1.ShowLines = false;
             this.taskTree1.Size = new System.Drawing.Size(257, 626);

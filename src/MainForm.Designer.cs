@@ -15,7 +15,6 @@ namespace TaskTrackAnalyst
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinTree;
-    using TasktrackAnalystV2.NativeInterop;
 
     public partial class MainForm : System.Windows.Forms.Form
     {

@@ -927,5 +927,431 @@ namespace TaskTrackAnalyst
 			if (categoryTabControl.SelectedTab.Key == "Filter")
 				PopulateRootFilterTree(filtersTree2.Nodes, taskdb.FirstRoot[FILTER]);
 		}
+
+		/// <summary>
+		/// Rebuilds the sibling chain that starts at id, with each node's sub-nodes beneath it.
+		/// Filters and their conditions share table FILTER, so the node key (the record id as
+		/// text) is unique over the tree, and the chooser reads it back as the picked id. A node
+		/// shows its name: a filter's own name, or the text a condition was given from its type,
+		/// op and operand.
+		/// </summary>
+		private void PopulateRootFilterTree(TreeNodesCollection Nodes, int id)
+		{
+			Nodes.Clear();
+
+			Filter f = (Filter)taskdb.tables[FILTER][id];
+			while (f != null)
+			{
+				string s;
+				if (debug)
+					s = f.ID.ToString() + ": " + f.name;
+				else
+					s = f.name;
+
+				UltraTreeNode node = Nodes.Add(f.ID.ToString(), s);
+				node.Tag = f;
+
+				if (f.subID > 0)
+					PopulateRootFilterTree(node.Nodes, f.subID);
+				node.Expanded = f.expanded;
+
+				f = (Filter)taskdb.tables[FILTER][f.nextID];
+			}
+		}
+
+		/// <summary>
+		/// The editor on the Filters page and the filter list on its "Filter" tab.
+		/// </summary>
+		private void PopulateAllFiltersTrees()
+		{
+			PopulateRootFilterTree(filtersTree1.Nodes, taskdb.FirstRoot[FILTER]);
+			PopulateRootFilterTree(filtersTree2.Nodes, taskdb.FirstRoot[FILTER]);
+		}
+
+		/// <summary>
+		/// Appends a new, empty filter at the end of the root list and opens its name for editing.
+		/// </summary>
+		private void AddRootFilter(UltraTree tree)
+		{
+			if (!okayToRun)
+				return;
+
+			taskdb.MaxId[FILTER]++;
+			Filter f = new Filter();
+			f.ID = taskdb.MaxId[FILTER];
+			f.isFilter = true;
+			f.name = "Enter Filter Name";
+
+			Filter last = (Filter)taskdb.tables[FILTER][taskdb.LastRoot[FILTER]];
+			taskdb.tables[FILTER].Add(f.ID, f);
+			if (last != null)
+			{
+				AttachTreeNodeAfterTreeNode(f, last);
+			}
+			else
+			{
+				taskdb.FirstRoot[FILTER] = f.ID;
+				taskdb.LastRoot[FILTER] = f.ID;
+			}
+
+			PopulateAllFiltersTrees();
+			SaveFilters();
+
+			UltraTreeNode node = tree.GetNodeByKey(f.ID.ToString());
+			node.Selected = true;
+			tree.ActiveNode = node;
+			node.BeginEdit();
+		}
+
+		/// <summary>
+		/// Sets the operator of the keyed node. NOT is not an operator of its own for the
+		/// evaluator: it toggles applyNOT, which inverts the condition's result. A condition's
+		/// text follows its new op. The caller rebuilds the trees.
+		/// </summary>
+		private void SetFilterOp(Filter.FilterOp op, string nodeKey)
+		{
+			if (!okayToRun)
+				return;
+
+			Filter f = (Filter)taskdb.tables[FILTER][Convert.ToInt32(nodeKey)];
+			if (f == null)
+				return;
+
+			if (op == Filter.FilterOp.NOT)
+				f.applyNOT = !f.applyNOT;
+			else
+				f.op = op;
+
+			if (!f.isFilter)
+				f.name = f.OpString() + f.operandName;
+
+			SaveFilters();
+			filtersChanged = true;
+		}
+
+		/// <summary>
+		/// Removes f with its sub-conditions, and the filter tabs (and overview tabs) that show
+		/// it, since a saved tab whose filter is gone cannot be loaded. f keeps its own links, so
+		/// a caller walking the siblings can still read f.nextID afterwards.
+		/// </summary>
+		private void RemoveFilter(Filter f)
+		{
+			// Each removal unlinks the first sub-node, so subID is read again each pass.
+			Filter sub = (Filter)taskdb.tables[FILTER][f.subID];
+			while (sub != null)
+			{
+				RemoveFilter(sub);
+				sub = (Filter)taskdb.tables[FILTER][f.subID];
+			}
+
+			FilterTab ft = FindFilterTabWithFilterId(f.ID);
+			while (ft != null)
+			{
+				taskdb.FilterTabs.Remove(ft.ID);
+				taskdb.TotalFilterTabs--;
+				if (ft.tabControl == 1)
+				{
+					UltraTab tab = overviewTaskTabControl.Tabs[f.ID.ToString()];
+					if (overviewTaskTabControl.SelectedTab == tab)
+						overviewTaskTabControl.SelectedTab = overviewTaskTabControl.Tabs[0];
+					overviewTaskTabControl.Tabs.Remove(tab);
+				}
+				SaveFilterTabs();
+				ft = FindFilterTabWithFilterId(f.ID);
+			}
+
+			RemoveTreeNode(f);
+			SaveFilters();
+			filtersChanged = true;
+		}
+
+		private void filtersTree1_MouseDown(object sender, MouseEventArgs e)
+		{
+			UltraTreeNode node = filtersTree1.GetNodeFromPoint(new Point(e.X, e.Y));
+			selectedTree = filtersTree1;
+			if (node != null)
+			{
+				node.Selected = true;
+			}
+			else
+			{
+				// With nothing selected, the Filters Menu adds a root filter.
+				filtersTree1.SelectedNodes.Clear();
+			}
+		}
+
+		private void filtersTree2_MouseDown(object sender, MouseEventArgs e)
+		{
+			UltraTreeNode node = filtersTree2.GetNodeFromPoint(new Point(e.X, e.Y));
+			selectedTree = filtersTree2;
+			if (node != null)
+				node.Selected = true;
+			else
+				filtersTree2.SelectedNodes.Clear();
+		}
+
+		private void contactsTree2_MouseDown(object sender, MouseEventArgs e)
+		{
+			UltraTreeNode node = contactsTree2.GetNodeFromPoint(new Point(e.X, e.Y));
+			selectedTree = contactsTree2;
+			if (node != null)
+				node.Selected = true;
+			else
+				contactsTree2.SelectedNodes.Clear();
+		}
+
+		private void filtersTree1_SelectionDragStart(object sender, EventArgs e)
+		{
+			if (okayToRun)
+			{
+				filtersTree1.DoDragDrop(filtersTree1.SelectedNodes, DragDropEffects.Move);
+			}
+		}
+
+		private void filtersTree2_SelectionDragStart(object sender, EventArgs e)
+		{
+			if (okayToRun == false) return;
+			filtersTree2.DoDragDrop(filtersTree2.SelectedNodes, DragDropEffects.Move);
+		}
+
+		/// <summary>
+		/// Takes drags from the trees of the Filters page only (selectedTree is the tree the drag
+		/// started in). A filter node is refused as target when the dragged filter nodes would
+		/// then take part in their own evaluation: the target itself, a node beneath a dragged
+		/// one, or a node that a dragged one refers to through a Filter condition.
+		/// </summary>
+		private void filtersTree1_DragOver(object sender, DragEventArgs e)
+		{
+			Point pt = filtersTree1.PointToClient(new Point(e.X, e.Y));
+			UltraTreeNode dropTargTn = filtersTree1.GetNodeFromPoint(pt);
+			SelectedNodesCollection coll = (SelectedNodesCollection)e.Data.GetData(typeof(SelectedNodesCollection));
+
+			if (dropTargTn == null || coll == null)
+			{
+				e.Effect = DragDropEffects.None;
+				filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+				return;
+			}
+
+			if (selectedTree != categoryTree1 && selectedTree != priorityTree1 && selectedTree != statusTree1 &&
+				selectedTree != resourceTree2 && selectedTree != contactsTree2 &&
+				selectedTree != filtersTree2 && selectedTree != filtersTree1)
+			{
+				e.Effect = DragDropEffects.None;
+				filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+				return;
+			}
+
+			if (selectedTree == filtersTree1 || selectedTree == filtersTree2)
+			{
+				Filter target = (Filter)taskdb.tables[FILTER][Convert.ToInt32(dropTargTn.Key)];
+
+				// True when evaluating n would evaluate target or one of its parents, whose
+				// evaluation holds target's sub-nodes.
+				bool Reaches(Filter n)
+				{
+					if (n.ID == target.ID || IsParentTreeNodeOf(n, target))
+						return true;
+					if (!n.isFilter && n.type == Filter.FilterType.Filter)
+					{
+						Filter v = (Filter)taskdb.tables[FILTER][n.val];
+						if (v != null && Reaches(v))
+							return true;
+					}
+					Filter c = (Filter)taskdb.tables[FILTER][n.subID];
+					while (c != null)
+					{
+						if (Reaches(c))
+							return true;
+						c = (Filter)taskdb.tables[FILTER][c.nextID];
+					}
+					return false;
+				}
+
+				for (int i = 0; i <= coll.Count - 1; i++)
+				{
+					Filter df = (Filter)taskdb.tables[FILTER][Convert.ToInt32(coll[i].Key)];
+					if (df == null || Reaches(df))
+					{
+						e.Effect = DragDropEffects.None;
+						filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+						return;
+					}
+				}
+			}
+
+			filtersTree1_DropHightLight_DrawFilter.SetDropHighlightNode(dropTargTn, pt);
+			e.Effect = DragDropEffects.Move;
+		}
+
+		/// <summary>
+		/// Every drop lands on the highlighted node. Nodes of this tree move beneath it. Each
+		/// node dragged from a tree above becomes a condition beneath it: a Filter record with
+		/// isFilter false, the type of its tree, val the record id, and the text of its op and
+		/// operand. A filter from the "Filter" tab gives a Filter condition, which asks that
+		/// filter.
+		/// </summary>
+		private void filtersTree1_DragDrop(object sender, DragEventArgs e)
+		{
+			UltraTreeNode dn = filtersTree1_DropHightLight_DrawFilter.DropHightLightNode;
+			SelectedNodesCollection coll = (SelectedNodesCollection)e.Data.GetData(typeof(SelectedNodesCollection));
+			coll = coll.Clone() as SelectedNodesCollection;
+			coll.SortByPosition();
+
+			Filter parent = (Filter)taskdb.tables[FILTER][Convert.ToInt32(dn.Key)];
+
+			for (int i = 0; i <= coll.Count - 1; i++)
+			{
+				int id = Convert.ToInt32(coll[i].Key);
+
+				if (selectedTree == filtersTree1)
+				{
+					Filter sf = (Filter)taskdb.tables[FILTER][id];
+					if (sf.ID != parent.ID)
+						DragDropTreeNodeOnTreeNode(sf, parent);
+					continue;
+				}
+
+				Filter f = new Filter();
+				f.isFilter = false;
+				f.val = id;
+				if (selectedTree == categoryTree1)
+				{
+					f.type = Filter.FilterType.Category;
+					f.operandName = ((Category)taskdb.tables[CATEGORY][id]).name;
+				}
+				else if (selectedTree == priorityTree1)
+				{
+					f.type = Filter.FilterType.Priority;
+					f.operandName = ((Priority)taskdb.tables[PRIORITY][id]).name;
+				}
+				else if (selectedTree == statusTree1)
+				{
+					f.type = Filter.FilterType.Status;
+					f.operandName = ((Status)taskdb.tables[STATUS][id]).name;
+				}
+				else if (selectedTree == resourceTree2)
+				{
+					f.type = Filter.FilterType.Resource;
+					f.operandName = ((Resource)taskdb.tables[RESOURCE][id]).name;
+				}
+				else if (selectedTree == contactsTree2)
+				{
+					f.type = Filter.FilterType.Contact;
+					f.operandName = ((Contact)taskdb.Contacts[id]).fileAs;
+				}
+				else
+				{
+					f.type = Filter.FilterType.Filter;
+					f.operandName = ((Filter)taskdb.tables[FILTER][id]).name;
+				}
+				f.name = f.OpString() + f.operandName;
+
+				taskdb.MaxId[FILTER]++;
+				f.ID = taskdb.MaxId[FILTER];
+				taskdb.tables[FILTER].Add(f.ID, f);
+				AttachTreeNodeAsChild(f, parent);
+			}
+
+			filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+			PopulateAllFiltersTrees();
+			SaveFilters();
+			filtersChanged = true;
+		}
+
+		private void filtersTree1_DragLeave(object sender, EventArgs e)
+		{
+			filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+		}
+
+		private void filtersTree1_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
+		{
+			if (e.EscapePressed)
+			{
+				e.Action = DragAction.Cancel;
+				filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();
+			}
+		}
+
+		private void filtersTree1_DropHightLight_DrawFilter_Invalidate(object sender, EventArgs e)
+		{
+			filtersTree1.Invalidate();
+		}
+
+		private void filtersTree1_DropHightLight_DrawFilter_QueryStateAllowedForNode(object sender, FilterTree_DropHightLight_DrawFilter_Class.QueryStateAllowedForNodeEventArgs e)
+		{
+			// A drop always goes into the node, so no edge of it means above or below.
+			filtersTree1_DropHightLight_DrawFilter.EdgeSensitivity = 0;
+		}
+
+		/// <summary>
+		/// The tree's delete is held back in restricted mode. The nodes are kept for AfterDelete,
+		/// which does the removal.
+		/// </summary>
+		private void filtersTree1_BeforeDelete(object sender, BeforeNodesDeletedEventArgs e)
+		{
+			e.Cancel = true;
+
+			if (!okayToRun)
+				return;
+
+			nodestodelete = e.Nodes;
+			e.Cancel = false;
+		}
+
+		private void filtersTree1_AfterDelete(object sender, EventArgs e)
+		{
+			foreach (UltraTreeNode node in nodestodelete)
+			{
+				// A node selected together with its parent is already gone with it.
+				Filter f = (Filter)taskdb.tables[FILTER][Convert.ToInt32(node.Key)];
+				if (f != null)
+					RemoveFilter(f);
+			}
+
+			// As for a removed category, the conditions that ask a removed filter go too.
+			void PurgeRemovedFilterFromFilter(Filter f)
+			{
+				Filter sub = (Filter)taskdb.tables[FILTER][f.subID];
+				while (sub != null)
+				{
+					PurgeRemovedFilterFromFilter(sub);
+					sub = (Filter)taskdb.tables[FILTER][sub.nextID];
+				}
+				if (!f.isFilter && f.type == Filter.FilterType.Filter && taskdb.tables[FILTER][f.val] == null)
+					RemoveFilter(f);
+			}
+
+			Filter root = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
+			while (root != null)
+			{
+				PurgeRemovedFilterFromFilter(root);
+				root = (Filter)taskdb.tables[FILTER][root.nextID];
+			}
+
+			PopulateAllFiltersTrees();
+			SaveFilters();
+		}
+
+		/// <summary>
+		/// A rename sets the node's name, for a filter and for a condition alike; an overview tab
+		/// of the filter takes the new name too.
+		/// </summary>
+		private void filtersTree_AfterNodeChanged(object sender, NodeEventArgs e)
+		{
+			donotselect = false;
+
+			Filter f = (Filter)taskdb.tables[FILTER][Convert.ToInt32(e.TreeNode.Key)];
+			f.name = e.TreeNode.Text;
+
+			FilterTab ft = FindFilterTabWithFilterId(f.ID);
+			if (ft != null && ft.tabControl == 1)
+				overviewTaskTabControl.Tabs[f.ID.ToString()].Text = f.name;
+
+			PopulateAllFiltersTrees();
+			UltraTreeNode node = filtersTree1.GetNodeByKey(e.TreeNode.Key);
+			node.Selected = true;
+			SaveFilters();
+		}
 	}
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Timers;
 using System.Drawing.Design;
-using ttUtils;
 
 namespace TaskTrackAnalyst
 {
