@@ -77,7 +77,8 @@ namespace TaskTrackAnalyst
 				}
 				else
 				{
-					d.registerLabel.Text = "Unregistered.\r\n\r\n" + trialDaysRemaining + " days left";
+					// After the trial the count is zero or below; no day is left then.
+					d.registerLabel.Text = "Unregistered.\r\n\r\n" + Math.Max( trialDaysRemaining, 0 ) + " days left";
 					d.registerButton.Visible = true;
 				}
 
@@ -501,6 +502,8 @@ namespace TaskTrackAnalyst
 						{
 							resource.highlighted = !resource.highlighted;
 
+							// As for contacts, the trees are redrawn to show the change.
+							PopulateAllResourceTrees();
 							SaveResources();
 						}
 					}
@@ -724,6 +727,10 @@ namespace TaskTrackAnalyst
 				else
 				if ( e.Tool.Key == "Sync As Note" )
 				{
+					// A link to an Outlook item of another kind would make the sync take the task
+					// as deleted in Outlook; without it the task is carried there anew.
+					if ( task.syncOutlookAs != SyncOutlookAsType.Note )
+						task.outlookId = "";
 					task.syncOutlookAs = SyncOutlookAsType.Note;
 					task.lastModTime = DateTime.Now;
 					this.SetTreenodeAppearanceFromTask(task.treenode, task);
@@ -731,6 +738,10 @@ namespace TaskTrackAnalyst
 				else
 				if ( e.Tool.Key == "Sync As Task" )
 				{
+					// A link to an Outlook item of another kind would make the sync take the task
+					// as deleted in Outlook; without it the task is carried there anew.
+					if ( task.syncOutlookAs != SyncOutlookAsType.Task )
+						task.outlookId = "";
 					task.syncOutlookAs = SyncOutlookAsType.Task;
 					task.lastModTime = DateTime.Now;
 					this.SetTreenodeAppearanceFromTask(task.treenode, task);

@@ -83,6 +83,8 @@ namespace TaskTrackAnalyst
 
 				if (e.Button == MouseButtons.Right)
 				{
+					// The unselected-task tools act on the root level, not on the last selected task.
+					this.selectedTaskId = 0;
 					this.ultraToolbarsManager1.SetContextMenuUltra(this.taskTree1, "PopupMenuTool2");
 				}
 				else

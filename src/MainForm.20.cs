@@ -191,6 +191,8 @@ namespace TaskTrackAnalyst
                         {
                             PopulateDailyTodoList(tree, todoTabControl3);
                         }
+                        // The to-dos made earlier in this drop are kept.
+                        SaveTodos();
                         return;
                     }
                 }
@@ -201,7 +203,9 @@ namespace TaskTrackAnalyst
                 {
                     td = GetTodoItemFromTodoTreeKey(loopNode.Key);
                     list = (TodoList)taskdb.TodoLists[td.date];
-                    DetachTodoItem(list, td);
+                    // An item dropped beside itself stays linked where it is.
+                    if (loopNode != node)
+                        DetachTodoItem(list, td);
                 }
 
                 // set target list
@@ -267,6 +271,8 @@ namespace TaskTrackAnalyst
                 }
                 if (ttd != null)
                 {
+                    // Beside an item of another day, the item moves to that day.
+                    td.date = selectedDay.Date;
                     if (dhl_filter.DropLinePosition == DropLinePositionEnum.BelowNode)
                     {
                         // Dropping an item beside itself leaves it where it is.
@@ -836,6 +842,7 @@ namespace TaskTrackAnalyst
                 TodoItem item = GetTodoItemFromTodoTreeKey(node.Key);
                 DeleteTodoItem(item);
             }
+            SaveTodos();
         }
         #endregion
 

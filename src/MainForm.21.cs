@@ -249,7 +249,11 @@ namespace TaskTrackAnalyst
         }
         private void CompleteTask(Task t)
         {
+            // As the check box does: the running work period stops and the date is stamped.
+            if (t.running)
+                StopRunningTask(t);
             t.complete = true;
+            t.completeDate = DateTime.Now;
             t.running = false;
             
             PopulateAllTaskTrees(t.ID.ToString());
@@ -635,35 +639,18 @@ namespace TaskTrackAnalyst
                 return;
             }
 
+            // As after a move or a resize, the work item takes the times and the notes given in
+            // the dialog.
             WorkItem w = (WorkItem)taskdb.WorkItems[(int)a.Tag];
-            if (w == null) return;
-            Task t = GetTaskFromTaskId(w.taskId);
-
-            // The subject stays the task's name: subjects change only through code.
-            a.Subject = t.desc;
-
-            // A cancelled or unchanged dialog leaves the work period as it was.
-            if (a.StartDateTime == w.start && a.EndDateTime == w.end && a.Description == w.notes)
-                return;
-
-            // The task totals follow the change of length, as StartWorkNow keeps them.
-            TimeSpan change = (a.EndDateTime - a.StartDateTime) - (w.end - w.start);
             w.start = a.StartDateTime;
             w.end = a.EndDateTime;
             w.notes = a.Description;
             w.lastModTime = DateTime.Now;
 
-            t.workedThisTask += change;
-            Task p = (Task)taskdb.tables[TASK][t.parentID];
-            while (p != null)
-            {
-                p.workedSubTasks += change;
-                p = (Task)taskdb.tables[TASK][p.parentID];
-            }
+            // The subject stays the task's name: subjects change only through code.
+            a.Subject = GetTaskFromTaskId(w.taskId).desc;
 
             SetAppointmentAppearanceFromWorkItem(a, w);
-
-            SaveTasks();
             SaveWorkItems();
         }
 
@@ -703,7 +690,16 @@ namespace TaskTrackAnalyst
 
         private void scheduleMonthSelect_DragDrop(object sender, DragEventArgs e)
         {
-
+            // Tasks dropped on a day go on that day's to-do list.
+            UltraMonthViewMulti monthview = sender as UltraMonthViewMulti;
+            Point p = monthview.PointToClient(new Point(e.X, e.Y));
+            Day day = monthview.GetDayFromPoint(p.X, p.Y);
+            if (day == null || selectedTree != taskTree1) return;
+            SelectedNodesCollection nodes = (SelectedNodesCollection)e.Data.GetData(typeof(SelectedNodesCollection));
+            for (int i = 0; i < nodes.Count; i++)
+                AddDailyTodo(GetTaskFromTreeKey(nodes[i].Key), day.Date);
+            PopulateDailyTodoList(todoTree1, todoTabControl);
+            SaveTodos();
         }
 
         private void scheduleMonthSelect_DragOver(object sender, DragEventArgs e)
@@ -851,8 +847,8 @@ namespace TaskTrackAnalyst
 
             UltraTextEditor textarea = sender as UltraTextEditor;
             // Non-empty text creates or updates the note and marks the day green and italic. Empty
-            // text blanks an existing note and resets the day's look, but the note stays in
-            // DailyNotes.
+            // text blanks an existing note and takes the diary's mark off the day, but the note
+            // stays in DailyNotes.
             if (textarea.TextLength > 0)
             {
                 if (note == null)
@@ -869,7 +865,9 @@ namespace TaskTrackAnalyst
             {
                 note.note = "";
                 note = null;
-                look.Appearance.Reset();
+                // Only the diary's mark goes; the day keeps its to-do underline.
+                look.Appearance.ForeColor = Color.Empty;
+                look.Appearance.FontData.Italic = DefaultableBoolean.Default;
             }
             SaveDiary();
         }

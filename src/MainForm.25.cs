@@ -428,6 +428,12 @@ namespace TaskTrackAnalyst
 			{
 				t.notes = "";
 			}
+			// A task completed in Outlook is dated by that change, as a check in the tree dates a
+			// task by the click.
+			if (item.Complete && !t.complete)
+			{
+				t.completeDate = item.LastModificationTime;
+			}
 			t.complete = item.Complete;
 			// Taking Outlook's modification time means this task does not count as changed locally
 			// at the next sync.

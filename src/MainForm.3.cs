@@ -843,6 +843,8 @@ namespace TaskTrackAnalyst
             this.todoMonthSelect.Size = new System.Drawing.Size(284, 124);
             this.todoMonthSelect.TabIndex = 53;
             this.todoMonthSelect.MouseDown += new System.Windows.Forms.MouseEventHandler(this.todoMonthSelect_MouseDown);
+            this.todoMonthSelect.DragOver += new System.Windows.Forms.DragEventHandler(this.scheduleMonthSelect_DragOver);
+            this.todoMonthSelect.DragDrop += new System.Windows.Forms.DragEventHandler(this.scheduleMonthSelect_DragDrop);
             this.todoMonthSelect.MouseEnter += new System.EventHandler(this.MouseEnterAutoSelect);
             // 
             // ultraTabPageControl49

@@ -345,6 +345,12 @@ namespace TaskTrackAnalyst
 			// Reset the calendar look
 			ultraCalendarLook1.Reset();
 
+			// The undo and redo copies belong to the file shown before.
+			canUndo = false;
+			canRedo = false;
+			ultraToolbarsManager1.Tools["Undo"].SharedProps.Enabled = canUndo;
+			ultraToolbarsManager1.Tools["Redo"].SharedProps.Enabled = canRedo;
+
 			SetProgramTitle();
 		}
 
@@ -400,6 +406,9 @@ namespace TaskTrackAnalyst
 				_c.LoadFromFile ( _br, _version );
 				taskdb.tables[CATEGORY].Add(_c.ID, _c);
 			}
+
+			// The to-do and diary days marked for the file shown before are cleared, as in StartNew.
+			ultraCalendarLook1.Reset();
 
 			/* enter todolists */
 			taskdb.TodoLists = new Hashtable();
@@ -579,17 +588,18 @@ namespace TaskTrackAnalyst
 			
 			/* populate all the tasks */
 			PopulateAllContactTrees();
+			PopulateAllCategoryTrees();
 			PopulateAllPriorityTrees();
 			PopulateAllStatusTrees();
 			PopulateAllResourceTrees();
 			PopulateAllFiltersTrees();
 			PopulateAllTaskTrees();
 
-			DailyNote _dn = (DailyNote) taskdb.DailyNotes[selectedDay];
-			if ( _dn != null ){
-				diaryTextEditor.Text = _dn.note;
-				diaryTextEditor.Text = _dn.note;
-			}
+			// Each diary editor shows this file's note of the day, or none: text left from the file
+			// shown before would be stored in this one when the editor loses focus.
+			DisplayDiary(diaryTextEditor, selectedDay);
+			DisplayDiary(diaryTextEditor2, selectedDay);
+			DisplayDiary(diaryTextEditor3, selectedDay);
 
 			lastSaveTime = DateTime.Now;
 
@@ -611,14 +621,14 @@ namespace TaskTrackAnalyst
 				{
 					// The short file name hasn't been generated yet.
 					// Find the part of the full-path filename that is the base
-					// name by searching backward until a backslash character is found
-					// and taking the part after that.
+					// name by searching backward until a backslash (or, under Mono, a slash)
+					// character is found and taking the part after that.
 					int i = filename.Length-1;
-					// Scans back to the last backslash; i ends one past it, or at -1 if there is
-					// none.
+					// Scans back to the last backslash or slash; i ends one past it, or at -1 if
+					// there is none.
 					for (;i>=0;i--)
 					{
-						if ( filename[i] == '\\' )
+						if ( filename[i] == '\\' || filename[i] == '/' )
 						{
 							i++;
 							break;
@@ -672,6 +682,12 @@ namespace TaskTrackAnalyst
 			{
 				filename = openFileDialog1.FileName;
 				LoadFile(filename);
+
+				// The undo and redo copies belong to the file shown before.
+				canUndo = false;
+				canRedo = false;
+				ultraToolbarsManager1.Tools["Undo"].SharedProps.Enabled = canUndo;
+				ultraToolbarsManager1.Tools["Redo"].SharedProps.Enabled = canRedo;
 			}	
 		}
 
@@ -871,12 +887,17 @@ namespace TaskTrackAnalyst
 			{
 				File.Delete(undoFilename);
 			}
-			// On the first save of a new file nothing exists to move yet, so canUndo and canRedo
-			// keep their earlier values.
+			// On the first save under a name nothing exists to move yet, so there is nothing to
+			// undo.
 			if ( File.Exists( currentfilename ) )
 			{
 				File.Move( currentfilename, undoFilename );
 				canUndo = true;
+				canRedo = false;
+			}
+			else
+			{
+				canUndo = false;
 				canRedo = false;
 			}
 

@@ -568,9 +568,7 @@ namespace TaskTrackAnalyst
 			// boundSize. That count moves the offset for the next page.
 			measuredSizeF = e.Graphics.MeasureString(note.note.Substring(note.nextPrintOffset), printFont, boundSize, stringFormat, out charactersFitted, out linesFilled);
 
-			// The width here is the form's Width property, not maxWidth. Wrapping in DrawString
-			// therefore may not match the measurement.
-			RectangleF textRect = new RectangleF(xPos, yPos, Width, measuredSizeF.Height);
+			RectangleF textRect = new RectangleF(xPos, yPos, maxWidth, measuredSizeF.Height);
 			e.Graphics.DrawString(note.note.Substring(note.nextPrintOffset), printFont, printBrush, textRect);
 
 			yPos += lineHeight;
@@ -580,6 +578,8 @@ namespace TaskTrackAnalyst
 			note.nextPrintOffset += charactersFitted;
 			if (note.nextPrintOffset < note.note.Length)
 				e.HasMorePages = true;
+			else
+				note.nextPrintOffset = 0;	// the preview's Print runs the pages again from the top
 
 		}
 
@@ -755,7 +755,7 @@ namespace TaskTrackAnalyst
 			// Same paging rule as PrintDiary, except the notes start below the header on page one.
 			measuredSizeF = e.Graphics.MeasureString(task.notes.Substring(task.nextPrintOffset), printFont, boundSize, stringFormat, out charactersFitted, out linesFilled);
 
-			RectangleF textRect = new RectangleF(left, yPos, Width, measuredSizeF.Height);
+			RectangleF textRect = new RectangleF(left, yPos, maxWidth, measuredSizeF.Height);
 			e.Graphics.DrawString(task.notes.Substring(task.nextPrintOffset), printFont, printBrush, textRect);
 
 			yPos += lineHeight;
@@ -763,6 +763,8 @@ namespace TaskTrackAnalyst
 			task.nextPrintOffset += charactersFitted;
 			if (task.nextPrintOffset < task.notes.Length)
 				e.HasMorePages = true;
+			else
+				task.nextPrintOffset = 0;	// the preview's Print runs the pages again from the top
 
 		}
 
@@ -877,16 +879,17 @@ namespace TaskTrackAnalyst
 			SizeF boundSize = new SizeF(maxWidth, maxHeight);
 			measuredSizeF = e.Graphics.MeasureString(contact.notes.Substring(contact.nextPrintOffset), printFont, boundSize, stringFormat, out charactersFitted, out linesFilled);
 
-			RectangleF textRect = new RectangleF(left, yPos, Width, measuredSizeF.Height);
+			RectangleF textRect = new RectangleF(left, yPos, maxWidth, measuredSizeF.Height);
 			e.Graphics.DrawString(contact.notes.Substring(contact.nextPrintOffset), printFont, printBrush, textRect);
 
 			yPos += lineHeight;
 
-			// Resumes from the stored offset on the next page. A new print needs
-			// contact.nextPrintOffset reset to 0.
+			// Resumes from the stored offset on the next page; after the last page it is 0 again.
 			contact.nextPrintOffset += charactersFitted;
 			if (contact.nextPrintOffset < contact.notes.Length)
 				e.HasMorePages = true;
+			else
+				contact.nextPrintOffset = 0;	// the preview's Print runs the pages again from the top
 		}
 
 		private void ultraPrintDocument2_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -973,9 +976,6 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private void AddRootFilter(UltraTree tree)
 		{
-			if (!okayToRun)
-				return;
-
 			taskdb.MaxId[FILTER]++;
 			Filter f = new Filter();
 			f.ID = taskdb.MaxId[FILTER];
@@ -1010,9 +1010,6 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private void SetFilterOp(Filter.FilterOp op, string nodeKey)
 		{
-			if (!okayToRun)
-				return;
-
 			Filter f = (Filter)taskdb.tables[FILTER][Convert.ToInt32(nodeKey)];
 			if (f == null)
 				return;
@@ -1309,33 +1306,12 @@ namespace TaskTrackAnalyst
 					RemoveFilter(f);
 			}
 
-			// As for a removed category, the conditions that ask a removed filter go too.
-			void PurgeRemovedFilterFromFilter(Filter f)
-			{
-				Filter sub = (Filter)taskdb.tables[FILTER][f.subID];
-				while (sub != null)
-				{
-					PurgeRemovedFilterFromFilter(sub);
-					sub = (Filter)taskdb.tables[FILTER][sub.nextID];
-				}
-				if (!f.isFilter && f.type == Filter.FilterType.Filter && taskdb.tables[FILTER][f.val] == null)
-					RemoveFilter(f);
-			}
-
-			Filter root = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
-			while (root != null)
-			{
-				PurgeRemovedFilterFromFilter(root);
-				root = (Filter)taskdb.tables[FILTER][root.nextID];
-			}
-
 			PopulateAllFiltersTrees();
 			SaveFilters();
 		}
 
 		/// <summary>
-		/// A rename sets the node's name, for a filter and for a condition alike; an overview tab
-		/// of the filter takes the new name too.
+		/// A rename sets the node's name, for a filter and for a condition alike.
 		/// </summary>
 		private void filtersTree_AfterNodeChanged(object sender, NodeEventArgs e)
 		{
@@ -1343,10 +1319,6 @@ namespace TaskTrackAnalyst
 
 			Filter f = (Filter)taskdb.tables[FILTER][Convert.ToInt32(e.TreeNode.Key)];
 			f.name = e.TreeNode.Text;
-
-			FilterTab ft = FindFilterTabWithFilterId(f.ID);
-			if (ft != null && ft.tabControl == 1)
-				overviewTaskTabControl.Tabs[f.ID.ToString()].Text = f.name;
 
 			PopulateAllFiltersTrees();
 			UltraTreeNode node = filtersTree1.GetNodeByKey(e.TreeNode.Key);

@@ -1,7 +1,8 @@
 // Stand-in for Infragistics' print document and print preview dialog (namespace
 // Infragistics.Win.Printing): a PrintDocument that draws a header and a footer on every page and
 // hands the PrintPage handlers the body area between them as MarginBounds, and a dialog that
-// shows the Windows Forms print preview of a document. Written from TaskTrackAnalyst's callers only.
+// shows the Windows Forms print preview of a document and prints it from there. Written from
+// TaskTrackAnalyst's callers only.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -146,10 +147,30 @@ namespace Infragistics.Win.Printing
 		{
 			using (PrintPreviewDialog dialog = new PrintPreviewDialog())
 			{
+				// A preview leaves its own print controller on the document; the next preview and
+				// printing need the document's standard one back.
+				Document.PrintController = new StandardPrintController();
 				dialog.Document = Document;
 				dialog.Width = 800;
 				dialog.Height = 700;
-				return dialog.ShowDialog();
+				// Under Mono the preview's Print button (Tag 0 of its ToolBar) prints nothing, so
+				// the document is printed here.
+				foreach (Control c in dialog.Controls)
+				{
+					ToolBar bar = c as ToolBar;
+					if (bar != null)
+						bar.ButtonClick += delegate(object sender, ToolBarButtonClickEventArgs e)
+						{
+							if (e.Button.Tag is int && (int)e.Button.Tag == 0)
+							{
+								Document.PrintController = new StandardPrintController();
+								Document.Print();
+							}
+						};
+				}
+				DialogResult result = dialog.ShowDialog();
+				Document.PrintController = new StandardPrintController();
+				return result;
 			}
 		}
 	}

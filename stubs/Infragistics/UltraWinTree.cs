@@ -1009,6 +1009,16 @@ namespace Infragistics.Win.UltraWinTree
 				AfterCollapse(this, new NodeEventArgs((UltraTreeNode)e.Node));
 		}
 
+		/// <summary>A node whose own style is not a check box (a day header, say) can't be ticked.</summary>
+		protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
+		{
+			UltraTreeNode node = e.Node as UltraTreeNode;
+			Override own = node == null ? null : node.OverrideIfAny;
+			if (quietCheck == 0 && own != null && own.NodeStyle != NodeStyle.Default && own.NodeStyle != NodeStyle.CheckBox)
+				e.Cancel = true;
+			base.OnBeforeCheck(e);
+		}
+
 		protected override void OnAfterCheck(TreeViewEventArgs e)
 		{
 			UltraTreeNode node = e.Node as UltraTreeNode;

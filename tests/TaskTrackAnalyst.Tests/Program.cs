@@ -149,6 +149,27 @@ namespace TaskTrackAnalyst.Tests
 			timer.Start();
 		}
 
+		/// <summary>
+		/// Answers the next Open or Save file dialog (under Mono a form of the FileDialog's own) as
+		/// a user does: types path into its file name box and clicks its Open/Save button.
+		/// </summary>
+		public static void AnswerFile(string path)
+		{
+			Answer<Form>(d =>
+			{
+				List<Control> controls = new List<Control> { d };
+				for (int i = 0; i < controls.Count; i++)
+				{
+					foreach (Control c in controls[i].Controls)
+						controls.Add(c);
+					ComboBox box = controls[i] as ComboBox;
+					if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown)
+						box.Text = path;
+				}
+				d.AcceptButton.PerformClick();
+			});
+		}
+
 		static IEnumerable<Form> EnumerateForms()
 		{
 			foreach (Form f in Application.OpenForms)
