@@ -493,35 +493,40 @@ namespace TaskTrackAnalyst
 		}
 
 		/// <summary>
-		/// Adds a task at the end of the root list, selects it and opens its name for editing.
-		/// When the selected tab's filter hides it, the "All" tab is shown first.
+		/// A new task with the next id and the given name, in the task table; with atRoot it is
+		/// put at the end of the root tasks too, otherwise the caller links it.
 		/// </summary>
-		private void AddNewRootTask(UltraTree tree)
+		private Task NewTask(string desc, bool atRoot)
 		{
-			if (okayToRun == false) return;
-
 			taskdb.MaxId[TASK]++;
 			Task t = new Task();
 			t.tableID = TASK;
 			t.ID = taskdb.MaxId[TASK];
-			t.desc = "New Task";
+			t.desc = desc;
 			t.notes = "";
-			t.history = "";
 			t.creationTime = DateTime.Now;
 			t.lastModTime = t.creationTime;
 
 			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
 			taskdb.tables[TASK].Add(t.ID, t);
-			if (last != null)
+			if (atRoot && last != null)
 			{
 				AttachTreeNodeAfterTreeNode(t, last);
 			}
-			else
+			else if (atRoot)
 			{
 				taskdb.FirstRoot[TASK] = t.ID;
 				taskdb.LastRoot[TASK] = t.ID;
 			}
+			return t;
+		}
 
+		/// <summary>
+		/// Shows a new task selected in the task trees, with the "All" tab shown first when the
+		/// selected tab's filter hides it, and opens its name for editing.
+		/// </summary>
+		private void EditNewTask(UltraTree tree, Task t)
+		{
 			PopulateAllTaskTrees(t.ID.ToString());
 			SaveTasks();
 
@@ -537,6 +542,15 @@ namespace TaskTrackAnalyst
 				node.BringIntoView();
 				node.BeginEdit();
 			}
+		}
+
+		/// <summary>
+		/// Adds a task at the end of the root list, selects it and opens its name for editing.
+		/// </summary>
+		private void AddNewRootTask(UltraTree tree)
+		{
+			if (okayToRun == false) return;
+			EditNewTask(tree, NewTask("New Task", true));
 		}
 
 		/// <summary>
@@ -547,36 +561,10 @@ namespace TaskTrackAnalyst
 		{
 			if (okayToRun == false) return;
 			Task sibling = GetTaskFromTreeKey(siblingKey);
-
-			taskdb.MaxId[TASK]++;
-			Task t = new Task();
-			t.tableID = TASK;
-			t.ID = taskdb.MaxId[TASK];
-			t.desc = "New Task";
-			t.notes = "";
-			t.history = "";
-			t.creationTime = DateTime.Now;
-			t.lastModTime = t.creationTime;
+			Task t = NewTask("New Task", false);
 			t.categoryId = sibling.categoryId;
-
-			taskdb.tables[TASK].Add(t.ID, t);
 			AttachTreeNodeAfterTreeNode(t, sibling);
-
-			PopulateAllTaskTrees(t.ID.ToString());
-			SaveTasks();
-
-			UltraTreeNode node = tree.GetNodeByKey(t.ID.ToString());
-			if (node == null)
-			{
-				overviewTaskTabControl.Tabs["0"].Selected = true;
-				SetActiveTaskTreeNode(tree, t.ID.ToString());
-				node = tree.GetNodeByKey(t.ID.ToString());
-			}
-			if (node != null)
-			{
-				node.BringIntoView();
-				node.BeginEdit();
-			}
+			EditNewTask(tree, t);
 		}
 
 		/// <summary>
@@ -587,36 +575,10 @@ namespace TaskTrackAnalyst
 		{
 			if (okayToRun == false) return;
 			Task parent = GetTaskFromTreeKey(parentKey);
-
-			taskdb.MaxId[TASK]++;
-			Task t = new Task();
-			t.tableID = TASK;
-			t.ID = taskdb.MaxId[TASK];
-			t.desc = "New Task";
-			t.notes = "";
-			t.history = "";
-			t.creationTime = DateTime.Now;
-			t.lastModTime = t.creationTime;
+			Task t = NewTask("New Task", false);
 			t.categoryId = parent.categoryId;
-
-			taskdb.tables[TASK].Add(t.ID, t);
 			AttachTreeNodeAsChild(t, parent);
-
-			PopulateAllTaskTrees(t.ID.ToString());
-			SaveTasks();
-
-			UltraTreeNode node = tree.GetNodeByKey(t.ID.ToString());
-			if (node == null)
-			{
-				overviewTaskTabControl.Tabs["0"].Selected = true;
-				SetActiveTaskTreeNode(tree, t.ID.ToString());
-				node = tree.GetNodeByKey(t.ID.ToString());
-			}
-			if (node != null)
-			{
-				node.BringIntoView();
-				node.BeginEdit();
-			}
+			EditNewTask(tree, t);
 		}
 
 		/// <summary>
@@ -632,27 +594,7 @@ namespace TaskTrackAnalyst
 			Task adhoc = FindTaskWithName("Ad-Hoc Tasks");
 			if (adhoc == null)
 			{
-				taskdb.MaxId[TASK]++;
-				adhoc = new Task();
-				adhoc.tableID = TASK;
-				adhoc.ID = taskdb.MaxId[TASK];
-				adhoc.desc = "Ad-Hoc Tasks";
-				adhoc.notes = "";
-				adhoc.history = "";
-				adhoc.creationTime = DateTime.Now;
-				adhoc.lastModTime = adhoc.creationTime;
-
-				Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
-				taskdb.tables[TASK].Add(adhoc.ID, adhoc);
-				if (last != null)
-				{
-					AttachTreeNodeAfterTreeNode(adhoc, last);
-				}
-				else
-				{
-					taskdb.FirstRoot[TASK] = adhoc.ID;
-					taskdb.LastRoot[TASK] = adhoc.ID;
-				}
+				adhoc = NewTask("Ad-Hoc Tasks", true);
 			}
 
 			// The ad-hoc task itself, or one of its ancestors, cannot go under it.

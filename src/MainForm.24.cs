@@ -314,40 +314,25 @@ public partial class MainForm : System.Windows.Forms.Form
     // on the owner. refID is the id of the record listed and type the table it is in (6 for
     // contacts, RESOURCE, TASK). A first id of 0 means an empty list.
 
-    private void AddContactToTask(Task t, int contactId)
+    private void AddListItem(ref int first, ref int last, int refId, int type)
     {
     ListItem l = GetListItem();
-    l.refID = contactId;
-    l.type = 6;
-    if ( t.firstContactListId == 0 ) {
-        t.firstContactListId = l.ID;
+    l.refID = refId;
+    l.type = type;
+    if ( first == 0 ) {
+        first = l.ID;
     } else {
-        ListItem last = (ListItem) taskdb.tables[LISTITEM][t.lastContactListId];
-        last.nextID = l.ID;
-        l.prevID = last.ID;
+        ListItem lastItem = (ListItem) taskdb.tables[LISTITEM][last];
+        lastItem.nextID = l.ID;
+        l.prevID = lastItem.ID;
     }
-    t.lastContactListId = l.ID;
+    last = l.ID;
     }
 
-    private void AddResourceToTask(Task t, int resourceId)
+    private void RemoveListItem(ref int first, ref int last, int refId)
     {
-    ListItem l = GetListItem();
-    l.refID = resourceId;
-    l.type = RESOURCE;
-    if ( t.firstResourceListId == 0 ) {
-        t.firstResourceListId = l.ID;
-    } else {
-        ListItem last = (ListItem) taskdb.tables[LISTITEM][t.lastResourceListId];
-        last.nextID = l.ID;
-        l.prevID = last.ID;
-    }
-    t.lastResourceListId = l.ID;
-    }
-
-    private void RemoveContactFromTask(Task t, int contactId)
-    {
-    ListItem l = (ListItem) taskdb.tables[LISTITEM][t.firstContactListId];
-    while ( l != null && l.refID != contactId ) {
+    ListItem l = (ListItem) taskdb.tables[LISTITEM][first];
+    while ( l != null && l.refID != refId ) {
         l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
     }
     if ( l == null ) return;
@@ -356,14 +341,29 @@ public partial class MainForm : System.Windows.Forms.Form
     if ( prev != null ) {
         prev.nextID = l.nextID;
     } else {
-        t.firstContactListId = l.nextID;
+        first = l.nextID;
     }
     if ( next != null ) {
         next.prevID = l.prevID;
     } else {
-        t.lastContactListId = l.prevID;
+        last = l.prevID;
     }
     ReturnListItemToFreeList(l);
+    }
+
+    private void AddContactToTask(Task t, int contactId)
+    {
+    AddListItem(ref t.firstContactListId, ref t.lastContactListId, contactId, 6);
+    }
+
+    private void AddResourceToTask(Task t, int resourceId)
+    {
+    AddListItem(ref t.firstResourceListId, ref t.lastResourceListId, resourceId, RESOURCE);
+    }
+
+    private void RemoveContactFromTask(Task t, int contactId)
+    {
+    RemoveListItem(ref t.firstContactListId, ref t.lastContactListId, contactId);
     }
 
     /// <summary>
@@ -375,24 +375,7 @@ public partial class MainForm : System.Windows.Forms.Form
     if ( t.assignToId == resourceId ) {
         t.assignToId = 0;
     }
-    ListItem l = (ListItem) taskdb.tables[LISTITEM][t.firstResourceListId];
-    while ( l != null && l.refID != resourceId ) {
-        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    }
-    if ( l == null ) return;
-    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
-    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    if ( prev != null ) {
-        prev.nextID = l.nextID;
-    } else {
-        t.firstResourceListId = l.nextID;
-    }
-    if ( next != null ) {
-        next.prevID = l.prevID;
-    } else {
-        t.lastResourceListId = l.prevID;
-    }
-    ReturnListItemToFreeList(l);
+    RemoveListItem(ref t.firstResourceListId, ref t.lastResourceListId, resourceId);
     }
 
     /// <summary>
@@ -401,77 +384,23 @@ public partial class MainForm : System.Windows.Forms.Form
     private void AddContactToWorkItem(Contact c, WorkItem w)
     {
     if ( ContactInWorkItem(c,w) ) return;
-    ListItem l = GetListItem();
-    l.refID = c.ID;
-    l.type = c.tableID;
-    if ( w.firstContactListId == 0 ) {
-        w.firstContactListId = l.ID;
-    } else {
-        ListItem last = (ListItem) taskdb.tables[LISTITEM][w.lastContactListId];
-        last.nextID = l.ID;
-        l.prevID = last.ID;
-    }
-    w.lastContactListId = l.ID;
+    AddListItem(ref w.firstContactListId, ref w.lastContactListId, c.ID, c.tableID);
     }
 
     private void AddResourceToWorkItem(Resource r, WorkItem w)
     {
     if ( ResourceInWorkItem(r,w) ) return;
-    ListItem l = GetListItem();
-    l.refID = r.ID;
-    l.type = RESOURCE;
-    if ( w.firstResourceListId == 0 ) {
-        w.firstResourceListId = l.ID;
-    } else {
-        ListItem last = (ListItem) taskdb.tables[LISTITEM][w.lastResourceListId];
-        last.nextID = l.ID;
-        l.prevID = last.ID;
-    }
-    w.lastResourceListId = l.ID;
+    AddListItem(ref w.firstResourceListId, ref w.lastResourceListId, r.ID, RESOURCE);
     }
 
     private void RemoveContactFromWorkItem(WorkItem w, int contactId)
     {
-    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstContactListId];
-    while ( l != null && l.refID != contactId ) {
-        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    }
-    if ( l == null ) return;
-    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
-    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    if ( prev != null ) {
-        prev.nextID = l.nextID;
-    } else {
-        w.firstContactListId = l.nextID;
-    }
-    if ( next != null ) {
-        next.prevID = l.prevID;
-    } else {
-        w.lastContactListId = l.prevID;
-    }
-    ReturnListItemToFreeList(l);
+    RemoveListItem(ref w.firstContactListId, ref w.lastContactListId, contactId);
     }
 
     private void RemoveResourceFromWorkItem(WorkItem w, int resourceId)
     {
-    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstResourceListId];
-    while ( l != null && l.refID != resourceId ) {
-        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    }
-    if ( l == null ) return;
-    ListItem prev = (ListItem) taskdb.tables[LISTITEM][l.prevID];
-    ListItem next = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    if ( prev != null ) {
-        prev.nextID = l.nextID;
-    } else {
-        w.firstResourceListId = l.nextID;
-    }
-    if ( next != null ) {
-        next.prevID = l.prevID;
-    } else {
-        w.lastResourceListId = l.prevID;
-    }
-    ReturnListItemToFreeList(l);
+    RemoveListItem(ref w.firstResourceListId, ref w.lastResourceListId, resourceId);
     }
 
     /// <summary>
@@ -523,17 +452,7 @@ public partial class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void AddTaskToContactActiveTaskList(Contact c, Task t)
     {
-    ListItem l = GetListItem();
-    l.refID = t.ID;
-    l.type = TASK;
-    if ( c.firstActiveTaskId == 0 ) {
-        c.firstActiveTaskId = l.ID;
-    } else {
-        ListItem last = (ListItem) taskdb.tables[LISTITEM][c.lastActiveTaskId];
-        last.nextID = l.ID;
-        l.prevID = last.ID;
-    }
-    c.lastActiveTaskId = l.ID;
+    AddListItem(ref c.firstActiveTaskId, ref c.lastActiveTaskId, t.ID, TASK);
     }
 
     private void PurgeActiveTaskList(Contact c)

@@ -366,28 +366,12 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private Task AddTaskFromOutlook(Outlook.TaskItem item)
 		{
-			taskdb.MaxId[TASK]++;
-
-			Task t = new Task();
-			t.tableID = TASK;
-			t.ID = taskdb.MaxId[TASK];
+			Task t = NewTask("", true);
 			UpdateTaskFromOutlook(t, item);
 			t.creationTime = item.CreationTime;
 			// The EntryID is what links this record to its Outlook item on later syncs.
 			t.outlookId = item.EntryID;
 			t.syncOutlookAs = SyncOutlookAsType.Task;
-
-			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
-			taskdb.tables[TASK].Add(t.ID, t);
-			if (last != null)
-			{
-				AttachTreeNodeAfterTreeNode(t, last);
-			}
-			else
-			{
-				taskdb.FirstRoot[TASK] = t.ID;
-				taskdb.LastRoot[TASK] = t.ID;
-			}
 
 			return t;
 		}
@@ -716,29 +700,13 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private Task AddNoteFromOutlook(Outlook.NoteItem item)
 		{
-			taskdb.MaxId[TASK]++;
-
-			Task t = new Task();
-			t.tableID = TASK;
-			t.ID = taskdb.MaxId[TASK];
+			Task t = NewTask("", true);
 			UpdateNoteFromOutlook(t, item);
 			t.creationTime = item.CreationTime;
 			t.lastModTime = item.LastModificationTime;
 			// The EntryID is what links this record to its Outlook item on later syncs.
 			t.outlookId = item.EntryID;
 			t.syncOutlookAs = SyncOutlookAsType.Note;
-
-			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
-			taskdb.tables[TASK].Add(t.ID, t);
-			if (last != null)
-			{
-				AttachTreeNodeAfterTreeNode(t, last);
-			}
-			else
-			{
-				taskdb.FirstRoot[TASK] = t.ID;
-				taskdb.LastRoot[TASK] = t.ID;
-			}
 
 			return t;
 		}
@@ -1102,29 +1070,9 @@ namespace TaskTrackAnalyst
 			Task t = FindOutlookCalendarTaskWithName(item.Subject);
 			if (t == null)
 			{
-				taskdb.MaxId[TASK]++;
-
-				t = new Task();
-				t.tableID = TASK;
-				t.ID = taskdb.MaxId[TASK];
-				t.desc = item.Subject;
-				t.notes = "";
-				t.creationTime = DateTime.Now;
-				t.lastModTime = DateTime.Now;
+				t = NewTask(item.Subject, true);
 				t.outlookId = "";
 				t.syncOutlookAs = SyncOutlookAsType.Calendar;
-
-				Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
-				taskdb.tables[TASK].Add(t.ID, t);
-				if (last != null)
-				{
-					AttachTreeNodeAfterTreeNode(t, last);
-				}
-				else
-				{
-					taskdb.FirstRoot[TASK] = t.ID;
-					taskdb.LastRoot[TASK] = t.ID;
-				}
 			}
 
 			taskdb.MaxWorkItemId++;

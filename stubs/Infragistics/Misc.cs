@@ -10,10 +10,14 @@ namespace Infragistics.Win.Misc
 	public class UltraButton : Button
 	{
 		Appearance appearance = new Appearance();
-		bool idleHooked;
 		// What the shown image was made from.
 		object shownImage;
 		ImageList shownList;
+
+		public UltraButton()
+		{
+			IdleRefresh.Attach(this, ShowImage);
+		}
 
 		public Appearance Appearance
 		{
@@ -41,33 +45,6 @@ namespace Infragistics.Win.Misc
 			shownImage = appearance.Image;
 			shownList = ImageList;
 			Image = appearance.GetImage(ImageList);
-		}
-
-		protected override void OnHandleCreated(EventArgs e)
-		{
-			base.OnHandleCreated(e);
-			ShowImage();
-			if (!idleHooked)
-			{
-				Application.Idle += OnIdle;
-				idleHooked = true;
-			}
-		}
-
-		protected override void OnHandleDestroyed(EventArgs e)
-		{
-			if (idleHooked)
-			{
-				Application.Idle -= OnIdle;
-				idleHooked = false;
-			}
-			base.OnHandleDestroyed(e);
-		}
-
-		void OnIdle(object sender, EventArgs e)
-		{
-			if (Visible)
-				ShowImage();
 		}
 	}
 }

@@ -240,6 +240,75 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 	}
 
+	/// <summary>A view of the appointments and days of an UltraCalendarInfo; it repaints when they change.</summary>
+	public class ScheduleView : UltraControlBase, ISupportInitialize
+	{
+		internal UltraCalendarInfo calendarInfo;
+
+		public ScheduleView()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
+				| ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+			BackColor = SystemColors.Window;
+		}
+
+		public UltraCalendarInfo CalendarInfo
+		{
+			get { return calendarInfo; }
+			set
+			{
+				if (calendarInfo != null)
+					calendarInfo.Views.Remove(this);
+				calendarInfo = value;
+				if (calendarInfo != null)
+					calendarInfo.Views.Add(this);
+				Invalidate();
+			}
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				CalendarInfo = null;
+			base.Dispose(disposing);
+		}
+	}
+
+	/// <summary>A view that also draws the day looks of an UltraCalendarLook.</summary>
+	public class LookedScheduleView : ScheduleView
+	{
+		internal UltraCalendarLook calendarLook;
+
+		public UltraCalendarLook CalendarLook
+		{
+			get { return calendarLook; }
+			set
+			{
+				if (calendarLook != null)
+					calendarLook.Views.Remove(this);
+				calendarLook = value;
+				if (calendarLook != null)
+					calendarLook.Views.Add(this);
+				Invalidate();
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				CalendarLook = null;
+			base.Dispose(disposing);
+		}
+	}
+
 	/// <summary>
 	/// The days of the calendar (its selected days, or the active day) as columns of time slots,
 	/// with the appointments as boxes. A user selects an appointment by clicking it, moves it by
@@ -247,12 +316,11 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// edits its subject by clicking it again or with F2, and opens the appointment dialog with a
 	/// double-click. The wheel, the scroll bar and the arrow and page keys scroll the slots.
 	/// </summary>
-	public class UltraDayView : UltraControlBase, ISupportInitialize
+	public class UltraDayView : ScheduleView
 	{
 		enum DragMode { None, Move, ResizeTop, ResizeBottom, Slots }
 
 		const int DescriptorWidth = 52;
-		UltraCalendarInfo calendarInfo;
 		TimeSlotInterval timeSlotInterval = TimeSlotInterval.Thirty;
 		DefaultableBoolean currentTimeIndicatorVisible;
 		readonly VScrollBar scroll = new VScrollBar();
@@ -282,9 +350,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		public UltraDayView()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-				| ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
-			BackColor = SystemColors.Window;
 			AutoAppointmentDialog = true;
 			NonWorkingHourTimeSlotAppearance = new Appearance();
 			WorkingHourTimeSlotAppearance = new Appearance();
@@ -303,20 +368,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			};
 			UpdateScroll();
 			SetFirstSlot(8 * 60 / SlotMinutes);
-		}
-
-		public UltraCalendarInfo CalendarInfo
-		{
-			get { return calendarInfo; }
-			set
-			{
-				if (calendarInfo != null)
-					calendarInfo.Views.Remove(this);
-				calendarInfo = value;
-				if (calendarInfo != null)
-					calendarInfo.Views.Add(this);
-				Invalidate();
-			}
 		}
 
 		/// <summary>Kept; the program cancels in-place editing anyway.</summary>
@@ -360,14 +411,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public event AfterAppointmentsMovedEventHandler AfterAppointmentsMoved;
 		public event AfterAppointmentResizedEventHandler AfterAppointmentResized;
 		public event BeforeAppointmentsDeletedEventHandler BeforeAppointmentsDeleted;
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
-		}
 
 		// ----- geometry -----
 
@@ -1012,7 +1055,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if (disposing)
 			{
-				CalendarInfo = null;
 				clock.Dispose();
 				editDelay.Dispose();
 			}
@@ -1044,59 +1086,18 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>The week of the active day as seven day boxes; the wheel and page keys go a week on or back.</summary>
-	public class UltraWeekView : UltraControlBase, ISupportInitialize
+	public class UltraWeekView : LookedScheduleView
 	{
-		UltraCalendarInfo calendarInfo;
-		UltraCalendarLook calendarLook;
 		DateTime shownActive;
 		DateTime weekStart;
 
 		public UltraWeekView()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-				| ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
-			BackColor = SystemColors.Window;
 			AutoAppointmentDialog = true;
-		}
-
-		public UltraCalendarInfo CalendarInfo
-		{
-			get { return calendarInfo; }
-			set
-			{
-				if (calendarInfo != null)
-					calendarInfo.Views.Remove(this);
-				calendarInfo = value;
-				if (calendarInfo != null)
-					calendarInfo.Views.Add(this);
-				Invalidate();
-			}
-		}
-
-		public UltraCalendarLook CalendarLook
-		{
-			get { return calendarLook; }
-			set
-			{
-				if (calendarLook != null)
-					calendarLook.Views.Remove(this);
-				calendarLook = value;
-				if (calendarLook != null)
-					calendarLook.Views.Add(this);
-				Invalidate();
-			}
 		}
 
 		/// <summary>Whether a double-click shows the appointment dialog.</summary>
 		public bool AutoAppointmentDialog { get; set; }
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
-		}
 
 		/// <summary>The first day shown: it follows the active day whenever that changes.</summary>
 		DateTime WeekStart()
@@ -1190,72 +1191,21 @@ namespace Infragistics.Win.UltraWinSchedule
 				Invalidate();
 			}
 		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				CalendarInfo = null;
-				CalendarLook = null;
-			}
-			base.Dispose(disposing);
-		}
 	}
 
 	/// <summary>The month of the active day as a grid of day boxes; the wheel and page keys go a month on or back.</summary>
-	public class UltraMonthViewSingle : UltraControlBase, ISupportInitialize
+	public class UltraMonthViewSingle : LookedScheduleView
 	{
-		UltraCalendarInfo calendarInfo;
-		UltraCalendarLook calendarLook;
 		DateTime shownActive;
 		DateTime month;
 
 		public UltraMonthViewSingle()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-				| ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
-			BackColor = SystemColors.Window;
 			AutoAppointmentDialog = true;
-		}
-
-		public UltraCalendarInfo CalendarInfo
-		{
-			get { return calendarInfo; }
-			set
-			{
-				if (calendarInfo != null)
-					calendarInfo.Views.Remove(this);
-				calendarInfo = value;
-				if (calendarInfo != null)
-					calendarInfo.Views.Add(this);
-				Invalidate();
-			}
-		}
-
-		public UltraCalendarLook CalendarLook
-		{
-			get { return calendarLook; }
-			set
-			{
-				if (calendarLook != null)
-					calendarLook.Views.Remove(this);
-				calendarLook = value;
-				if (calendarLook != null)
-					calendarLook.Views.Add(this);
-				Invalidate();
-			}
 		}
 
 		/// <summary>Whether a double-click shows the appointment dialog.</summary>
 		public bool AutoAppointmentDialog { get; set; }
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
-		}
 
 		DateTime Month()
 		{
@@ -1361,16 +1311,6 @@ namespace Infragistics.Win.UltraWinSchedule
 				Invalidate();
 			}
 		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				CalendarInfo = null;
-				CalendarLook = null;
-			}
-			base.Dispose(disposing);
-		}
 	}
 
 	/// <summary>
@@ -1378,47 +1318,15 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// of CalendarLook. Clicking a day makes it the active and only selected day of CalendarInfo;
 	/// the arrows in the first and last month titles go a month back or on.
 	/// </summary>
-	public class UltraMonthViewMulti : UltraControlBase, ISupportInitialize
+	public class UltraMonthViewMulti : LookedScheduleView
 	{
-		UltraCalendarInfo calendarInfo;
-		UltraCalendarLook calendarLook;
 		Size monthDimensions = new Size(1, 1);
 		DateTime shownActive;
 		DateTime firstMonth;
 
 		public UltraMonthViewMulti()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-				| ControlStyles.ResizeRedraw, true);
-			BackColor = SystemColors.Window;
-		}
-
-		public UltraCalendarInfo CalendarInfo
-		{
-			get { return calendarInfo; }
-			set
-			{
-				if (calendarInfo != null)
-					calendarInfo.Views.Remove(this);
-				calendarInfo = value;
-				if (calendarInfo != null)
-					calendarInfo.Views.Add(this);
-				Invalidate();
-			}
-		}
-
-		public UltraCalendarLook CalendarLook
-		{
-			get { return calendarLook; }
-			set
-			{
-				if (calendarLook != null)
-					calendarLook.Views.Remove(this);
-				calendarLook = value;
-				if (calendarLook != null)
-					calendarLook.Views.Add(this);
-				Invalidate();
-			}
+			SetStyle(ControlStyles.Selectable, false);
 		}
 
 		public DayOfWeekDisplayStyle DayOfWeekDisplayStyle { get; set; }
@@ -1434,14 +1342,6 @@ namespace Infragistics.Win.UltraWinSchedule
 				monthDimensions = new Size(Math.Max(1, value.Width), Math.Max(1, value.Height));
 				Invalidate();
 			}
-		}
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
 		}
 
 		int MonthCount { get { return monthDimensions.Width * monthDimensions.Height; } }
@@ -1635,16 +1535,6 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 			}
 			base.OnMouseDown(e);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				CalendarInfo = null;
-				CalendarLook = null;
-			}
-			base.Dispose(disposing);
 		}
 	}
 }

@@ -549,7 +549,6 @@ namespace Infragistics.Win.UltraWinTree
 		// Mouse gesture state: the node pressed, where, and what a release without drag does.
 		UltraTreeNode pressedNode, pendingSingle, pendingEdit;
 		Point pressPoint;
-		bool idleHooked;
 
 		public UltraTree()
 		{
@@ -559,6 +558,7 @@ namespace Infragistics.Win.UltraWinTree
 			DrawMode = TreeViewDrawMode.OwnerDrawText;
 			editTimer.Interval = SystemInformation.DoubleClickTime;
 			editTimer.Tick += EditTimerTick;
+			IdleRefresh.Attach(this, ApplyAppearances);
 		}
 
 		public new event AfterNodeSelectEventHandler AfterSelect;
@@ -1035,32 +1035,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		// Appearances ----------------------------------------------------------------------------
-
-		protected override void OnHandleCreated(EventArgs e)
-		{
-			base.OnHandleCreated(e);
-			if (!idleHooked)
-			{
-				Application.Idle += OnIdle;
-				idleHooked = true;
-			}
-		}
-
-		protected override void OnHandleDestroyed(EventArgs e)
-		{
-			if (idleHooked)
-			{
-				Application.Idle -= OnIdle;
-				idleHooked = false;
-			}
-			base.OnHandleDestroyed(e);
-		}
-
-		void OnIdle(object sender, EventArgs e)
-		{
-			if (Visible)
-				ApplyAppearances();
-		}
 
 		/// <summary>Gives each node the font and colours of its NodeAppearance.</summary>
 		void ApplyAppearances()

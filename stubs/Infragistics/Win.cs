@@ -139,6 +139,24 @@ namespace Infragistics.Win
 		}
 	}
 
+	/// <summary>
+	/// Appearances tell no one when they change, so a control that shows one refreshes it at each
+	/// idle moment while it has a window and is visible.
+	/// </summary>
+	internal static class IdleRefresh
+	{
+		public static void Attach(Control control, Action refresh)
+		{
+			EventHandler idle = delegate
+			{
+				if (control.Visible)
+					refresh();
+			};
+			control.HandleCreated += delegate { Application.Idle += idle; };
+			control.HandleDestroyed += delegate { Application.Idle -= idle; };
+		}
+	}
+
 	/// <summary>Base of the controls that are not built on a single Windows Forms control.</summary>
 	public class UltraControlBase : Control
 	{

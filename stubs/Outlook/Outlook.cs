@@ -105,14 +105,10 @@ namespace Microsoft.Office.Interop.Outlook
 		}
 	}
 
-	public class ContactItem
+	/// <summary>What every Outlook item has: its id, its times, Save and Delete.</summary>
+	public class Item
 	{
-		internal readonly ItemData Data;
-
-		internal ContactItem(Store store)
-		{
-			Data = new ItemData(store, Store.Contact, this);
-		}
+		internal ItemData Data;
 
 		public string EntryID
 		{
@@ -127,6 +123,24 @@ namespace Microsoft.Office.Interop.Outlook
 		public DateTime LastModificationTime
 		{
 			get { return Data.Date("LastModificationTime", DateTime.MinValue); }
+		}
+
+		public void Save()
+		{
+			Data.Save();
+		}
+
+		public void Delete()
+		{
+			Data.Delete();
+		}
+	}
+
+	public class ContactItem : Item
+	{
+		internal ContactItem(Store store)
+		{
+			Data = new ItemData(store, Store.Contact, this);
 		}
 
 		public string FileAs
@@ -194,43 +208,16 @@ namespace Microsoft.Office.Interop.Outlook
 			get { return Data.Text("Body"); }
 			set { Data.SetText("Body", value); }
 		}
-
-		public void Save()
-		{
-			Data.Save();
-		}
-
-		public void Delete()
-		{
-			Data.Delete();
-		}
 	}
 
-	public class TaskItem
+	public class TaskItem : Item
 	{
 		/// <summary>What a task with no due date reports (src/ reads and writes it as "no date").</summary>
 		private static readonly DateTime NoDate = new DateTime(4501, 1, 1);
 
-		internal readonly ItemData Data;
-
 		internal TaskItem(Store store)
 		{
 			Data = new ItemData(store, Store.Task, this);
-		}
-
-		public string EntryID
-		{
-			get { return Data.Text("EntryID"); }
-		}
-
-		public DateTime CreationTime
-		{
-			get { return Data.Date("CreationTime", DateTime.MinValue); }
-		}
-
-		public DateTime LastModificationTime
-		{
-			get { return Data.Date("LastModificationTime", DateTime.MinValue); }
 		}
 
 		public string Subject
@@ -256,40 +243,13 @@ namespace Microsoft.Office.Interop.Outlook
 			get { return Data.Flag("Complete"); }
 			set { Data.SetFlag("Complete", value); }
 		}
-
-		public void Save()
-		{
-			Data.Save();
-		}
-
-		public void Delete()
-		{
-			Data.Delete();
-		}
 	}
 
-	public class NoteItem
+	public class NoteItem : Item
 	{
-		internal readonly ItemData Data;
-
 		internal NoteItem(Store store)
 		{
 			Data = new ItemData(store, Store.Note, this);
-		}
-
-		public string EntryID
-		{
-			get { return Data.Text("EntryID"); }
-		}
-
-		public DateTime CreationTime
-		{
-			get { return Data.Date("CreationTime", DateTime.MinValue); }
-		}
-
-		public DateTime LastModificationTime
-		{
-			get { return Data.Date("LastModificationTime", DateTime.MinValue); }
 		}
 
 		public string Body
@@ -312,40 +272,13 @@ namespace Microsoft.Office.Interop.Outlook
 				return body.TrimEnd('\r');
 			}
 		}
-
-		public void Save()
-		{
-			Data.Save();
-		}
-
-		public void Delete()
-		{
-			Data.Delete();
-		}
 	}
 
-	public class AppointmentItem
+	public class AppointmentItem : Item
 	{
-		internal readonly ItemData Data;
-
 		internal AppointmentItem(Store store)
 		{
 			Data = new ItemData(store, Store.Appointment, this);
-		}
-
-		public string EntryID
-		{
-			get { return Data.Text("EntryID"); }
-		}
-
-		public DateTime CreationTime
-		{
-			get { return Data.Date("CreationTime", DateTime.MinValue); }
-		}
-
-		public DateTime LastModificationTime
-		{
-			get { return Data.Date("LastModificationTime", DateTime.MinValue); }
 		}
 
 		public string Subject
@@ -370,16 +303,6 @@ namespace Microsoft.Office.Interop.Outlook
 		{
 			get { return Data.Text("Body"); }
 			set { Data.SetText("Body", value); }
-		}
-
-		public void Save()
-		{
-			Data.Save();
-		}
-
-		public void Delete()
-		{
-			Data.Delete();
 		}
 	}
 
