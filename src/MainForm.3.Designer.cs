@@ -402,6 +402,7 @@ namespace TaskTrackAnalyst
             PopupMenuToolAddNewSubTask,
             PopupMenuToolStartNewWP,
             PopupMenuToolStopWP,
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("Complete Task"),
             PopupMenuToolAddToSelection,
             PopupMenuToolHideSubTasks,
             PopupMenuToolSyncWithOutlookAs,
@@ -559,7 +560,13 @@ namespace TaskTrackAnalyst
             buttonAddFilter,
             buttonEqual,
             buttonIncludes,
-            buttonNot});
+            buttonNot,
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("Not Equal"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("Greater"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("Greater Equal"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("Smaller"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("Smaller Equal"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("excludes")});
             buttonAddFilter2.SharedProps.Caption = "Add Filter";
             PopupPriorityTool.SharedProps.Caption = "Priority Menu";
             PopupPriorityTool.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {

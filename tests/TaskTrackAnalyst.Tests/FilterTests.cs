@@ -144,6 +144,8 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal("Category INCLUDES " + cat.name, Filters(p).GetNodeByKey(key).Text);
 				Gesture.Menu(p, "filtersTree1", "filtersTree1_MouseDown", Filters(p).GetNodeByKey(key), "NOT");
 				Assert.Equal("NOT OF Category INCLUDES " + cat.name, Filters(p).GetNodeByKey(key).Text);
+				Gesture.Menu(p, "filtersTree1", "filtersTree1_MouseDown", Filters(p).GetNodeByKey(key), "Greater");
+				Assert.Equal(Filter.FilterOp.GREATER, byCategory.op);
 				Gesture.Menu(p, "filtersTree1", "filtersTree1_MouseDown", Filters(p).GetNodeByKey(key), "Equal");
 				Assert.Equal(new object[] { Filter.FilterOp.EQUAL, true }, new object[] { byCategory.op, byCategory.applyNOT });
 

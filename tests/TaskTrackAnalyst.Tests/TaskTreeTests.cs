@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
 
@@ -20,11 +21,27 @@ namespace TaskTrackAnalyst.Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>A right click on the node (or empty space), then the menu tool with this key.</summary>
+		/// <summary>A right click on the node (or empty space), then the menu tool with this key, which must be on the menu that opens.</summary>
 		public static void Menu(Program p, string tree, string handler, UltraTreeNode node, string tool)
 		{
 			Press(p, tree, handler, node, MouseButtons.Right);
+			ContextMenuStrip menu = p.Get<UltraTree>(tree).ContextMenuStrip;
+			menu.Show(p.Get<UltraTree>(tree), Point.Empty);
+			bool shown = OnMenu(menu.Items, tool);
+			menu.Close();
+			Assert.True(shown, tool + " is not on the menu");
 			p.Tool(tool);
+		}
+
+		static bool OnMenu(ToolStripItemCollection items, string tool)
+		{
+			foreach (ToolStripItem item in items)
+			{
+				ToolStripMenuItem sub = item as ToolStripMenuItem;
+				if ((item.Tag is ToolBase && ((ToolBase)item.Tag).Key == tool) || (sub != null && OnMenu(sub.DropDownItems, tool)))
+					return true;
+			}
+			return false;
 		}
 
 		/// <summary>A key pressed in the control (the tree's Delete key, ...).</summary>
@@ -242,7 +259,7 @@ namespace TaskTrackAnalyst.Tests
 				// "Complete Task" does the same for C.
 				Gesture.Menu(p, "taskTree1", "taskTree1_MouseDown", c.treenode, "Start a new work period");
 				WorkItem wc = (WorkItem)db.WorkItems[c.firstWorkItemId];
-				p.Tool("Complete Task");
+				Gesture.Menu(p, "taskTree1", "taskTree1_MouseDown", c.treenode, "Complete Task");
 				Assert.True(c.complete && !c.running && !wc.running);
 				Assert.True(c.completeDate > DateTime.Now.AddMinutes(-1));
 				Assert.Equal(0, db.tables[running].Count);

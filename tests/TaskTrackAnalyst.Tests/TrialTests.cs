@@ -4,6 +4,8 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
@@ -48,8 +50,8 @@ namespace TaskTrackAnalyst.Tests
 		}
 
 		/// <summary>
-		/// Answers the registration dialog with codes that can't fit any user name (Z is no hex
-		/// digit); refused says whether it kept the dialog open with a message, then it is cancelled.
+		/// Answers the registration dialog with codes that can't fit any user name; refused says
+		/// whether it kept the dialog open with a message, then it is cancelled.
 		/// </summary>
 		static void EnterCodesThatDontFit(Action<bool> refused)
 		{
@@ -66,7 +68,7 @@ namespace TaskTrackAnalyst.Tests
 		}
 
 		[Fact]
-		public void FirstStartBeginsAFourteenDayTrialWithEveryEditingToolOn()
+		public void FirstStartShowsTrialDaysThenTheMainWindowWithEveryEditingToolOn()
 		{
 			Program.Run(() =>
 			{
@@ -77,6 +79,16 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal("Unregistered, 14 days left - Task Track Analyst - Untitled", p.Form.Text);
 				Assert.Equal(DateTime.Today, Convert.ToDateTime(Application.UserAppDataRegistry.GetValue("control")));
 				AssertEditing(p, true);
+				Assert.True(p.Get<UltraTree>("taskTree1").Visible);
+				Assert.True(p.Get<UltraDayView>("ultraDayView1").Visible);
+				UltraTabControl main = p.Get<UltraTabControl>("mainTabControl");
+				Assert.Equal("Tasks", main.SelectedTab.Key);
+				foreach (string key in new[] { "Tasks", "Contacts", "Resources", "Filters" })
+					Assert.True(main.Tabs[key].Visible);
+				Control top = p.Get<Control>("_MainForm_Toolbars_Dock_Area_Top");
+				ToolStrip toolbar = (ToolStrip)top.Controls[0];
+				Assert.True(top.Visible && toolbar.Items.Count > 5);
+				Assert.Equal("New", toolbar.Items[0].Text);
 				p.Close();
 			});
 		}
