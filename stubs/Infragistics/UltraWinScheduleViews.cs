@@ -44,6 +44,20 @@ namespace Infragistics.Win.UltraWinSchedule
 				format.FormatFlags = StringFormatFlags.NoWrap;
 				g.DrawString(text ?? "", font, brush, r, format);
 			}
+			if ((font.Style & (FontStyle.Underline | FontStyle.Strikeout)) == 0 || string.IsNullOrEmpty(text))
+				return;
+			// Mono's text drawing leaves these lines out, so they are drawn here.
+			SizeF size = g.MeasureString(text, font);
+			float width = Math.Min(size.Width, r.Width);
+			float x = align == StringAlignment.Center ? r.X + (r.Width - width) / 2 : align == StringAlignment.Far ? r.Right - width : r.X;
+			float top = r.Y + (r.Height - size.Height) / 2;
+			using (Pen pen = new Pen(color))
+			{
+				if ((font.Style & FontStyle.Underline) != 0)
+					g.DrawLine(pen, x, top + size.Height - 2, x + width, top + size.Height - 2);
+				if ((font.Style & FontStyle.Strikeout) != 0)
+					g.DrawLine(pen, x, top + size.Height / 2, x + width, top + size.Height / 2);
+			}
 		}
 
 		/// <summary>The end an appointment is drawn to: at least minMinutes after its start.</summary>
