@@ -430,6 +430,45 @@ namespace TaskTrackAnalyst
 		}
 
 		/// <summary>
+		/// Gives the new record t the next id of its table, puts it in the table and links it:
+		/// as the last child of parent, else right after sibling, else at the end of the roots.
+		/// </summary>
+		void AddTreeNode(TreeNode t, TreeNode sibling, TreeNode parent)
+		{
+			taskdb.MaxId[t.tableID]++;
+			t.ID = taskdb.MaxId[t.tableID];
+			TreeNode last = (TreeNode) taskdb.tables[t.tableID][taskdb.LastRoot[t.tableID]];
+			taskdb.tables[t.tableID].Add(t.ID, t);
+			if (parent != null)
+			{
+				AttachTreeNodeAsChild(t, parent);
+			}
+			else if (sibling != null || last != null)
+			{
+				AttachTreeNodeAfterTreeNode(t, sibling != null ? sibling : last);
+			}
+			else
+			{
+				taskdb.FirstRoot[t.tableID] = t.ID;
+				taskdb.LastRoot[t.tableID] = t.ID;
+			}
+		}
+
+		/// <summary>
+		/// Selects the node of the record with this id in the tree and opens its name for editing.
+		/// </summary>
+		void EditNewTreeNode(UltraTree tree, int id)
+		{
+			UltraTreeNode node = tree.GetNodeByKey(id.ToString());
+			if (node != null)
+			{
+				node.Selected = true;
+				tree.ActiveNode = node;
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
 		/// Unlinks t from its siblings and its parent, or from the FirstRoot/LastRoot markers. t's
 		/// own IDs and its subtree are left as they are, so the whole subtree moves with t on a
 		/// later Attach.

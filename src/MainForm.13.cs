@@ -451,21 +451,13 @@ namespace TaskTrackAnalyst {
 		private void AddPriority(UltraTree tree, string key)
 		{
 			if (!okayToRun) return;
-			Priority sibling = GetPriorityFromTreeKey(key);
-
-			taskdb.MaxId[PRIORITY]++;
 			Priority p = new Priority();
-			p.ID = taskdb.MaxId[PRIORITY];
 			p.name = "New Priority";
-			taskdb.tables[PRIORITY].Add(p.ID, p);
-			AttachTreeNodeAfterTreeNode(p, sibling);
+			AddTreeNode(p, GetPriorityFromTreeKey(key), null);
 
 			PopulateAllPriorityTrees();
 			SavePriority();
-			UltraTreeNode node = tree.GetNodeByKey(p.ID.ToString());
-			node.Selected = true;
-			tree.ActiveNode = node;
-			node.BeginEdit();
+			EditNewTreeNode(tree, p.ID);
 		}
 
 		/// <summary>
@@ -474,21 +466,13 @@ namespace TaskTrackAnalyst {
 		private void AddSubPriority(UltraTree tree, string key)
 		{
 			if (!okayToRun) return;
-			Priority parent = GetPriorityFromTreeKey(key);
-
-			taskdb.MaxId[PRIORITY]++;
 			Priority p = new Priority();
-			p.ID = taskdb.MaxId[PRIORITY];
 			p.name = "New Priority";
-			taskdb.tables[PRIORITY].Add(p.ID, p);
-			AttachTreeNodeAsChild(p, parent);
+			AddTreeNode(p, null, GetPriorityFromTreeKey(key));
 
 			PopulateAllPriorityTrees();
 			SavePriority();
-			UltraTreeNode node = tree.GetNodeByKey(p.ID.ToString());
-			node.Selected = true;
-			tree.ActiveNode = node;
-			node.BeginEdit();
+			EditNewTreeNode(tree, p.ID);
 		}
 
 		/// <summary>
@@ -497,25 +481,13 @@ namespace TaskTrackAnalyst {
 		private void AddRootPriority(UltraTree tree)
 		{
 			if (!okayToRun) return;
-
-			taskdb.MaxId[PRIORITY]++;
 			Priority p = new Priority();
-			p.ID = taskdb.MaxId[PRIORITY];
 			p.name = "New Priority";
-			Priority last = (Priority)taskdb.tables[PRIORITY][taskdb.LastRoot[PRIORITY]];
-			taskdb.tables[PRIORITY].Add(p.ID, p);
-			if (last != null) AttachTreeNodeAfterTreeNode(p, last);
-			else {
-				taskdb.FirstRoot[PRIORITY] = p.ID;
-				taskdb.LastRoot[PRIORITY] = p.ID;
-			}
+			AddTreeNode(p, null, null);
 
 			PopulateAllPriorityTrees();
 			SavePriority();
-			UltraTreeNode node = tree.GetNodeByKey(p.ID.ToString());
-			node.Selected = true;
-			tree.ActiveNode = node;
-			node.BeginEdit();
+			EditNewTreeNode(tree, p.ID);
 		}
 
 		/// <summary>

@@ -396,21 +396,14 @@ namespace TaskTrackAnalyst
             {
                   if (!okayToRun)
                         return;
-                  Status sibling = GetStatusFromTreeKey(key);
 
-                  taskdb.MaxId[STATUS]++;
                   Status s = new Status();
-                  s.ID = taskdb.MaxId[STATUS];
                   s.name = "New Status";
-                  taskdb.tables[STATUS].Add(s.ID, s);
-                  AttachTreeNodeAfterTreeNode(s, sibling);
+                  AddTreeNode(s, GetStatusFromTreeKey(key), null);
 
                   PopulateAllStatusTrees();
                   SaveStatus();
-                  UltraTreeNode n = tree.GetNodeByKey(s.ID.ToString());
-                  n.Selected = true;
-                  tree.ActiveNode = n;
-                  n.BeginEdit();
+                  EditNewTreeNode(tree, s.ID);
             }
 
             /// <summary>
@@ -420,21 +413,14 @@ namespace TaskTrackAnalyst
             {
                   if (!okayToRun)
                         return;
-                  Status parent = GetStatusFromTreeKey(key);
 
-                  taskdb.MaxId[STATUS]++;
                   Status s = new Status();
-                  s.ID = taskdb.MaxId[STATUS];
                   s.name = "New Status";
-                  taskdb.tables[STATUS].Add(s.ID, s);
-                  AttachTreeNodeAsChild(s, parent);
+                  AddTreeNode(s, null, GetStatusFromTreeKey(key));
 
                   PopulateAllStatusTrees();
                   SaveStatus();
-                  UltraTreeNode n = tree.GetNodeByKey(s.ID.ToString());
-                  n.Selected = true;
-                  tree.ActiveNode = n;
-                  n.BeginEdit();
+                  EditNewTreeNode(tree, s.ID);
             }
 
             /// <summary>
@@ -445,28 +431,13 @@ namespace TaskTrackAnalyst
                   if (!okayToRun)
                         return;
 
-                  taskdb.MaxId[STATUS]++;
                   Status s = new Status();
-                  s.ID = taskdb.MaxId[STATUS];
                   s.name = "New Status";
-                  Status last = taskdb.tables[STATUS][taskdb.LastRoot[STATUS]] as Status;
-                  taskdb.tables[STATUS].Add(s.ID, s);
-                  if (last != null)
-                  {
-                        AttachTreeNodeAfterTreeNode(s, last);
-                  }
-                  else
-                  {
-                        taskdb.FirstRoot[STATUS] = s.ID;
-                        taskdb.LastRoot[STATUS] = s.ID;
-                  }
+                  AddTreeNode(s, null, null);
 
                   PopulateAllStatusTrees();
                   SaveStatus();
-                  UltraTreeNode n = tree.GetNodeByKey(s.ID.ToString());
-                  n.Selected = true;
-                  tree.ActiveNode = n;
-                  n.BeginEdit();
+                  EditNewTreeNode(tree, s.ID);
             }
 
             private void statusTree1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

@@ -166,17 +166,21 @@ namespace TaskTrackAnalyst {
 		/// </summary>
 		private void AddResource(Infragistics.Win.UltraWinTree.UltraTree tree, string key)
 		{
+			AddNewResource(tree, GetResourceFromTreeKey(key), null);
+		}
+
+		/// <summary>
+		/// Adds a resource after sibling, as the last child of parent, or at the end of the roots,
+		/// then opens its name for editing.
+		/// </summary>
+		private void AddNewResource(Infragistics.Win.UltraWinTree.UltraTree tree, Resource sibling, Resource parent)
+		{
 			if(!okayToRun) {
 				return;
 			}
-			Resource sibling = GetResourceFromTreeKey(key);
-
-			taskdb.MaxId[RESOURCE]++;
 			Resource r = new Resource();
-			r.ID = taskdb.MaxId[RESOURCE];
 			r.name = "New Resource";
-			taskdb.tables[RESOURCE].Add(r.ID, r);
-			AttachTreeNodeAfterTreeNode(r, sibling);
+			AddTreeNode(r, sibling, parent);
 
 			PopulateAllResourceTrees();
 			// resourceTree2 (Filters page) is not one of the trees PopulateAllResourceTrees fills.
@@ -184,12 +188,7 @@ namespace TaskTrackAnalyst {
 				PopulateResourceTree(resourceTree2.Nodes, taskdb.FirstRoot[RESOURCE], 0);
 			}
 			SaveResources();
-			Infragistics.Win.UltraWinTree.UltraTreeNode node = tree.GetNodeByKey(r.ID.ToString());
-			if(node != null) {
-				node.Selected = true;
-				tree.ActiveNode = node;
-				node.BeginEdit();
-			}
+			EditNewTreeNode(tree, r.ID);
 		}
 
 		/// <summary>
@@ -198,29 +197,7 @@ namespace TaskTrackAnalyst {
 		/// </summary>
 		private void AddSubResource(Infragistics.Win.UltraWinTree.UltraTree tree, string key)
 		{
-			if(!okayToRun) {
-				return;
-			}
-			Resource parent = GetResourceFromTreeKey(key);
-
-			taskdb.MaxId[RESOURCE]++;
-			Resource r = new Resource();
-			r.ID = taskdb.MaxId[RESOURCE];
-			r.name = "New Resource";
-			taskdb.tables[RESOURCE].Add(r.ID, r);
-			AttachTreeNodeAsChild(r, parent);
-
-			PopulateAllResourceTrees();
-			if(tree == resourceTree2) {
-				PopulateResourceTree(resourceTree2.Nodes, taskdb.FirstRoot[RESOURCE], 0);
-			}
-			SaveResources();
-			Infragistics.Win.UltraWinTree.UltraTreeNode node = tree.GetNodeByKey(r.ID.ToString());
-			if(node != null) {
-				node.Selected = true;
-				tree.ActiveNode = node;
-				node.BeginEdit();
-			}
+			AddNewResource(tree, null, GetResourceFromTreeKey(key));
 		}
 
 		/// <summary>
@@ -229,35 +206,7 @@ namespace TaskTrackAnalyst {
 		/// </summary>
 		private void AddRootResource(Infragistics.Win.UltraWinTree.UltraTree tree)
 		{
-			if(!okayToRun) {
-				return;
-			}
-
-			taskdb.MaxId[RESOURCE]++;
-			Resource r = new Resource();
-			r.ID = taskdb.MaxId[RESOURCE];
-			r.name = "New Resource";
-			Resource last = (Resource) taskdb.tables[RESOURCE][taskdb.LastRoot[RESOURCE]];
-			taskdb.tables[RESOURCE].Add(r.ID, r);
-			if(last != null) {
-				AttachTreeNodeAfterTreeNode(r, last);
-			}
-			else {
-				taskdb.FirstRoot[RESOURCE] = r.ID;
-				taskdb.LastRoot[RESOURCE] = r.ID;
-			}
-
-			PopulateAllResourceTrees();
-			if(tree == resourceTree2) {
-				PopulateResourceTree(resourceTree2.Nodes, taskdb.FirstRoot[RESOURCE], 0);
-			}
-			SaveResources();
-			Infragistics.Win.UltraWinTree.UltraTreeNode node = tree.GetNodeByKey(r.ID.ToString());
-			if(node != null) {
-				node.Selected = true;
-				tree.ActiveNode = node;
-				node.BeginEdit();
-			}
+			AddNewResource(tree, null, null);
 		}
 	}
 }

@@ -493,31 +493,18 @@ namespace TaskTrackAnalyst
 		}
 
 		/// <summary>
-		/// A new task with the next id and the given name, in the task table; with atRoot it is
-		/// put at the end of the root tasks too, otherwise the caller links it.
+		/// A new task with the next id and the given name, linked as AddTreeNode links it: after
+		/// sibling, as the last child of parent, or at the end of the roots.
 		/// </summary>
-		private Task NewTask(string desc, bool atRoot)
+		private Task NewTask(string desc, Task sibling, Task parent)
 		{
-			taskdb.MaxId[TASK]++;
 			Task t = new Task();
 			t.tableID = TASK;
-			t.ID = taskdb.MaxId[TASK];
 			t.desc = desc;
 			t.notes = "";
 			t.creationTime = DateTime.Now;
 			t.lastModTime = t.creationTime;
-
-			Task last = (Task)taskdb.tables[TASK][taskdb.LastRoot[TASK]];
-			taskdb.tables[TASK].Add(t.ID, t);
-			if (atRoot && last != null)
-			{
-				AttachTreeNodeAfterTreeNode(t, last);
-			}
-			else if (atRoot)
-			{
-				taskdb.FirstRoot[TASK] = t.ID;
-				taskdb.LastRoot[TASK] = t.ID;
-			}
+			AddTreeNode(t, sibling, parent);
 			return t;
 		}
 
@@ -550,7 +537,7 @@ namespace TaskTrackAnalyst
 		private void AddNewRootTask(UltraTree tree)
 		{
 			if (okayToRun == false) return;
-			EditNewTask(tree, NewTask("New Task", true));
+			EditNewTask(tree, NewTask("New Task", null, null));
 		}
 
 		/// <summary>
@@ -561,9 +548,8 @@ namespace TaskTrackAnalyst
 		{
 			if (okayToRun == false) return;
 			Task sibling = GetTaskFromTreeKey(siblingKey);
-			Task t = NewTask("New Task", false);
+			Task t = NewTask("New Task", sibling, null);
 			t.categoryId = sibling.categoryId;
-			AttachTreeNodeAfterTreeNode(t, sibling);
 			EditNewTask(tree, t);
 		}
 
@@ -575,9 +561,8 @@ namespace TaskTrackAnalyst
 		{
 			if (okayToRun == false) return;
 			Task parent = GetTaskFromTreeKey(parentKey);
-			Task t = NewTask("New Task", false);
+			Task t = NewTask("New Task", null, parent);
 			t.categoryId = parent.categoryId;
-			AttachTreeNodeAsChild(t, parent);
 			EditNewTask(tree, t);
 		}
 
@@ -594,7 +579,7 @@ namespace TaskTrackAnalyst
 			Task adhoc = FindTaskWithName("Ad-Hoc Tasks");
 			if (adhoc == null)
 			{
-				adhoc = NewTask("Ad-Hoc Tasks", true);
+				adhoc = NewTask("Ad-Hoc Tasks", null, null);
 			}
 
 			// The ad-hoc task itself, or one of its ancestors, cannot go under it.

@@ -156,21 +156,13 @@ void PopulateAllCategoryTrees()
 private void AddCategory(UltraTree tree, string key)
 {
 if(okayToRun == false) return;
-Category sibling = GetCategoryFromTreeKey(key);
-
-taskdb.MaxId[CATEGORY]++;
 Category cat = new Category();
-cat.ID = taskdb.MaxId[CATEGORY];
 cat.name = "New Category";
-taskdb.tables[CATEGORY].Add(cat.ID, cat);
-AttachTreeNodeAfterTreeNode(cat, sibling);
+AddTreeNode(cat, GetCategoryFromTreeKey(key), null);
 
 PopulateAllCategoryTrees();
 SaveCategories();
-UltraTreeNode node = tree.GetNodeByKey(cat.ID.ToString());
-node.Selected = true;
-tree.ActiveNode = node;
-node.BeginEdit();
+EditNewTreeNode(tree, cat.ID);
 }
 //
 // AddSubCategory - add a category as the last child of the given one, and open its name for editing
@@ -178,21 +170,13 @@ node.BeginEdit();
 private void AddSubCategory(UltraTree tree, string key)
 {
 if(okayToRun == false) return;
-Category parent = GetCategoryFromTreeKey(key);
-
-taskdb.MaxId[CATEGORY]++;
 Category cat = new Category();
-cat.ID = taskdb.MaxId[CATEGORY];
 cat.name = "New Category";
-taskdb.tables[CATEGORY].Add(cat.ID, cat);
-AttachTreeNodeAsChild(cat, parent);
+AddTreeNode(cat, null, GetCategoryFromTreeKey(key));
 
 PopulateAllCategoryTrees();
 SaveCategories();
-UltraTreeNode node = tree.GetNodeByKey(cat.ID.ToString());
-node.Selected = true;
-tree.ActiveNode = node;
-node.BeginEdit();
+EditNewTreeNode(tree, cat.ID);
 }
 //
 // AddRootCategory - add a category at the end of the root list, and open its name for editing
@@ -200,29 +184,13 @@ node.BeginEdit();
 private void AddRootCategory(UltraTree tree)
 {
 if(okayToRun == false) return;
-
-taskdb.MaxId[CATEGORY]++;
 Category cat = new Category();
-cat.ID = taskdb.MaxId[CATEGORY];
 cat.name = "New Category";
-Category last = (Category)taskdb.tables[CATEGORY][taskdb.LastRoot[CATEGORY]];
-taskdb.tables[CATEGORY].Add(cat.ID, cat);
-if(last != null)
-	{
-	AttachTreeNodeAfterTreeNode(cat, last);
-	}
-else
-	{
-	taskdb.FirstRoot[CATEGORY] = cat.ID;
-	taskdb.LastRoot[CATEGORY] = cat.ID;
-	}
+AddTreeNode(cat, null, null);
 
 PopulateAllCategoryTrees();
 SaveCategories();
-UltraTreeNode node = tree.GetNodeByKey(cat.ID.ToString());
-node.Selected = true;
-tree.ActiveNode = node;
-node.BeginEdit();
+EditNewTreeNode(tree, cat.ID);
 }
 //
 // categoryTree_AfterNodeChanged - need to update database name field

@@ -152,30 +152,8 @@ namespace TaskTrackAnalyst
 			else
 				assignToLabel.Text = r.name;
 
-			// The contact and resource lists are joined with ", ", in list order.
-			string str = "";
-			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
-			while (li != null)
-			{
-				Contact c = (Contact)taskdb.Contacts[li.refID];
-				str += c.fileAs;
-				if (li.nextID > 0)
-					str += ", ";
-				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
-			}
-			contactsEditor.Text = str;
-
-			str = "";
-			li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
-			while (li != null)
-			{
-				Resource lr = (Resource)taskdb.tables[RESOURCE][li.refID];
-				str += lr.name;
-				if (li.nextID > 0)
-					str += ", ";
-				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
-			}
-			resourcesEditor.Text = str;
+			contactsEditor.Text = ContactNamesOfTask(t);
+			resourcesEditor.Text = ResourceNamesOfTask(t);
 
 			// The picker always needs a date; a task without a due date is offered today.
 			if (t.hasDueDate)
@@ -234,10 +212,7 @@ namespace TaskTrackAnalyst
 
 			if (recursiveTaskUpdateCheckbox.Checked)
 			{
-				// Pre-order walk of t's subtree: down to the first child, otherwise on to the next
-				// sibling of the nearest ancestor that is still below t.
-				Task st = (Task)taskdb.tables[TASK][t.subID];
-				while (st != null)
+				foreach (Task st in SubTasksOf(t))
 				{
 					if (priorityChanged)
 						st.priorityId = t.priorityId;
@@ -249,16 +224,6 @@ namespace TaskTrackAnalyst
 					{
 						st.hasDueDate = t.hasDueDate;
 						st.dueDate = t.dueDate;
-					}
-					if (st.subID > 0)
-					{
-						st = (Task)taskdb.tables[TASK][st.subID];
-					}
-					else
-					{
-						while (st.nextID == 0 && st.parentID != t.ID)
-							st = (Task)taskdb.tables[TASK][st.parentID];
-						st = (Task)taskdb.tables[TASK][st.nextID];
 					}
 				}
 				SetTaskTreeAppearance(t);
@@ -311,19 +276,101 @@ namespace TaskTrackAnalyst
 			ShowTaskDetails(tempTask.ID);
 		}
 
-		private void statusButton_Click(object sender, System.EventArgs e)
+		/// <summary>
+		/// Every task below t, in tree order: down to the first child, otherwise on to the next
+		/// sibling of the nearest ancestor that is still below t.
+		/// </summary>
+		private System.Collections.Generic.List<Task> SubTasksOf(Task t)
+		{
+			System.Collections.Generic.List<Task> list = new System.Collections.Generic.List<Task>();
+			Task st = (Task)taskdb.tables[TASK][t.subID];
+			while (st != null)
+			{
+				list.Add(st);
+				if (st.subID > 0)
+				{
+					st = (Task)taskdb.tables[TASK][st.subID];
+				}
+				else
+				{
+					while (st.nextID == 0 && st.parentID != t.ID)
+						st = (Task)taskdb.tables[TASK][st.parentID];
+					st = (Task)taskdb.tables[TASK][st.nextID];
+				}
+			}
+			return list;
+		}
+
+		/// <summary>The task's contacts, joined with ", " in list order.</summary>
+		private string ContactNamesOfTask(Task t)
+		{
+			string str = "";
+			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
+			while (li != null)
+			{
+				str += ((Contact)taskdb.Contacts[li.refID]).fileAs;
+				if (li.nextID > 0)
+					str += ", ";
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+			return str;
+		}
+
+		/// <summary>The task's resources, joined with ", " in list order.</summary>
+		private string ResourceNamesOfTask(Task t)
+		{
+			string str = "";
+			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
+			while (li != null)
+			{
+				str += ((Resource)taskdb.tables[RESOURCE][li.refID]).name;
+				if (li.nextID > 0)
+					str += ", ";
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+			return str;
+		}
+
+		/// <summary>
+		/// Shows the chooser with the title, filled by fill; the id the user picked, or 0.
+		/// </summary>
+		private int ChooseTaskDetail(string title, MethodInvoker fill)
 		{
 			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Choose Status";
-			PopulateStatusTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[STATUS]);
+			chooseTaskDetailsForm.Text = title;
+			fill();
 			chooseTaskDetailsForm.ShowDialog();
+			if (chooseTaskDetailsForm.result > 0)
+				return chooseTaskDetailsForm.selectedId;
+			return 0;
+		}
+
+		/// <summary>
+		/// Adds the chooser's nodes for the listed records, starting with the list item id.
+		/// </summary>
+		private void FillChooserFromList(int id, bool contacts)
+		{
+			ListItem li = (ListItem)taskdb.tables[LISTITEM][id];
+			while (li != null)
+			{
+				if (contacts)
+					chooseTaskDetailsForm.tree.Nodes.Add(li.refID.ToString(), ((Contact)taskdb.Contacts[li.refID]).fileAs);
+				else
+					chooseTaskDetailsForm.tree.Nodes.Add(li.refID.ToString(), ((Resource)taskdb.tables[RESOURCE][li.refID]).name);
+				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
+			}
+		}
+
+		private void statusButton_Click(object sender, System.EventArgs e)
+		{
+			int id = ChooseTaskDetail("Choose Status", delegate { PopulateStatusTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[STATUS]); });
 			// Filling the chooser pointed every status at the chooser's nodes; the status tree is
 			// rebuilt so that they point at its own nodes again.
 			PopulateAllStatusTrees();
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Status s = (Status)taskdb.tables[STATUS][id];
+			if (s != null)
 			{
-				Status s = (Status)taskdb.tables[STATUS][chooseTaskDetailsForm.selectedId];
 				tempTask.statusId = s.ID;
 				statusLabel.Text = s.name;
 				cancelButton.Enabled = true;
@@ -333,15 +380,12 @@ namespace TaskTrackAnalyst
 
 		private void priorityButton_Click(object sender, System.EventArgs e)
 		{
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Choose Priority";
-			PopulatePriorityTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[PRIORITY]);
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Choose Priority", delegate { PopulatePriorityTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[PRIORITY]); });
 			PopulateAllPriorityTrees();
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Priority p = (Priority)taskdb.tables[PRIORITY][id];
+			if (p != null)
 			{
-				Priority p = (Priority)taskdb.tables[PRIORITY][chooseTaskDetailsForm.selectedId];
 				tempTask.priorityId = p.ID;
 				priorityLabel.Text = p.name;
 				cancelButton.Enabled = true;
@@ -351,15 +395,12 @@ namespace TaskTrackAnalyst
 
 		private void categoryButton_Click(object sender, System.EventArgs e)
 		{
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Choose Category";
-			PopulateCategoryTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[CATEGORY]);
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Choose Category", delegate { PopulateCategoryTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[CATEGORY]); });
 			PopulateAllCategoryTrees();
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Category cat = (Category)taskdb.tables[CATEGORY][id];
+			if (cat != null)
 			{
-				Category cat = (Category)taskdb.tables[CATEGORY][chooseTaskDetailsForm.selectedId];
 				tempTask.categoryId = cat.ID;
 				categoryLabel.Text = cat.name;
 				cancelButton.Enabled = true;
@@ -369,16 +410,13 @@ namespace TaskTrackAnalyst
 
 		private void assignToButton_Click(object sender, System.EventArgs e)
 		{
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Assign to";
 			// Filter 0 offers every resource. A resource's treenode only serves its tree's
 			// "sub-resources" count, so the resource tree is not rebuilt afterwards.
-			PopulateResourceTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[RESOURCE], 0);
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Assign to", delegate { PopulateResourceTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[RESOURCE], 0); });
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Resource r = (Resource)taskdb.tables[RESOURCE][id];
+			if (r != null)
 			{
-				Resource r = (Resource)taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
 				tempTask.assignToId = r.ID;
 				assignToLabel.Text = r.name;
 				cancelButton.Enabled = true;
@@ -396,43 +434,24 @@ namespace TaskTrackAnalyst
 			if (t == null)
 				return;
 
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Add Contact";
-			PopulateContactTree(chooseTaskDetailsForm.tree);
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Add Contact", delegate { PopulateContactTree(chooseTaskDetailsForm.tree); });
 			PopulateAllContactTrees();
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Contact c = (Contact)taskdb.Contacts[id];
+			if (c == null)
+				return;
+			if (ContactInTask(c, t) == false)
+				AddContactToTask(t, c.ID);
+			if (recursiveTaskUpdateCheckbox.Checked)
 			{
-				Contact c = (Contact)taskdb.Contacts[chooseTaskDetailsForm.selectedId];
-				if (ContactInTask(c, t) == false)
+				foreach (Task st in SubTasksOf(t))
 				{
-					AddContactToTask(t, c.ID);
-					if (contactsEditor.Text.Length > 0)
-						contactsEditor.Text += ", ";
-					contactsEditor.Text += c.fileAs;
+					if (ContactInTask(c, st) == false)
+						AddContactToTask(st, c.ID);
 				}
-				if (recursiveTaskUpdateCheckbox.Checked)
-				{
-					Task st = (Task)taskdb.tables[TASK][t.subID];
-					while (st != null)
-					{
-						if (ContactInTask(c, st) == false)
-							AddContactToTask(st, c.ID);
-						if (st.subID > 0)
-						{
-							st = (Task)taskdb.tables[TASK][st.subID];
-						}
-						else
-						{
-							while (st.nextID == 0 && st.parentID != t.ID)
-								st = (Task)taskdb.tables[TASK][st.parentID];
-							st = (Task)taskdb.tables[TASK][st.nextID];
-						}
-					}
-				}
-				SaveTasks();
 			}
+			contactsEditor.Text = ContactNamesOfTask(t);
+			SaveTasks();
 		}
 
 		private void removeContactButton_Click(object sender, System.EventArgs e)
@@ -442,54 +461,19 @@ namespace TaskTrackAnalyst
 				return;
 
 			// The chooser offers the task's own contacts.
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Remove Contact";
-			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
-			while (li != null)
-			{
-				Contact lc = (Contact)taskdb.Contacts[li.refID];
-				chooseTaskDetailsForm.tree.Nodes.Add(lc.ID.ToString(), lc.fileAs);
-				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
-			}
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Remove Contact", delegate { FillChooserFromList(t.firstContactListId, true); });
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Contact c = (Contact)taskdb.Contacts[id];
+			if (c == null)
+				return;
+			RemoveContactFromTask(t, c.ID);
+			if (recursiveTaskUpdateCheckbox.Checked)
 			{
-				Contact c = (Contact)taskdb.Contacts[chooseTaskDetailsForm.selectedId];
-				RemoveContactFromTask(t, c.ID);
-				if (recursiveTaskUpdateCheckbox.Checked)
-				{
-					Task st = (Task)taskdb.tables[TASK][t.subID];
-					while (st != null)
-					{
-						if (ContactInTask(c, st))
-							RemoveContactFromTask(st, c.ID);
-						if (st.subID > 0)
-						{
-							st = (Task)taskdb.tables[TASK][st.subID];
-						}
-						else
-						{
-							while (st.nextID == 0 && st.parentID != t.ID)
-								st = (Task)taskdb.tables[TASK][st.parentID];
-							st = (Task)taskdb.tables[TASK][st.nextID];
-						}
-					}
-				}
-
-				string str = "";
-				li = (ListItem)taskdb.tables[LISTITEM][t.firstContactListId];
-				while (li != null)
-				{
-					Contact lc = (Contact)taskdb.Contacts[li.refID];
-					str += lc.fileAs;
-					if (li.nextID > 0)
-						str += ", ";
-					li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
-				}
-				contactsEditor.Text = str;
-				SaveTasks();
+				foreach (Task st in SubTasksOf(t))
+					RemoveContactFromTask(st, c.ID);
 			}
+			contactsEditor.Text = ContactNamesOfTask(t);
+			SaveTasks();
 		}
 
 		private void addResourceButton_Click(object sender, System.EventArgs e)
@@ -498,43 +482,24 @@ namespace TaskTrackAnalyst
 			if (t == null)
 				return;
 
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Add Resource";
-			PopulateResourceTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[RESOURCE], 0);
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Add Resource", delegate { PopulateResourceTree(chooseTaskDetailsForm.tree.Nodes, taskdb.FirstRoot[RESOURCE], 0); });
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Resource r = (Resource)taskdb.tables[RESOURCE][id];
+			if (r == null)
+				return;
+			// ResourceInTask also counts the assignee, who is not listed a second time.
+			if (ResourceInTask(r, t) == false)
+				AddResourceToTask(t, r.ID);
+			if (recursiveTaskUpdateCheckbox.Checked)
 			{
-				Resource r = (Resource)taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
-				// ResourceInTask also counts the assignee, who is not listed a second time.
-				if (ResourceInTask(r, t) == false)
+				foreach (Task st in SubTasksOf(t))
 				{
-					AddResourceToTask(t, r.ID);
-					if (resourcesEditor.Text.Length > 0)
-						resourcesEditor.Text += ", ";
-					resourcesEditor.Text += r.name;
+					if (ResourceInTask(r, st) == false)
+						AddResourceToTask(st, r.ID);
 				}
-				if (recursiveTaskUpdateCheckbox.Checked)
-				{
-					Task st = (Task)taskdb.tables[TASK][t.subID];
-					while (st != null)
-					{
-						if (ResourceInTask(r, st) == false)
-							AddResourceToTask(st, r.ID);
-						if (st.subID > 0)
-						{
-							st = (Task)taskdb.tables[TASK][st.subID];
-						}
-						else
-						{
-							while (st.nextID == 0 && st.parentID != t.ID)
-								st = (Task)taskdb.tables[TASK][st.parentID];
-							st = (Task)taskdb.tables[TASK][st.nextID];
-						}
-					}
-				}
-				SaveTasks();
 			}
+			resourcesEditor.Text = ResourceNamesOfTask(t);
+			SaveTasks();
 		}
 
 		private void removeResourceButton_Click(object sender, System.EventArgs e)
@@ -543,54 +508,22 @@ namespace TaskTrackAnalyst
 			if (t == null)
 				return;
 
-			chooseTaskDetailsForm.ReInit();
-			chooseTaskDetailsForm.Text = "Remove Resource";
-			ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
-			while (li != null)
-			{
-				Resource lr = (Resource)taskdb.tables[RESOURCE][li.refID];
-				chooseTaskDetailsForm.tree.Nodes.Add(lr.ID.ToString(), lr.name);
-				li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
-			}
-			chooseTaskDetailsForm.ShowDialog();
+			int id = ChooseTaskDetail("Remove Resource", delegate { FillChooserFromList(t.firstResourceListId, false); });
 
-			if (chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0)
+			Resource r = (Resource)taskdb.tables[RESOURCE][id];
+			if (r == null)
+				return;
+			RemoveResourceFromTask(t, r.ID);
+			if (recursiveTaskUpdateCheckbox.Checked)
 			{
-				Resource r = (Resource)taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
-				RemoveResourceFromTask(t, r.ID);
-				if (recursiveTaskUpdateCheckbox.Checked)
+				foreach (Task st in SubTasksOf(t))
 				{
-					Task st = (Task)taskdb.tables[TASK][t.subID];
-					while (st != null)
-					{
-						if (ResourceInTask(r, st))
-							RemoveResourceFromTask(st, r.ID);
-						if (st.subID > 0)
-						{
-							st = (Task)taskdb.tables[TASK][st.subID];
-						}
-						else
-						{
-							while (st.nextID == 0 && st.parentID != t.ID)
-								st = (Task)taskdb.tables[TASK][st.parentID];
-							st = (Task)taskdb.tables[TASK][st.nextID];
-						}
-					}
+					if (ResourceInTask(r, st))
+						RemoveResourceFromTask(st, r.ID);
 				}
-
-				string str = "";
-				li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
-				while (li != null)
-				{
-					Resource lr = (Resource)taskdb.tables[RESOURCE][li.refID];
-					str += lr.name;
-					if (li.nextID > 0)
-						str += ", ";
-					li = (ListItem)taskdb.tables[LISTITEM][li.nextID];
-				}
-				resourcesEditor.Text = str;
-				SaveTasks();
 			}
+			resourcesEditor.Text = ResourceNamesOfTask(t);
+			SaveTasks();
 		}
 
 		/// <summary>

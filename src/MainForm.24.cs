@@ -409,17 +409,9 @@ public partial class MainForm : System.Windows.Forms.Form
     private void PromptRemoveContactFromWorkItem(WorkItem w)
     {
     if ( w == null ) return;
-    chooseTaskDetailsForm.ReInit();
-    chooseTaskDetailsForm.Text = "Remove Contact from Work Period";
-    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstContactListId];
-    while ( l != null ) {
-        Contact lc = (Contact) taskdb.Contacts[l.refID];
-        chooseTaskDetailsForm.tree.Nodes.Add(lc.ID.ToString(),lc.fileAs);
-        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    }
-    chooseTaskDetailsForm.ShowDialog();
-    if ( chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0 ) {
-        Contact c = (Contact) taskdb.Contacts[chooseTaskDetailsForm.selectedId];
+    int id = ChooseTaskDetail("Remove Contact from Work Period", delegate { FillChooserFromList(w.firstContactListId, true); });
+    Contact c = (Contact) taskdb.Contacts[id];
+    if ( c != null ) {
         RemoveContactFromWorkItem(w,c.ID);
         ultraStatusBar1.Panels["Details"].Text = c.fileAs + " removed";
         SaveWorkItems();
@@ -429,17 +421,9 @@ public partial class MainForm : System.Windows.Forms.Form
     private void PromptRemoveResourceFromWorkItem(WorkItem w)
     {
     if ( w == null ) return;
-    chooseTaskDetailsForm.ReInit();
-    chooseTaskDetailsForm.Text = "Remove Resource from Work Period";
-    ListItem l = (ListItem) taskdb.tables[LISTITEM][w.firstResourceListId];
-    while ( l != null ) {
-        Resource lr = (Resource) taskdb.tables[RESOURCE][l.refID];
-        chooseTaskDetailsForm.tree.Nodes.Add(lr.ID.ToString(),lr.name);
-        l = (ListItem) taskdb.tables[LISTITEM][l.nextID];
-    }
-    chooseTaskDetailsForm.ShowDialog();
-    if ( chooseTaskDetailsForm.result > 0 && chooseTaskDetailsForm.selectedId > 0 ) {
-        Resource r = (Resource) taskdb.tables[RESOURCE][chooseTaskDetailsForm.selectedId];
+    int id = ChooseTaskDetail("Remove Resource from Work Period", delegate { FillChooserFromList(w.firstResourceListId, false); });
+    Resource r = (Resource) taskdb.tables[RESOURCE][id];
+    if ( r != null ) {
         RemoveResourceFromWorkItem(w,r.ID);
         ultraStatusBar1.Panels["Details"].Text = r.name + " removed";
         SaveWorkItems();

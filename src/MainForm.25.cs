@@ -366,7 +366,7 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private Task AddTaskFromOutlook(Outlook.TaskItem item)
 		{
-			Task t = NewTask("", true);
+			Task t = NewTask("", null, null);
 			UpdateTaskFromOutlook(t, item);
 			t.creationTime = item.CreationTime;
 			// The EntryID is what links this record to its Outlook item on later syncs.
@@ -700,7 +700,7 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private Task AddNoteFromOutlook(Outlook.NoteItem item)
 		{
-			Task t = NewTask("", true);
+			Task t = NewTask("", null, null);
 			UpdateNoteFromOutlook(t, item);
 			t.creationTime = item.CreationTime;
 			t.lastModTime = item.LastModificationTime;
@@ -1070,7 +1070,7 @@ namespace TaskTrackAnalyst
 			Task t = FindOutlookCalendarTaskWithName(item.Subject);
 			if (t == null)
 			{
-				t = NewTask(item.Subject, true);
+				t = NewTask(item.Subject, null, null);
 				t.outlookId = "";
 				t.syncOutlookAs = SyncOutlookAsType.Calendar;
 			}

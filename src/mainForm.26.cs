@@ -976,31 +976,14 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		private void AddRootFilter(UltraTree tree)
 		{
-			taskdb.MaxId[FILTER]++;
 			Filter f = new Filter();
-			f.ID = taskdb.MaxId[FILTER];
 			f.isFilter = true;
 			f.name = "Enter Filter Name";
-
-			Filter last = (Filter)taskdb.tables[FILTER][taskdb.LastRoot[FILTER]];
-			taskdb.tables[FILTER].Add(f.ID, f);
-			if (last != null)
-			{
-				AttachTreeNodeAfterTreeNode(f, last);
-			}
-			else
-			{
-				taskdb.FirstRoot[FILTER] = f.ID;
-				taskdb.LastRoot[FILTER] = f.ID;
-			}
+			AddTreeNode(f, null, null);
 
 			PopulateAllFiltersTrees();
 			SaveFilters();
-
-			UltraTreeNode node = tree.GetNodeByKey(f.ID.ToString());
-			node.Selected = true;
-			tree.ActiveNode = node;
-			node.BeginEdit();
+			EditNewTreeNode(tree, f.ID);
 		}
 
 		/// <summary>
@@ -1062,39 +1045,29 @@ namespace TaskTrackAnalyst
 			filtersChanged = true;
 		}
 
+		/// <summary>
+		/// The tree pressed becomes selectedTree, with the node under the mouse selected. On empty
+		/// space nothing is selected, so the Filters Menu adds a root filter.
+		/// </summary>
 		private void filtersTree1_MouseDown(object sender, MouseEventArgs e)
 		{
-			UltraTreeNode node = filtersTree1.GetNodeFromPoint(new Point(e.X, e.Y));
-			selectedTree = filtersTree1;
+			UltraTree tree = (UltraTree)sender;
+			UltraTreeNode node = tree.GetNodeFromPoint(new Point(e.X, e.Y));
+			selectedTree = tree;
 			if (node != null)
-			{
 				node.Selected = true;
-			}
 			else
-			{
-				// With nothing selected, the Filters Menu adds a root filter.
-				filtersTree1.SelectedNodes.Clear();
-			}
+				tree.SelectedNodes.Clear();
 		}
 
 		private void filtersTree2_MouseDown(object sender, MouseEventArgs e)
 		{
-			UltraTreeNode node = filtersTree2.GetNodeFromPoint(new Point(e.X, e.Y));
-			selectedTree = filtersTree2;
-			if (node != null)
-				node.Selected = true;
-			else
-				filtersTree2.SelectedNodes.Clear();
+			filtersTree1_MouseDown(sender, e);
 		}
 
 		private void contactsTree2_MouseDown(object sender, MouseEventArgs e)
 		{
-			UltraTreeNode node = contactsTree2.GetNodeFromPoint(new Point(e.X, e.Y));
-			selectedTree = contactsTree2;
-			if (node != null)
-				node.Selected = true;
-			else
-				contactsTree2.SelectedNodes.Clear();
+			filtersTree1_MouseDown(sender, e);
 		}
 
 		private void filtersTree1_SelectionDragStart(object sender, EventArgs e)
@@ -1244,10 +1217,7 @@ namespace TaskTrackAnalyst
 				}
 				f.name = f.OpString() + f.operandName;
 
-				taskdb.MaxId[FILTER]++;
-				f.ID = taskdb.MaxId[FILTER];
-				taskdb.tables[FILTER].Add(f.ID, f);
-				AttachTreeNodeAsChild(f, parent);
+				AddTreeNode(f, null, parent);
 			}
 
 			filtersTree1_DropHightLight_DrawFilter.ClearDropHighlight();

@@ -1099,13 +1099,16 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 	}
 
-	/// <summary>The week of the active day as seven day boxes; the wheel and page keys go a week on or back.</summary>
-	public class UltraWeekView : LookedScheduleView
+	/// <summary>
+	/// Days as boxes with their appointments, for the period that holds the active day; the wheel
+	/// and page keys go a period on or back.
+	/// </summary>
+	public abstract class DayBoxView : LookedScheduleView
 	{
 		DateTime shownActive;
-		DateTime weekStart;
+		DateTime shown;
 
-		public UltraWeekView()
+		protected DayBoxView()
 		{
 			AutoAppointmentDialog = true;
 		}
@@ -1113,31 +1116,34 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Whether a double-click shows the appointment dialog.</summary>
 		public bool AutoAppointmentDialog { get; set; }
 
-		/// <summary>The first day shown: it follows the active day whenever that changes.</summary>
-		DateTime WeekStart()
+		/// <summary>The first day of the period that holds the day.</summary>
+		protected abstract DateTime PeriodStart(DateTime day);
+
+		/// <summary>The start of the period n periods on from start.</summary>
+		protected abstract DateTime Step(DateTime start, int n);
+
+		/// <summary>The day boxes, the first of them for the day first.</summary>
+		protected abstract Rectangle[] Boxes(Graphics g, out DateTime first);
+
+		/// <summary>The start of the period shown: it follows the active day whenever that changes.</summary>
+		protected DateTime Shown()
 		{
 			DateTime active = calendarInfo != null ? calendarInfo.ActiveDay.Date : DateTime.Today;
-			DayOfWeek first = calendarInfo != null ? calendarInfo.WeekStart : DayOfWeek.Sunday;
-			if (active != shownActive || weekStart == DateTime.MinValue)
+			if (active != shownActive || shown == DateTime.MinValue)
 			{
 				shownActive = active;
-				weekStart = ScheduleDraw.WeekStart(active, first);
+				shown = PeriodStart(active);
 			}
-			return weekStart;
-		}
-
-		Rectangle[] Boxes()
-		{
-			return ScheduleDraw.WeekBoxes(new Rectangle(0, 0, ClientSize.Width - 1, ClientSize.Height - 1));
+			return shown;
 		}
 
 		bool HitTest(Point p, out DateTime date, out Appointment appointment)
 		{
-			Rectangle[] boxes = Boxes();
-			DateTime first = WeekStart();
+			DateTime first;
+			Rectangle[] boxes = Boxes(null, out first);
 			appointment = null;
 			date = DateTime.MinValue;
-			for (int i = 0; i < 7; i++)
+			for (int i = 0; i < boxes.Length; i++)
 			{
 				if (!boxes[i].Contains(p))
 					continue;
@@ -1152,11 +1158,72 @@ namespace Infragistics.Win.UltraWinSchedule
 			return false;
 		}
 
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			Focus();
+			DateTime date;
+			Appointment a;
+			if (HitTest(e.Location, out date, out a))
+			{
+				DateTime keep = Shown();
+				DayBoxMouse.Down(calendarInfo, date, a, e);
+				shownActive = date;
+				shown = keep;
+			}
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnMouseDoubleClick(MouseEventArgs e)
+		{
+			base.OnMouseDoubleClick(e);
+			DateTime date;
+			Appointment a;
+			if (calendarInfo != null && e.Button == MouseButtons.Left && HitTest(e.Location, out date, out a) && a != null)
+				calendarInfo.AppointmentDialog(this, a, true, AutoAppointmentDialog);
+		}
+
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			base.OnMouseWheel(e);
+			shown = Step(Shown(), e.Delta > 0 ? -1 : 1);
+			Invalidate();
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			if (e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
+			{
+				shown = Step(Shown(), e.KeyCode == Keys.PageUp ? -1 : 1);
+				Invalidate();
+			}
+		}
+	}
+
+	/// <summary>The week of the active day as seven day boxes.</summary>
+	public class UltraWeekView : DayBoxView
+	{
+		protected override DateTime PeriodStart(DateTime day)
+		{
+			return ScheduleDraw.WeekStart(day, calendarInfo != null ? calendarInfo.WeekStart : DayOfWeek.Sunday);
+		}
+
+		protected override DateTime Step(DateTime start, int n)
+		{
+			return start.AddDays(7 * n);
+		}
+
+		protected override Rectangle[] Boxes(Graphics g, out DateTime first)
+		{
+			first = Shown();
+			return ScheduleDraw.WeekBoxes(new Rectangle(0, 0, ClientSize.Width - 1, ClientSize.Height - 1));
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			e.Graphics.Clear(BackColor);
-			Rectangle[] boxes = Boxes();
-			DateTime first = WeekStart();
+			DateTime first;
+			Rectangle[] boxes = Boxes(e.Graphics, out first);
 			for (int i = 0; i < 7; i++)
 			{
 				DateTime d = first.AddDays(i);
@@ -1164,72 +1231,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			base.OnPaint(e);
 		}
-
-		protected override void OnMouseDown(MouseEventArgs e)
-		{
-			Focus();
-			DateTime date;
-			Appointment a;
-			if (HitTest(e.Location, out date, out a))
-			{
-				DateTime keep = WeekStart();
-				DayBoxMouse.Down(calendarInfo, date, a, e);
-				shownActive = date;
-				weekStart = keep;
-			}
-			base.OnMouseDown(e);
-		}
-
-		protected override void OnMouseDoubleClick(MouseEventArgs e)
-		{
-			base.OnMouseDoubleClick(e);
-			DateTime date;
-			Appointment a;
-			if (calendarInfo != null && e.Button == MouseButtons.Left && HitTest(e.Location, out date, out a) && a != null)
-				calendarInfo.AppointmentDialog(this, a, true, AutoAppointmentDialog);
-		}
-
-		protected override void OnMouseWheel(MouseEventArgs e)
-		{
-			base.OnMouseWheel(e);
-			weekStart = WeekStart().AddDays(e.Delta > 0 ? -7 : 7);
-			Invalidate();
-		}
-
-		protected override void OnKeyDown(KeyEventArgs e)
-		{
-			base.OnKeyDown(e);
-			if (e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
-			{
-				weekStart = WeekStart().AddDays(e.KeyCode == Keys.PageUp ? -7 : 7);
-				Invalidate();
-			}
-		}
 	}
 
-	/// <summary>The month of the active day as a grid of day boxes; the wheel and page keys go a month on or back.</summary>
-	public class UltraMonthViewSingle : LookedScheduleView
+	/// <summary>The month of the active day as a grid of day boxes.</summary>
+	public class UltraMonthViewSingle : DayBoxView
 	{
-		DateTime shownActive;
-		DateTime month;
-
-		public UltraMonthViewSingle()
+		protected override DateTime PeriodStart(DateTime day)
 		{
-			AutoAppointmentDialog = true;
+			return new DateTime(day.Year, day.Month, 1);
 		}
 
-		/// <summary>Whether a double-click shows the appointment dialog.</summary>
-		public bool AutoAppointmentDialog { get; set; }
-
-		DateTime Month()
+		protected override DateTime Step(DateTime start, int n)
 		{
-			DateTime active = calendarInfo != null ? calendarInfo.ActiveDay.Date : DateTime.Today;
-			if (active != shownActive || month == DateTime.MinValue)
-			{
-				shownActive = active;
-				month = new DateTime(active.Year, active.Month, 1);
-			}
-			return month;
+			return start.AddMonths(n);
 		}
 
 		Rectangle TitleRect
@@ -1237,45 +1251,24 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return new Rectangle(0, 0, ClientSize.Width - 1, Font.Height + 6); }
 		}
 
-		Rectangle[] Cells(Graphics g, out DateTime cell0)
+		protected override Rectangle[] Boxes(Graphics g, out DateTime first)
 		{
 			Rectangle grid = Rectangle.FromLTRB(0, TitleRect.Bottom, ClientSize.Width - 1, ClientSize.Height - 1);
-			DayOfWeek first = calendarInfo != null ? calendarInfo.WeekStart : DayOfWeek.Sunday;
-			return ScheduleDraw.MonthCells(g, grid, Month(), first, Font, out cell0);
-		}
-
-		bool HitTest(Point p, out DateTime date, out Appointment appointment)
-		{
-			DateTime cell0;
-			Rectangle[] cells = Cells(null, out cell0);
-			appointment = null;
-			date = DateTime.MinValue;
-			for (int i = 0; i < cells.Length; i++)
-			{
-				if (!cells[i].Contains(p))
-					continue;
-				date = cell0.AddDays(i);
-				foreach (KeyValuePair<Appointment, Rectangle> line in ScheduleDraw.BoxLines(cells[i], date, calendarInfo, Font))
-				{
-					if (line.Value.Contains(p))
-						appointment = line.Key;
-				}
-				return true;
-			}
-			return false;
+			DayOfWeek weekStart = calendarInfo != null ? calendarInfo.WeekStart : DayOfWeek.Sunday;
+			return ScheduleDraw.MonthCells(g, grid, Shown(), weekStart, Font, out first);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
 			g.Clear(BackColor);
-			DateTime shown = Month();
+			DateTime shown = Shown();
 			using (SolidBrush b = new SolidBrush(SystemColors.Control))
 				g.FillRectangle(b, TitleRect);
 			using (Font bold = new Font(Font, FontStyle.Bold))
 				ScheduleDraw.Text(g, shown.ToString("MMMM yyyy"), bold, Color.Black, TitleRect, StringAlignment.Center);
 			DateTime cell0;
-			Rectangle[] cells = Cells(g, out cell0);
+			Rectangle[] cells = Boxes(g, out cell0);
 			for (int i = 0; i < cells.Length; i++)
 			{
 				DateTime d = cell0.AddDays(i);
@@ -1283,47 +1276,6 @@ namespace Infragistics.Win.UltraWinSchedule
 				ScheduleDraw.PaintDayBox(g, cells[i], d, caption, calendarInfo, calendarLook, Font, d.Month != shown.Month);
 			}
 			base.OnPaint(e);
-		}
-
-		protected override void OnMouseDown(MouseEventArgs e)
-		{
-			Focus();
-			DateTime date;
-			Appointment a;
-			if (HitTest(e.Location, out date, out a))
-			{
-				DateTime keep = Month();
-				DayBoxMouse.Down(calendarInfo, date, a, e);
-				shownActive = date;
-				month = keep;
-			}
-			base.OnMouseDown(e);
-		}
-
-		protected override void OnMouseDoubleClick(MouseEventArgs e)
-		{
-			base.OnMouseDoubleClick(e);
-			DateTime date;
-			Appointment a;
-			if (calendarInfo != null && e.Button == MouseButtons.Left && HitTest(e.Location, out date, out a) && a != null)
-				calendarInfo.AppointmentDialog(this, a, true, AutoAppointmentDialog);
-		}
-
-		protected override void OnMouseWheel(MouseEventArgs e)
-		{
-			base.OnMouseWheel(e);
-			month = Month().AddMonths(e.Delta > 0 ? -1 : 1);
-			Invalidate();
-		}
-
-		protected override void OnKeyDown(KeyEventArgs e)
-		{
-			base.OnKeyDown(e);
-			if (e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
-			{
-				month = Month().AddMonths(e.KeyCode == Keys.PageUp ? -1 : 1);
-				Invalidate();
-			}
 		}
 	}
 
