@@ -551,7 +551,8 @@ namespace TaskTrackAnalyst
 		}
 
 		/// <summary>
-		/// Walks the ListItem chain starting at id and matches refID against val; op is not used.
+		/// Walks the ListItem chain starting at id and matches refID against val. For EXCLUDES,
+		/// true means no match was found.
 		/// </summary>
 		private bool EvaluateIsInCondition (int id, Filter.FilterOp op, int val)
 		{
@@ -559,11 +560,11 @@ namespace TaskTrackAnalyst
 			while (item!=null)
 			{
 				if (item.refID == val)
-					return true;
+					return op != Filter.FilterOp.EXCLUDES;
 				item = (ListItem) taskdb.tables[LISTITEM][item.nextID];
 			}
 
-			return false;
+			return op == Filter.FilterOp.EXCLUDES;
 		}
 
 		/// <summary>

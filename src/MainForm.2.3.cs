@@ -716,6 +716,9 @@ node.Text = cat.name;
 
 SetCategoryAppearance(node,cat);
 
+categoryCancelButton.Enabled = false;
+categoryAcceptButton.Enabled = false;
+
 SaveCategories();
 filtersChanged = true;
 }

@@ -126,6 +126,8 @@ namespace TaskTrackAnalyst.Tests
 				Pick(p, "categoryColorButton", Color.Red);
 				Pick(p, "categoryBackgroundButton", Color.Yellow);
 				p.Get<Button>("categoryAcceptButton").PerformClick();
+				// Nothing is pending after Accept, so the next selection doesn't ask.
+				Assert.False(p.Get<Button>("categoryAcceptButton").Enabled || p.Get<Button>("categoryCancelButton").Enabled);
 				Assert.Equal(Color.Red, cat.color);
 				Assert.Equal(Color.Yellow, cat.backcolor);
 

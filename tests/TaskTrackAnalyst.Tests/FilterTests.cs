@@ -198,6 +198,17 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(0, Db(p).FilterTabs.Count);
 				Assert.Equal("0", tabs.SelectedTab.Key);
 				Assert.Equal("Report; Garden; ", Shown(tree.Nodes));
+
+				// Resource EXCLUDES passes the tasks without that resource.
+				p.Call("AddRootResource", p.Get<UltraTree>("resourceTree1"));
+				p.Call("AddResourceToTask", report, 1);
+				Filter g = NewFilter(p, "No laptop");
+				DragIn(p, "Resource", "resourceTree2", g);
+				Gesture.Menu(p, "filtersTree1", "filtersTree1_MouseDown", Filters(p).GetNodeByKey(g.subID.ToString()), "excludes");
+				ShowTab(p, "mainTabControl", "Tasks");
+				AddFilterTab(p, g);
+				ShowTab(p, "overviewTaskTabControl", g.ID.ToString());
+				Assert.Equal("Garden; ", Shown(tree.Nodes));
 				Gesture.Quit(p);
 			});
 		}
