@@ -615,7 +615,8 @@ namespace TaskTrackAnalyst
         /// <summary>
         /// Unlinks item from the doubly linked list, updating neighbours or the list's first and
         /// last IDs. Zero means no neighbour. The item's own prev and next IDs are left unchanged,
-        /// and the attach methods overwrite them.
+        /// and the attach methods overwrite them. A day whose list becomes empty loses its
+        /// calendar underline.
         /// </summary>
         private void DetachTodoItem(TodoList list, TodoItem item)
         {
@@ -636,6 +637,11 @@ namespace TaskTrackAnalyst
             else
             {
                 list.lastTodoItemId = item.prevTodoItemId;
+            }
+            if (list.firstTodoItemId == 0)
+            {
+                Infragistics.Win.UltraWinSchedule.DayLook dl = this.todoMonthSelect.CalendarLook.GetDayLook(list.date, true);
+                dl.Appearance.FontData.Underline = Infragistics.Win.DefaultableBoolean.False;
             }
         }
 
@@ -752,11 +758,13 @@ namespace TaskTrackAnalyst
         /// <summary>
         /// Moves an existing item to the end of day's list. A new list holds only this item and
         /// returns immediately. If the day already has the same task, it returns without linking
-        /// the item.
+        /// the item. Either way the day has a to-do, so it is underlined.
         /// </summary>
         private void AddDailyTodo(TodoItem td, DateTime day)
         {
             td.date = day.Date;
+            Infragistics.Win.UltraWinSchedule.DayLook dl = this.todoMonthSelect.CalendarLook.GetDayLook(day.Date, true);
+            dl.Appearance.FontData.Underline = Infragistics.Win.DefaultableBoolean.True;
             TodoList list = (TodoList)taskdb.TodoLists[day.Date];
             if (list == null)
             {

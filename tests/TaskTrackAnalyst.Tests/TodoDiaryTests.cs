@@ -89,6 +89,17 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(new[] { "Alpha", "Gamma" }, TodosOf(p, other));
 				Assert.Equal(other, gamma.date);
 
+				// The other day's Alpha onto the empty third day's header, then Gamma, its last to-do,
+				// below it: the underlines follow the to-dos.
+				DateTime third = day.AddDays(day.Day > 2 ? -2 : 2);
+				Select(p, "todoTree1", DayNode(p, other).Nodes[0].Key);
+				DropOnTodo(p, "todoTree1", DayNode(p, third), 0, "todoTree1");
+				Select(p, "todoTree1", DayNode(p, other).Nodes[0].Key);
+				DropOnTodo(p, "todoTree1", DayNode(p, third).Nodes[0], 1, "todoTree1");
+				Assert.Equal(new[] { "Alpha", "Gamma" }, TodosOf(p, third));
+				Assert.Equal(DefaultableBoolean.True, look.GetDayLook(third, true).Appearance.FontData.Underline);
+				Assert.Equal(DefaultableBoolean.False, look.GetDayLook(other, true).Appearance.FontData.Underline);
+
 				// Alpha ticked done; Beta deleted with the Delete key, which is saved.
 				UltraTreeNode alpha = DayNode(p, day).Nodes[0];
 				alpha.CheckedState = CheckState.Checked;
@@ -106,7 +117,7 @@ namespace TaskTrackAnalyst.Tests
 
 				p = Program.Start();
 				Assert.Equal(new[] { "Alpha" }, TodosOf(p, day));
-				Assert.Equal(new[] { "Alpha", "Gamma" }, TodosOf(p, other));
+				Assert.Equal(new[] { "Alpha", "Gamma" }, TodosOf(p, third));
 				db = p.Get<TaskDatabase>("taskdb");
 				Assert.True(((TodoItem)db.TodoItems[((TodoList)db.TodoLists[day]).firstTodoItemId]).complete);
 				p.Close();
