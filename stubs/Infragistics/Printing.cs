@@ -70,8 +70,13 @@ namespace Infragistics.Win.Printing
 			base.OnBeginPrint(e);
 		}
 
-		/// <summary>Draws the header and footer, then raises PrintPage with the body rectangle as MarginBounds.</summary>
 		protected override void OnPrintPage(PrintPageEventArgs e)
+		{
+			PrinterPage.Print(this, e, PrintOnePage);
+		}
+
+		/// <summary>Draws the header and footer, then raises PrintPage with the body rectangle as MarginBounds.</summary>
+		void PrintOnePage(PrintPageEventArgs e)
 		{
 			pageNumber++;
 			Graphics g = e.Graphics;
@@ -127,6 +132,38 @@ namespace Infragistics.Win.Printing
 			return text.Replace("[Page #]", pageNumber.ToString())
 				.Replace("[Date Printed]", printed.ToShortDateString())
 				.Replace("[Time Printed]", printed.ToShortTimeString());
+		}
+	}
+
+	/// <summary>
+	/// Under Mono a printer's Graphics places text about 1.44 times its coordinates and clips text in
+	/// a layout rectangle away, while lines land right and the preview draws right. So a page that
+	/// goes to a printer is drawn on a white bitmap of the page, one pixel a unit (1/100 inch) as on
+	/// the preview's page, and the bitmap is drawn onto the printer's page. On a finer bitmap
+	/// libgdiplus measures text otherwise, and a note would break across pages unlike its preview.
+	/// </summary>
+	internal static class PrinterPage
+	{
+		internal static void Print(PrintDocument document, PrintPageEventArgs e, Action<PrintPageEventArgs> draw)
+		{
+			if (document.PrintController.IsPreview)
+			{
+				draw(e);
+				return;
+			}
+			Rectangle page = e.PageBounds;
+			using (Bitmap bitmap = new Bitmap(page.Width, page.Height))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(Color.White);
+					PrintPageEventArgs onBitmap = new PrintPageEventArgs(g, e.MarginBounds, page, e.PageSettings);
+					draw(onBitmap);
+					e.HasMorePages = onBitmap.HasMorePages;
+					e.Cancel = onBitmap.Cancel;
+				}
+				e.Graphics.DrawImage(bitmap, page);
+			}
 		}
 	}
 

@@ -673,6 +673,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		protected override void OnPrintPage(PrintPageEventArgs e)
 		{
+			Infragistics.Win.Printing.PrinterPage.Print(this, e, PrintOnePage);
+		}
+
+		void PrintOnePage(PrintPageEventArgs e)
+		{
 			base.OnPrintPage(e);
 			if (page < pages.Count)
 				PrintOnePage(e.Graphics, e.MarginBounds, pages[page]);
