@@ -600,6 +600,10 @@ namespace TaskTrackAnalyst
 			DisplayDiary(diaryTextEditor, selectedDay);
 			DisplayDiary(diaryTextEditor2, selectedDay);
 			DisplayDiary(diaryTextEditor3, selectedDay);
+			// The to-do list and work log in view are refreshed too, as a click on a day does. The
+			// rebuilt task tree has nothing selected, so the log is of all of this file's tasks.
+			selectedTaskId = 0;
+			ShowSelectedDaySchedule();
 
 			lastSaveTime = DateTime.Now;
 

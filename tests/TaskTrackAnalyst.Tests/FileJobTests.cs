@@ -236,8 +236,29 @@ namespace TaskTrackAnalyst.Tests
 				UltraTextEditor diary = p.Get<UltraTextEditor>("diaryTextEditor");
 				diary.Text = "met Ann";
 				p.Call("diaryTextEditor_Leave", diary, EventArgs.Empty);
-				Program.AnswerFile(NewPath("full.tta"));
+				AddTask(p);
+				p.Call("AddDailyTodo", Db(p).tables[TASK][1], DateTime.Today);
+				p.Call("AddScheduledWorkItem", p.Get<UltraDayView>("ultraDayView1").GetTimeSlotFromTime(DateTime.Today.AddHours(9)), "1");
+				string full = NewPath("full.tta");
+				Program.AnswerFile(full);
 				p.Tool("SaveAs");
+
+				// The to-do list and the work log in view show the opened file's.
+				UltraTree todo = p.Get<UltraTree>("todoTree1"), log = p.Get<UltraTree>("workTree1");
+				Sched.SelectTab(p, "overviewWorkTabControl", "List by Task");
+				Program.AnswerFile(empty);
+				p.Tool("Open");
+				Assert.Equal(0, log.Nodes.Count);
+				Program.AnswerFile(full);
+				p.Tool("Open");
+				Assert.StartsWith("New Task (0:30:00", log.Nodes[0].Text);
+				Sched.SelectTab(p, "overviewWorkTabControl", "Todo");
+				Program.AnswerFile(empty);
+				p.Tool("Open");
+				Assert.Equal(todo.Nodes.Count, todo.GetNodeCount(true));
+				Program.AnswerFile(full);
+				p.Tool("Open");
+				Assert.Equal(todo.Nodes.Count + 1, todo.GetNodeCount(true));
 
 				Program.AnswerFile(empty);
 				p.Tool("Open");
@@ -323,10 +344,14 @@ namespace TaskTrackAnalyst.Tests
 				p.Tool("SaveAs");
 				Assert.False(UndoOn(p, "Undo"));
 				AddTask(p);
+				p.Call("AddDailyTodo", Db(p).tables[TASK][2], DateTime.Today);
+				Sched.SelectTab(p, "overviewWorkTabControl", "Todo");
 				p.Tool("Save");
 
 				p.Tool("Undo");
 				Assert.Single(Db(p).tables[TASK]);
+				UltraTree todo = p.Get<UltraTree>("todoTree1");
+				Assert.Equal(todo.Nodes.Count, todo.GetNodeCount(true));
 				Assert.Equal(1, TasksIn(path));
 				Assert.False(UndoOn(p, "Undo"));
 
