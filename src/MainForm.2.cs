@@ -295,7 +295,7 @@ namespace TaskTrackAnalyst
 
 			// Microsoft docs on the DRAWTEXTPARAMS structure are hard to find here http://support.microsoft.com/?scid=kb%3Ben-us%3B323253&x=16&y=15 
 
-			[DllImport("user32")] 
+			[DllImport("user32", CharSet = CharSet.Unicode)] 
 			private static extern int DrawTextExW(    
 				IntPtr hdc,  
 				String str, 
@@ -313,6 +313,7 @@ namespace TaskTrackAnalyst
 			{  
 				if (drawPhase==Infragistics.Win.DrawPhase.AfterDrawElement)  {   
 					Graphics g = Graphics.FromHdc(drawParams.hdc);   
+					g.Dispose();
 					return false;  
 				}  
 
@@ -329,6 +330,7 @@ namespace TaskTrackAnalyst
 					// NoPrefix draws '&' literally instead of treating it as a mnemonic underline.
 					drawTextFlags flags = drawTextFlags.NoPrefix;   
 					DrawTextParams lpdtp = new DrawTextParams();   
+					lpdtp.cbSize = Marshal.SizeOf(lpdtp);
 					DrawTextExW( hdc, str, nCount, ref rc, flags, ref lpdtp );   
 
 					return false;  
