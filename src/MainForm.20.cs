@@ -203,6 +203,14 @@ namespace TaskTrackAnalyst
                 {
                     td = GetTodoItemFromTodoTreeKey(loopNode.Key);
                     list = (TodoList)taskdb.TodoLists[td.date];
+                    // An item stays on its own day when the target day already has a to-do for
+                    // its task, as a new to-do is refused there.
+                    TodoList dlist = (TodoList)taskdb.TodoLists[selectedDay.Date];
+                    TodoItem same = dlist == null ? null : (TodoItem)taskdb.TodoItems[dlist.firstTodoItemId];
+                    while (same != null && same.taskId != td.taskId)
+                        same = (TodoItem)taskdb.TodoItems[same.nextTodoItemId];
+                    if (same != null && same != td)
+                        continue;
                     // An item dropped beside itself stays linked where it is.
                     if (loopNode != node)
                         DetachTodoItem(list, td);
@@ -268,6 +276,12 @@ namespace TaskTrackAnalyst
                             }
                         }
                     }
+                }
+                else
+                {
+                    // On an empty area the item goes to the end of selectedDay's list (see
+                    // DragOver).
+                    AddDailyTodo(td, selectedDay);
                 }
                 if (ttd != null)
                 {

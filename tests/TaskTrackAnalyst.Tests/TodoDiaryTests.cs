@@ -100,6 +100,21 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(DefaultableBoolean.True, look.GetDayLook(third, true).Appearance.FontData.Underline);
 				Assert.Equal(DefaultableBoolean.False, look.GetDayLook(other, true).Appearance.FontData.Underline);
 
+				// The day's Alpha onto the third day's header, which has an Alpha: it stays. In the
+				// day view, Beta dropped on the empty area below the list goes to the end of its day.
+				Select(p, "todoTree1", DayNode(p, day).Nodes[0].Key);
+				DropOnTodo(p, "todoTree1", DayNode(p, third), 0, "todoTree1");
+				Assert.Equal(new[] { "Alpha", "Beta" }, TodosOf(p, day));
+				Assert.Equal(new[] { "Alpha", "Gamma" }, TodosOf(p, third));
+				p.Set("selectedDay", day);
+				Sched.SelectTab(p, "todoTabControl", "Day");
+				UltraTree list = p.Get<UltraTree>("todoTree1");
+				Select(p, "todoTree1", DayNode(p, day).Nodes[1].Key);
+				Point below = new Point(5, list.ClientSize.Height - 5);
+				p.Call("todoTree_DragOver", list, Sched.Drop(list, below, list));
+				p.Call("todoTree_DragDrop", list, Sched.Drop(list, below, list));
+				Assert.Equal(new[] { "Alpha", "Beta" }, TodosOf(p, day));
+
 				// Alpha ticked done; Beta deleted with the Delete key, which is saved.
 				UltraTreeNode alpha = DayNode(p, day).Nodes[0];
 				alpha.CheckedState = CheckState.Checked;
