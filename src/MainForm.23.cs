@@ -984,9 +984,9 @@ namespace TaskTrackAnalyst
 				for (n=0; n<tree.Nodes.Count; n++)
 				{
 					// Day nodes are keyed "D" plus DateToString, so the key after the "D" parses
-					// back to a date. The date is always MM/DD/YYYY, so parsing relies on a
-					// culture that reads month first.
-					DateTime daynodedate = Convert.ToDateTime(tree.Nodes[n].Key.Substring(1));
+					// back to a date. The date is always MM/DD/YYYY, so it is read with the
+					// month-first culture, whatever the user's own.
+					DateTime daynodedate = Convert.ToDateTime(tree.Nodes[n].Key.Substring(1), cultureinfo);
 					// The day node's date is midnight, so this compares against the start time of
 					// day. A later start on an earlier day still inserts before any node for a
 					// following day, keeping day nodes in ascending order.
@@ -1155,7 +1155,7 @@ namespace TaskTrackAnalyst
 					int n;
 					for (n=0; n<tree.Nodes.Count; n++)
 					{
-						DateTime daynodedate = Convert.ToDateTime(tree.Nodes[n].Key.Substring(1));
+						DateTime daynodedate = Convert.ToDateTime(tree.Nodes[n].Key.Substring(1), cultureinfo);
 						if (daynodedate > day)
 						{
 							daynode = tree.Nodes.Insert(n, key, key.Substring(1));
@@ -1281,7 +1281,7 @@ namespace TaskTrackAnalyst
 					int n;
 					for (n=0; n<tree.Nodes.Count; n++)
 					{
-						DateTime daynodedate = Convert.ToDateTime(tree.Nodes[n].Key.Substring(1));
+						DateTime daynodedate = Convert.ToDateTime(tree.Nodes[n].Key.Substring(1), cultureinfo);
 						if (daynodedate > completeDate)
 						{
 							daynode = tree.Nodes.Insert(n, key, key.Substring(1));

@@ -68,8 +68,8 @@ public partial class MainForm : System.Windows.Forms.Form
                 ultraToolbarsManager1.Tools["Go to Work Period in Schedule"].SharedProps.Enabled = false;
             }
             if ( key[0] == 'D' ) {  // day selected
-                // The text after 'D' must parse as a date, or Convert.ToDateTime throws.
-                selectedDay = Convert.ToDateTime(key.Substring(1));
+                // The text after 'D' is a MM/DD/YYYY date, read with the month-first culture.
+                selectedDay = Convert.ToDateTime(key.Substring(1), cultureinfo);
                 ultraToolbarsManager1.Tools["Go to Selected Day in Schedule"].SharedProps.Enabled = okayToRun;
             } else {
                 ultraToolbarsManager1.Tools["Go to Selected Day in Schedule"].SharedProps.Enabled = false;

@@ -212,6 +212,8 @@ namespace TaskTrackAnalyst.Tests
 		{
 			Program.Run(() =>
 			{
+				// A user whose dates read day first: the day nodes keep their order and their day.
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
 				LogData l = new LogData("hD-goto.tta");
 				Program p = l.P;
 				UltraCalendarInfo info = p.Get<UltraCalendarInfo>("workItemCalendarInfo");
@@ -227,6 +229,7 @@ namespace TaskTrackAnalyst.Tests
 
 				Sched.SelectTab(p, "overviewWorkTabControl", "List by Date");
 				Sched.SelectTab(p, "overviewWorkListByDateTabControl", "All");
+				Assert.Equal(l.Day(l.D), p.Get<UltraTree>("workTree2").Nodes[0].Key);
 				RightClick(p, "workTree2", l.Day(l.D.AddDays(1)));
 				p.Tool("Go to Selected Day in Schedule");
 				Assert.Equal("Schedule", p.Get<UltraTabControl>("overviewWorkTabControl").SelectedTab.Key);
