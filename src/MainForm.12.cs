@@ -140,6 +140,8 @@ namespace TaskTrackAnalyst
 		{
 			DateTime now = DateTime.Now;
 			int dayofweek = (int) now.DayOfWeek;
+			if (dayofweek == 0) // Sunday
+				dayofweek = 7;
 			TimeSpan ts = new TimeSpan(dayofweek-1, 0, 0, 0, 0);
 			DateTime r = now.Date.Subtract(ts);
 			return r;
@@ -238,6 +240,8 @@ namespace TaskTrackAnalyst
 		{
 			DateTime now = DateTime.Now.Date;
 			int dayofweek = (int) now.DayOfWeek;
+			if (dayofweek == 0) // Sunday
+				dayofweek = 7;
 			TimeSpan ts = new TimeSpan(dayofweek+7-1, 0, 0, 0, 0);
 			DateTime r = now.Date.Subtract(ts);
 			return r;
