@@ -796,7 +796,9 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void PopulateWorklogCalendarOfContact( int cid, UltraCalendarInfo cal)
     {
-    if ( cal != null) cal.Appointments.Clear();
+    // Without a calendar there is nothing to fill.
+    if ( cal == null) return;
+    cal.Appointments.Clear();
     Task t = (Task) this.taskdb.tables[TASK][
             this.taskdb.FirstRoot[TASK]];
     while( t != null) {

@@ -48,10 +48,9 @@ namespace TaskTrackAnalyst {
 
 		private void PopulateWorklogCalendarOfResource(int cid, UltraCalendarInfo cal)
 		{
-			// A null calendar is not cleared, but it is still passed to the calls below.
-			if(cal != null) {
-				cal.Appointments.Clear();
-			}
+			// Without a calendar there is nothing to fill.
+			if(cal == null) return;
+			cal.Appointments.Clear();
 
 			Task st = (Task) taskdb.tables[TASK][taskdb.FirstRoot[TASK]];
 			while(st != null) {
