@@ -191,6 +191,21 @@ namespace TaskTrackAnalyst.Tests
 						if (i == 3)
 							Sched.SelectTab(p, "mainTabControl", "Contacts");
 					}
+
+				// Ann and Van on Alpha and Beta themselves: the day logs show each done to-do once,
+				// Beta's of D too, which follows Alpha's in that day's list.
+				foreach (Task t in new[] { l.Alpha, l.Beta })
+				{
+					p.Call("AddContactToTask", t, l.Ann.ID);
+					p.Call("AddResourceToTask", t, l.Van.ID);
+				}
+				string days = l.Day(l.D) + "[W" + l.W1.workitemId + " " + w2 + " Z" + l.ZaD + " Z" + l.ZbD + "] " + l.Day(l.D.AddDays(1)) + "[" + w3 + " Z" + l.ZbD1 + "]";
+				Sched.SelectTab(p, "contactsDayLogTabControl", "All");
+				Assert.Equal(days, LogData.Outline(p.Get<UltraTree>("contactsDayLogTree").Nodes));
+				Sched.SelectTab(p, "mainTabControl", "Resources");
+				Sched.SelectTab(p, "resourcesDayLogTabControl", "Week");
+				Sched.SelectTab(p, "resourcesDayLogTabControl", "All");
+				Assert.Equal(days, LogData.Outline(p.Get<UltraTree>("resourcesDayLogTree").Nodes));
 				p.Close();
 			});
 		}
