@@ -570,6 +570,9 @@ namespace TaskTrackAnalyst
 				}
 				if (t.firstResourceListId > 0)
 				{
+					// Without work-item resources, the assigned resource needs its separator here.
+					if (t.assignToId > 0 && w.firstResourceListId == 0)
+						s += ", ";
 					ListItem li = (ListItem)taskdb.tables[LISTITEM][t.firstResourceListId];
 					while (li != null)
 					{

@@ -900,6 +900,9 @@ namespace TaskTrackAnalyst
 
             Object data = e.Data.GetData(typeof(SelectedNodesCollection));
             SelectedNodesCollection nodes = data as SelectedNodesCollection;
+            // A drop that carries no tree nodes has nothing to schedule.
+            if (nodes == null)
+                return;
 
             // Clone() is necessary because data will be lost after SelectedPeopleChanged event.
             nodes = nodes.Clone() as SelectedNodesCollection;

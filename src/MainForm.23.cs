@@ -1230,7 +1230,8 @@ namespace TaskTrackAnalyst
 				todoitemNode = daynode.Nodes.Add(key, text);
 			}
 
-			todoitemNode.Tag = item.completeDate;
+			// The date the node is placed by, also for a to-do shown because its task is complete.
+			todoitemNode.Tag = TodoCompletionDate(item);
 
 			SetCategoryAppearance(todoitemNode, t.categoryId);
 
