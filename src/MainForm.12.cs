@@ -554,6 +554,9 @@ namespace TaskTrackAnalyst
 		{
 			if (t == before) // back to where you belong?
 			{
+				// A root has no parent to move out after: it stays where it is.
+				if (t.parentID == 0)
+					return;
 				DetachTreeNode(t);
 				TreeNode after = 
 					(TreeNode) taskdb.tables[t.tableID][t.parentID];

@@ -85,6 +85,13 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(Convert.ToInt32(home.Key), cMeet.parentID);
 				Assert.Equal("Meetings", tree.GetNodeByKey(home.Key).Nodes[0].Text);
 
+				// Home and Work selected together and dropped on Work's upper edge: Work, a root
+				// dropped before itself, stays; Home goes before it.
+				Gesture.Select(tree, tree.GetNodeByKey(home.Key), tree.GetNodeByKey(work.Key));
+				Gesture.Drag(p, "categoryTree1", "categoryTree1", tree.GetNodeByKey(work.Key), 0);
+				Assert.Equal("Home Work", tree.Nodes[0].Text + " " + tree.Nodes[1].Text);
+				Assert.Equal(Convert.ToInt32(home.Key), db.FirstRoot[CAT]);
+
 				// Deleting Home, whose sub-category a task uses, asks, then clears the task's category.
 				Task t = Gesture.NewTask(p, null, "AddNewTask", "Standup");
 				t.categoryId = cMeet.ID;

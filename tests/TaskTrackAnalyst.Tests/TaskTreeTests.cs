@@ -44,6 +44,13 @@ namespace TaskTrackAnalyst.Tests
 			return false;
 		}
 
+		/// <summary>A click on the first node, then Ctrl-clicks on the others: all are selected, in this order.</summary>
+		public static void Select(UltraTree tree, params UltraTreeNode[] nodes)
+		{
+			typeof(UltraTree).GetMethod("SelectNodes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { nodes });
+			Application.DoEvents();
+		}
+
 		/// <summary>A key pressed in the control (the tree's Delete key, ...).</summary>
 		public static void Key(Control c, Keys key)
 		{
