@@ -986,14 +986,21 @@ namespace TaskTrackAnalyst
         private void allContactsTree_BeforeDelete(object sender, BeforeNodesDeletedEventArgs e)
         {
 			// Cancelled by default. Deletion proceeds only after the checks below or the user's
-			// confirmation. Only the first selected node decides, but every node in e.Nodes is
-			// removed afterwards.
+			// confirmation. Each selected contact in use is marked for the purge, and one of them
+			// decides the confirmation; every node in e.Nodes is removed afterwards.
 			e.Cancel = true;
 
 			if (!okayToRun)
 				return;
 
 			Contact c = (Contact) taskdb.Contacts[Convert.ToInt32(e.Nodes[0].Key)];
+			foreach (UltraTreeNode n in e.Nodes)
+			{
+				Contact sel = (Contact) taskdb.Contacts[Convert.ToInt32(n.Key)];
+				sel.inUse = ContactInUse(sel);
+				if (sel.inUse)
+					c = sel;
+			}
 
 			// Only allow deletion if contact is not in use
 

@@ -595,6 +595,13 @@ namespace TaskTrackAnalyst {
 
 			string key = e.Nodes[0].Key;
 			Priority p = (Priority)taskdb.tables[PRIORITY][Convert.ToInt32(key)];
+			// Each selected priority in use is marked for the purge, and one of them decides the
+			// confirmation.
+			foreach (UltraTreeNode node in e.Nodes) {
+				Priority s = (Priority)taskdb.tables[PRIORITY][Convert.ToInt32(node.Key)];
+				s.inUse = PriorityInUse(s);
+				if (s.inUse) p = s;
+			}
 			if (p != null) {
 				if (PriorityInUse(p)) {
 					p.inUse = true;

@@ -559,9 +559,19 @@ namespace TaskTrackAnalyst
                   e.Cancel = true;
                   if (!okayToRun)
                         return;
-                  // Only the first selected node decides the in-use check and the confirmation.
-                  // All of e.Nodes is still recorded for deletion.
+                  // Every selected status is looked at: a built-in one stops the delete, and each
+                  // one in use is marked for the purge. One in use, if any, decides the
+                  // confirmation. All of e.Nodes is recorded for deletion.
                   Status c = taskdb.tables[STATUS][Convert.ToInt32(e.Nodes[0].Key)] as Status;
+                  foreach (UltraTreeNode n in e.Nodes)
+                  {
+                        Status s = taskdb.tables[STATUS][Convert.ToInt32(n.Key)] as Status;
+                        if (s.ID == 1 || s.ID == 2)
+                              return;
+                        s.inUse = StatusInUse(s);
+                        if (s.inUse)
+                              c = s;
+                  }
                   if (c != null)
                   {
                         // Status IDs 1 and 2 are built in and can never be deleted.

@@ -403,9 +403,15 @@ namespace TaskTrackAnalyst
 		{
 			e.Cancel = true;
 			if (okayToRun == false) return;
-			// Only the first selected node is checked for usage, but every node in e.Nodes is
-			// removed in AfterDelete.
+			// Every selected node is checked for usage, and one in use, if any, decides the
+			// confirmation. Every node in e.Nodes is removed in AfterDelete.
 			Task t = (Task)taskdb.tables[TASK][Convert.ToInt32(e.Nodes[0].Key)];
+			foreach (UltraTreeNode n in e.Nodes)
+			{
+				Task sel = (Task)taskdb.tables[TASK][Convert.ToInt32(n.Key)];
+				if (TaskTreeInUse(sel))
+					t = sel;
+			}
 			if (t != null)
 			{
 				if (TaskTreeInUse(t))

@@ -451,6 +451,13 @@ e.Cancel = true;
 if(okayToRun == false) return;
 
 Category cat = (Category)taskdb.tables[CATEGORY][Convert.ToInt32(e.Nodes[0].Key)];
+// Each selected category in use is marked for the purge, and one of them decides the confirmation.
+foreach(UltraTreeNode node in e.Nodes)
+	{
+	Category sel = (Category)taskdb.tables[CATEGORY][Convert.ToInt32(node.Key)];
+	sel.inUse = CategoryInUse(sel);
+	if(sel.inUse) cat = sel;
+	}
 if(cat != null)
 	{
 

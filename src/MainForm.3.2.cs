@@ -121,11 +121,19 @@ namespace TaskTrackAnalyst {
 				return;
 			}
 
-			// Only the first node is checked, but all of e.Nodes are kept for AfterDelete.
+			// Every node is checked: each resource in use is marked for the purge, and one of them
+			// decides the confirmation. All of e.Nodes are kept for AfterDelete.
 			Infragistics.Win.UltraWinTree.UltraTreeNode node = e.Nodes[0];
 
 			int id = Convert.ToInt32(node.Key);
 			Resource r = (Resource) taskdb.tables[RESOURCE][id];
+			foreach(Infragistics.Win.UltraWinTree.UltraTreeNode n in e.Nodes) {
+				Resource sel = (Resource) taskdb.tables[RESOURCE][Convert.ToInt32(n.Key)];
+				sel.inUse = ResourceInUse(sel);
+				if(sel.inUse) {
+					r = sel;
+				}
+			}
 			if(r != null) {
 				if(ResourceInUse(r)) {
 					// inUse is stored on the resource so RemoveResource later knows whether

@@ -101,6 +101,19 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(0, t.categoryId);
 				Assert.Null(db.tables[CAT][cMeet.ID]);
 				Assert.Equal(1, tree.Nodes.Count);
+
+				// An unused category selected first, with Work in use after it: the delete asks
+				// ("No" keeps both), and the task loses Work too.
+				UltraTreeNode spare = Add(p, "categoryTree1", md, rn, null, "Add Category", "Spare");
+				t.categoryId = cWork.ID;
+				Gesture.Select(tree, tree.GetNodeByKey(spare.Key), tree.GetNodeByKey(work.Key));
+				Gesture.Confirm(false);
+				Gesture.Key(tree, Keys.Delete);
+				Assert.Equal(2, tree.Nodes.Count);
+				Gesture.Confirm(true);
+				Gesture.Key(tree, Keys.Delete);
+				Assert.Equal(0, t.categoryId);
+				Assert.Equal(0, tree.Nodes.Count);
 				Gesture.Quit(p);
 			});
 		}
@@ -198,6 +211,19 @@ namespace TaskTrackAnalyst.Tests
 			Assert.Equal(0, idOf(task));
 			Assert.Null(db.tables[table][Convert.ToInt32(urgent.Key)]);
 			Assert.Null(t.GetNodeByKey(low.Key));
+
+			// An unused item selected first, with High in use after it: the delete asks ("No"
+			// keeps both), and the task loses High too.
+			UltraTreeNode spare = Add(p, tree, md, rn, null, "Add " + Kind, "Spare");
+			setId(task, Convert.ToInt32(high.Key));
+			Gesture.Select(t, t.GetNodeByKey(spare.Key), t.GetNodeByKey(high.Key));
+			Gesture.Confirm(false);
+			Gesture.Key(t, Keys.Delete);
+			Assert.NotNull(t.GetNodeByKey(spare.Key));
+			Gesture.Confirm(true);
+			Gesture.Key(t, Keys.Delete);
+			Assert.Equal(0, idOf(task));
+			Assert.Null(db.tables[table][Convert.ToInt32(high.Key)]);
 		}
 
 		static List<object> Images(Program p, Task task)
@@ -232,6 +258,13 @@ namespace TaskTrackAnalyst.Tests
 				Page(p, "Status");
 				Assert.Equal(2, p.Get<UltraTree>("statusTree1").Nodes.Count);
 				ImageJobs(p, "status", p.Get<int>("STATUS"), t => t.statusId, (t, id) => t.statusId = id);
+
+				// With the built-in Complete among the selected, nothing is deleted.
+				UltraTree tree = p.Get<UltraTree>("statusTree1");
+				UltraTreeNode idle = Add(p, "statusTree1", "statusTree1_MouseDown", "statusTree_AfterNodeChanged", null, "Add Status", "Idle");
+				Gesture.Select(tree, tree.GetNodeByKey(idle.Key), tree.GetNodeByKey("2"));
+				Gesture.Key(tree, Keys.Delete);
+				Assert.Equal(3, p.Get<TaskDatabase>("taskdb").tables[p.Get<int>("STATUS")].Count);
 				Gesture.Quit(p);
 			});
 		}

@@ -117,6 +117,9 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal("Resource: Rob", p.Get<Infragistics.Win.UltraWinStatusBar.UltraStatusBar>("ultraStatusBar1").Panels["Details"].Text);
 
 				// Deleting Rob, with Van under him, asks; then no task or work period refers to them.
+				// Kim, unused, is selected first: Rob in use still decides.
+				UltraTreeNode kim = AddResource(p, null, "Add Resource", "Kim");
+				Gesture.Select(tree, tree.GetNodeByKey(kim.Key), tree.GetNodeByKey(rob.Key));
 				Gesture.Confirm(true);
 				Gesture.Key(tree, Keys.Delete);
 				Assert.Equal(0, assigned.assignToId);
@@ -207,7 +210,10 @@ namespace TaskTrackAnalyst.Tests
 				Tab(p, "contactsTabControl", "All");
 				Assert.Equal("Ann Bob Cy", Shown(tree));
 
+				// Dee, unused, is selected first: Ann in use still decides.
+				Contact dee = NewContact(p, "Dee");
 				Gesture.Press(p, "allContactsTree", "allContactsTree_MouseDown", tree.GetNodeByKey(ann.ID.ToString()), MouseButtons.Left);
+				Gesture.Select(tree, tree.GetNodeByKey(dee.ID.ToString()), tree.GetNodeByKey(ann.ID.ToString()));
 				Gesture.Confirm(true);
 				Gesture.Key(tree, Keys.Delete);
 				TaskDatabase db = p.Get<TaskDatabase>("taskdb");
