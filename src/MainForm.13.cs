@@ -627,7 +627,9 @@ namespace TaskTrackAnalyst {
 			foreach (UltraTreeNode node in nodestodelete) {
 				string key = node.Key;
 				Priority p = (Priority)taskdb.tables[PRIORITY][Convert.ToInt32(key)];
-				RemovePriority(p);
+				// A sub-priority selected with its parent has already gone with it.
+				if (p != null)
+					RemovePriority(p);
 			}
 			PopulateAllPriorityTrees();
 		}

@@ -621,7 +621,9 @@ namespace TaskTrackAnalyst
                         // Each key is looked up again. The status records were left in taskdb when
                         // the tree deleted the nodes, so RemoveStatus can still find them.
                         c = taskdb.tables[STATUS][Convert.ToInt32(akey)] as Status;
-                        RemoveStatus(c);
+                        // A sub-status selected with its parent has already gone with it.
+                        if (c != null)
+                              RemoveStatus(c);
                   }
                   PopulateAllStatusTrees();
             }

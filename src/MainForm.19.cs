@@ -444,7 +444,9 @@ namespace TaskTrackAnalyst
 			{
 				string key = node.Key;
 				Task t = (Task)taskdb.tables[TASK][Convert.ToInt32(key)];
-				RemoveTask(t);
+				// A sub-task selected with its parent has already gone with it.
+				if (t != null)
+					RemoveTask(t);
 			}
 			SaveTasks();
 			SaveWorkItems();

@@ -500,7 +500,9 @@ foreach (UltraTreeNode node in nodestodelete)
 	// get category corresponding to this node
 	string key = node.Key;
 	Category cat = (Category)taskdb.tables[CATEGORY][Convert.ToInt32(key)];
-	RemoveCategory(cat);
+	// A sub-category selected with its parent has already gone with it.
+	if(cat != null)
+		RemoveCategory(cat);
 	}
 
 

@@ -164,7 +164,10 @@ namespace TaskTrackAnalyst {
 			foreach(Infragistics.Win.UltraWinTree.UltraTreeNode node in nodestodelete) {
 				string keytext = node.Key;
 				Resource rc = (Resource) taskdb.tables[RESOURCE][Convert.ToInt32(keytext)];
-				RemoveResource(rc);
+				// A sub-resource selected with its parent has already gone with it.
+				if(rc != null) {
+					RemoveResource(rc);
+				}
 			}
 			SaveResources();
 		}

@@ -93,9 +93,10 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(Convert.ToInt32(home.Key), db.FirstRoot[CAT]);
 
 				// Deleting Home, whose sub-category a task uses, asks, then clears the task's category.
+				// Meetings, selected with Home, goes with it.
 				Task t = Gesture.NewTask(p, null, "AddNewTask", "Standup");
 				t.categoryId = cMeet.ID;
-				tree.GetNodeByKey(home.Key).Selected = true;
+				Gesture.Select(tree, tree.GetNodeByKey(home.Key), tree.GetNodeByKey(meet.Key));
 				Gesture.Confirm(true);
 				Gesture.Key(tree, Keys.Delete);
 				Assert.Equal(0, t.categoryId);
@@ -202,10 +203,11 @@ namespace TaskTrackAnalyst.Tests
 			ShowTasks(p);
 			Assert.DoesNotContain((object)image, Images(p, task));
 
-			// Low, whose sub-item the task uses, is deleted after asking: the task loses it.
+			// Low, whose sub-item the task uses, is deleted after asking: the task loses it. The
+			// sub-item, selected with Low, goes with it.
 			setId(task, Convert.ToInt32(urgent.Key));
 			Page(p, Kind);
-			t.GetNodeByKey(low.Key).Selected = true;
+			Gesture.Select(t, t.GetNodeByKey(low.Key), t.GetNodeByKey(urgent.Key));
 			Gesture.Confirm(true);
 			Gesture.Key(t, Keys.Delete);
 			Assert.Equal(0, idOf(task));

@@ -117,9 +117,10 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal("Resource: Rob", p.Get<Infragistics.Win.UltraWinStatusBar.UltraStatusBar>("ultraStatusBar1").Panels["Details"].Text);
 
 				// Deleting Rob, with Van under him, asks; then no task or work period refers to them.
-				// Kim, unused, is selected first: Rob in use still decides.
+				// Kim, unused, is selected first: Rob in use still decides. Van, selected after Rob,
+				// goes with him.
 				UltraTreeNode kim = AddResource(p, null, "Add Resource", "Kim");
-				Gesture.Select(tree, tree.GetNodeByKey(kim.Key), tree.GetNodeByKey(rob.Key));
+				Gesture.Select(tree, tree.GetNodeByKey(kim.Key), tree.GetNodeByKey(rob.Key), tree.GetNodeByKey(van.Key));
 				Gesture.Confirm(true);
 				Gesture.Key(tree, Keys.Delete);
 				Assert.Equal(0, assigned.assignToId);

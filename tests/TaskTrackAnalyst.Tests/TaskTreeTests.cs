@@ -159,6 +159,8 @@ namespace TaskTrackAnalyst.Tests
 				Assert.Equal(3, db.tables[0].Count);
 				Assert.NotNull(tree.GetNodeByKey(b.ID.ToString()));
 
+				// Beta, selected with Alpha, goes with it.
+				Gesture.Select(tree, tree.GetNodeByKey(a.ID.ToString()), tree.GetNodeByKey(b.ID.ToString()));
 				Gesture.Confirm(true);
 				Gesture.Key(tree, Keys.Delete);
 				Assert.Equal(0, db.tables[0].Count);
