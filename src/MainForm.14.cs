@@ -127,6 +127,9 @@ namespace TaskTrackAnalyst
             }
             private void PurgePriorityFromAllFilters(Priority c)
             {
+                  // The sub-priorities go with c, so their conditions go too.
+                  for (Priority d = taskdb.tables[PRIORITY][c.subID] as Priority; d != null; d = taskdb.tables[PRIORITY][d.nextID] as Priority)
+                        PurgePriorityFromAllFilters(d);
                   Filter f = taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]] as Filter;
                   while (f != null)
                   {
@@ -701,6 +704,9 @@ namespace TaskTrackAnalyst
             }
             private void PurgeStatusFromAllFilters(Status c)
             {
+                  // The sub-statuses go with c, so their conditions go too.
+                  for (Status d = taskdb.tables[STATUS][c.subID] as Status; d != null; d = taskdb.tables[STATUS][d.nextID] as Status)
+                        PurgeStatusFromAllFilters(d);
                   Filter f = taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]] as Filter;
                   while (f != null)
                   {

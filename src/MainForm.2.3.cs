@@ -586,10 +586,12 @@ if(f.val == c.ID) RemoveFilter(f);
 
 }
 //
-// PurgeCategoryFromAllFilters - remove any reference to the given category in all filters
+// PurgeCategoryFromAllFilters - remove any reference to the given category and its subcategories in all filters
 //
 private void PurgeCategoryFromAllFilters(Category c)
 {
+for(Category sub = (Category)taskdb.tables[CATEGORY][c.subID]; sub != null; sub = (Category)taskdb.tables[CATEGORY][sub.nextID])
+	PurgeCategoryFromAllFilters(sub);
 Filter f = (Filter)taskdb.tables[FILTER][(int)taskdb.FirstRoot[FILTER]];
 while(f != null)
 	{

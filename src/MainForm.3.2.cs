@@ -254,6 +254,10 @@ namespace TaskTrackAnalyst {
 
 		private void PurgeResourceFromAllFilters(Resource c)
 		{
+			// Sub-resources go with c, so the conditions on them are removed as well.
+			for(Resource rc = (Resource) taskdb.tables[RESOURCE][c.subID]; rc != null; rc = (Resource) taskdb.tables[RESOURCE][rc.nextID]) {
+				PurgeResourceFromAllFilters(rc);
+			}
 			Filter f = (Filter) taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
 			while(f != null) {
 				PurgeResourceFromFilter(c, f);

@@ -226,13 +226,21 @@ namespace TaskTrackAnalyst.Tests
 				Filter f = FilterOfFive(p);
 				Assert.Contains("Status = " + waiting.name, Shown(Filters(p).Nodes[0].Nodes));
 
-				foreach (string[] gone in new[] { new[] { "Filters", "Category", "categoryTree1" }, new[] { "Filters", "Priority", "priorityTree1" },
-					new[] { "Filters", "Status", "statusTree1" }, new[] { "Resources", null, "resourceTree1" }, new[] { "Contacts", null, "allContactsTree" } })
+				// Each element but the contact is first moved under a new one, which is deleted: the
+				// element goes with it.
+				foreach (string[] gone in new[] { new[] { "Filters", "Category", "categoryTree1", "Category" }, new[] { "Filters", "Priority", "priorityTree1", "Priority" },
+					new[] { "Filters", "Status", "statusTree1", "Status" }, new[] { "Resources", null, "resourceTree1", "Resource" }, new[] { "Contacts", null, "allContactsTree", null } })
 				{
 					ShowTab(p, "mainTabControl", gone[0]);
 					if (gone[1] != null)
 						ShowTab(p, "categoryTabControl", gone[1]);
 					UltraTree tree = p.Get<UltraTree>(gone[2]);
+					if (gone[3] != null)
+					{
+						p.Call("AddRoot" + gone[3], tree);
+						tree.Nodes[tree.Nodes.Count - 2].Selected = true;
+						Gesture.Drag(p, gone[2], gone[2], tree.Nodes[tree.Nodes.Count - 1], tree.Nodes[0].Bounds.Height / 2);
+					}
 					Gesture.Press(p, gone[2], gone[2] + "_MouseDown", tree.Nodes[tree.Nodes.Count - 1], MouseButtons.Left);
 					Gesture.Confirm(true);
 					Gesture.Key(tree, Keys.Delete);
