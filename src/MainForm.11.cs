@@ -404,25 +404,28 @@ namespace TaskTrackAnalyst
 			if ( selectedTree == allContactsTree )
 			{
 				// These checks are separate ifs, not else-if, but each key matches only one of
-				// them. The contact tools use SelectedNodes[0], so they expect a selected node.
+				// them. The contact tools use SelectedNodes[0], so they act only on a selected
+				// node that is a contact.
 				if ( e.Tool.Key == "Add Contact" )
 				{
 					AddContact(allContactsTree);
 				}
-				if ( e.Tool.Key == "Toggle Highlighting This Contact" )
+				if ( e.Tool.Key == "Toggle Highlighting This Contact" && selectedTree.SelectedNodes.Count > 0 )
 				{
 					Contact		contact = GetContactFromTreeKey(selectedTree.SelectedNodes[0].Key);
 
-					contact.highlighted = !contact.highlighted;
+					if ( contact != null )
+						contact.highlighted = !contact.highlighted;
 
 					PopulateAllContactTrees();
 					SaveContacts();
 				}
-				if ( e.Tool.Key == "Sync with Outlook" )
+				if ( e.Tool.Key == "Sync with Outlook" && selectedTree.SelectedNodes.Count > 0 )
 				{
 					Contact		contact = GetContactFromTreeKey(selectedTree.SelectedNodes[0].Key);
 
-					contact.syncWithOutlook = !contact.syncWithOutlook;
+					if ( contact != null )
+						contact.syncWithOutlook = !contact.syncWithOutlook;
 
 					PopulateAllContactTrees();
 					SaveContacts();

@@ -198,6 +198,11 @@ namespace TaskTrackAnalyst.Tests
 				Tab(p, "contactsTabControl", "Highlighted");
 				Assert.Equal("Bob", Shown(tree));
 
+				// With no contact selected, the tool changes nothing.
+				Gesture.Press(p, "allContactsTree", "allContactsTree_MouseDown", null, MouseButtons.Left);
+				p.Tool("Toggle Highlighting This Contact");
+				Assert.True(bob.highlighted);
+
 				// Ann works on a task today: she is active. Deleting her asks, then the task and its
 				// work period no longer list her.
 				Task t = Gesture.NewTask(p, null, "AddNewTask", "Report");
