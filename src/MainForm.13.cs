@@ -647,6 +647,10 @@ namespace TaskTrackAnalyst {
 			}
 			else {
 				priorityImagePreview.Visible = false;
+				// Hidden, the preview still holds this priority's own image, not one picked for
+				// another priority.
+				priorityImagePreview.Appearance.Image = p.imageIndex;
+				priorityImagePreview.Appearance.Key = p.imageIndex.ToString();
 			}
 			priorityImagePanel.Enabled = true;
 			priorityCancelButton.Enabled = false;

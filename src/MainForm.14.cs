@@ -761,6 +761,10 @@ namespace TaskTrackAnalyst
                   else
                   {
                         statusImagePreview.Visible = false;
+                        // Hidden, the preview still holds this status's own image, not one picked
+                        // for another status.
+                        statusImagePreview.Appearance.Image = c.imageIndex;
+                        statusImagePreview.Appearance.Key = c.imageIndex.ToString();
                   }
                   statusImagePanel.Enabled = true;
                   statusCancelButton.Enabled = false;

@@ -203,6 +203,16 @@ namespace TaskTrackAnalyst.Tests
 			ShowTasks(p);
 			Assert.DoesNotContain((object)image, Images(p, task));
 
+			// The image picked for High and cancelled is not Low's when Low shows its image.
+			Page(p, Kind);
+			t.GetNodeByKey(high.Key).Selected = true;
+			pick.PerformClick();
+			p.Get<Button>(kind + "CancelButton").PerformClick();
+			t.GetNodeByKey(low.Key).Selected = true;
+			p.Get<CheckBox>(kind + "ShowImageCheckbox").Checked = true;
+			p.Get<Button>(kind + "AcceptButton").PerformClick();
+			Assert.NotEqual((object)image, t.GetNodeByKey(low.Key).LeftImages[0]);
+
 			// Low, whose sub-item the task uses, is deleted after asking: the task loses it. The
 			// sub-item, selected with Low, goes with it.
 			setId(task, Convert.ToInt32(urgent.Key));
