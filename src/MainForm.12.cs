@@ -359,6 +359,8 @@ namespace TaskTrackAnalyst
 
 			t.parentID = parentTreeNode.ID;
 			t.prevID = 0;
+			// The old next link goes; a first child, if any, becomes the next one below.
+			t.nextID = 0;
 			if (parentTreeNode.subID > 0)
 			{
 				TreeNode firstChildTreeNode = 

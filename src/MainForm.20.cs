@@ -74,15 +74,18 @@ namespace TaskTrackAnalyst
                     }
                     break;
             }
-			// After the switch, td holds the last task the loop handled. Its category is brought
-			// in line with its new parent's. A task whose parent lookup returns null keeps its
-			// category.
-			Task tparent = (Task)taskdb.tables[TASK][td.parentID];
-			// Only a change of category calls ChangeTaskTreeCategory, so drops within one category
-			// skip it.
-			if (tparent != null && td.categoryId != tparent.categoryId)
+			// After the switch, each moved task's category is brought in line with its new
+			// parent's. A task whose parent lookup returns null keeps its category.
+			for (i = 0; i <= nodes.Count - 1; i++)
 			{
-                ChangeTaskTreeCategory(td, tparent.categoryId);
+				td = GetTaskFromTreeKey(nodes[i].Key);
+				Task tparent = (Task)taskdb.tables[TASK][td.parentID];
+				// Only a change of category calls ChangeTaskTreeCategory, so drops within one
+				// category skip it.
+				if (tparent != null && td.categoryId != tparent.categoryId)
+				{
+					ChangeTaskTreeCategory(td, tparent.categoryId);
+				}
 			}
 
             UltraTree_DropHightLight_DrawFilter3.ClearDropHighlight();
