@@ -253,7 +253,7 @@ namespace TaskTrackAnalyst
                   if (Convert.ToInt32(item.Key) == selectedPriorityId)
                   {
                         e.Effect = DragDropEffects.None;
-                        UltraTree_DropHightLight_DrawFilter.ClearDropHighlight();
+                        priorityTree1_DropHightLight_DrawFilter.ClearDropHighlight();
                         return;
                   }
                   Priority ip = taskdb.tables[PRIORITY][(int)selectedPriorityId] as Priority;
@@ -263,7 +263,7 @@ namespace TaskTrackAnalyst
                   if (IsParentTreeNodeOf(ip, ipd))
                   {
                         e.Effect = DragDropEffects.None;
-                        UltraTree_DropHightLight_DrawFilter.ClearDropHighlight();
+                        priorityTree1_DropHightLight_DrawFilter.ClearDropHighlight();
                         return;
                   }
 
@@ -988,7 +988,7 @@ namespace TaskTrackAnalyst
                   if (Convert.ToInt32(item.Key) == selectedStatusId)
                   {
                         e.Effect = DragDropEffects.None;
-                        UltraTree_DropHightLight_DrawFilter.ClearDropHighlight();
+                        statusTree1_DropHightLight_DrawFilter.ClearDropHighlight();
                         return;
                   }
                   Status ip = taskdb.tables[STATUS][(int)selectedStatusId] as Status;
@@ -996,7 +996,7 @@ namespace TaskTrackAnalyst
                   if (IsParentTreeNodeOf(ip, ipd))
                   {
                         e.Effect = DragDropEffects.None;
-                        UltraTree_DropHightLight_DrawFilter.ClearDropHighlight();
+                        statusTree1_DropHightLight_DrawFilter.ClearDropHighlight();
                         return;
                   }
 

@@ -127,7 +127,7 @@ namespace TaskTrackAnalyst
 			if (Convert.ToInt32(dropTargTn.Key) == selectedResourceId)
 			{
 				e.Effect = DragDropEffects.None;
-				UltraTree_DropHightLight_DrawFilter.ClearDropHighlight();
+				resourceTree1_DropHightLight_DrawFilter.ClearDropHighlight();
 				return;
 			}
 
@@ -137,7 +137,7 @@ namespace TaskTrackAnalyst
 			if (IsParentTreeNodeOf (sr, dr))
 			{
 				e.Effect = DragDropEffects.None;
-				UltraTree_DropHightLight_DrawFilter.ClearDropHighlight();
+				resourceTree1_DropHightLight_DrawFilter.ClearDropHighlight();
 				return;
 			}
 
