@@ -861,7 +861,7 @@ namespace TaskTrackAnalyst
 			SetActiveContactTreeNode(allContactsTree, e.TreeNode.Key);
 
             SaveContacts();
-            this.ultraStatusBar1.Panels["Status"].Text = allContactsTree.Nodes.Count + " contacts, " +
+            this.ultraStatusBar1.Panels["Status"].Text = taskdb.Contacts.Count + " contacts, " +
                 allContactsTree.GetNodeCount(true) + " in view";
         }
 
@@ -1044,7 +1044,7 @@ namespace TaskTrackAnalyst
 				RemoveContact(c);
 			}
 
-            this.ultraStatusBar1.Panels["Status"].Text = allContactsTree.Nodes.Count + " contacts, " +
+            this.ultraStatusBar1.Panels["Status"].Text = taskdb.Contacts.Count + " contacts, " +
                 allContactsTree.GetNodeCount(true) + " in view";
 			SaveContacts();
         }

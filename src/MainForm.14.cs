@@ -311,8 +311,13 @@ namespace TaskTrackAnalyst
 
             private void statusTree1_BeforeLabelEdit(object sender, CancelableNodeEventArgs e)
             {
+                  // A cancelled edit never reaches statusTree_AfterNodeChanged, so it leaves
+                  // donotselect alone.
                   if (!okayToRun)
+                  {
                         e.Cancel = true;
+                        return;
+                  }
 
                   UltraTreeNode node = e.TreeNode;
                   // These names are matched by their visible text, not by ID. Renaming them is

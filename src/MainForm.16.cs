@@ -351,10 +351,11 @@ namespace TaskTrackAnalyst
 
 		/// <summary>
 		/// donotfire is set while the check state changes, so the tree's check events do not treat
-		/// this as a user edit.
+		/// this as a user edit. It is then put back as it was: a tree rebuild keeps it set.
 		/// </summary>
 		private void SetTreenodeCompleteState(Task t)
 		{
+			bool wasSet = donotfire;
 			donotfire = true;
 			UltraTreeNode tn = t.treenode;
 			
@@ -389,7 +390,7 @@ namespace TaskTrackAnalyst
 				tn.Override.NodeAppearance.FontData.Strikeout = DefaultableBoolean.False;
 			}
 
-			donotfire = false;
+			donotfire = wasSet;
 		}
 
 		/// <summary>

@@ -103,8 +103,9 @@ namespace TaskTrackAnalyst {
 		{
 			if(okayToRun == false) {
 				e.Cancel = true;
+				return;
 			}
-			// Set even when the edit is cancelled.
+			// Set for the edit; AfterNodeChanged clears it, which a cancelled edit never reaches.
 			donotselect = true;
 		}
 	}
