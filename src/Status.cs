@@ -50,8 +50,7 @@ namespace TaskTrackAnalyst
 		{
 			base.LoadFromFile(reader, ver);
 			name = reader.ReadString();
-			int i = reader.ReadInt32();
-			color = Color.FromArgb(i);
+			color = Color.FromArgb(reader.ReadInt32());
 			isSystem = reader.ReadBoolean();
 
 			showImage = reader.ReadBoolean();
