@@ -163,8 +163,8 @@ namespace TaskTrackAnalyst
 			if (ver >= 2)
 			{
 				writer.Write(syncWithOutlook);
-				writer.Write(Convert.ToInt64(creationTime.Ticks));
-				writer.Write(Convert.ToInt64(lastModTime.Ticks));
+				writer.Write(creationTime.Ticks);
+				writer.Write(lastModTime.Ticks);
 				if (outlookId == null)
 				{
 					outlookId = "";

@@ -20,7 +20,7 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		public void SaveToFile(BinaryWriter writer, int ver)
 		{
-			writer.Write(Convert.ToInt64(date.Ticks));
+			writer.Write(date.Ticks);
 			
 			writer.Write(note);
 		}

@@ -109,9 +109,9 @@ namespace TaskTrackAnalyst
 			writer.Write(assignToId);
 
 			// Dates are saved as raw Ticks, so DateTimeKind is not kept.
-			writer.Write(Convert.ToInt64(dueDate.Ticks));
-			writer.Write(Convert.ToInt64(startDate.Ticks));
-			writer.Write(Convert.ToInt64(completeDate.Ticks));
+			writer.Write(dueDate.Ticks);
+			writer.Write(startDate.Ticks);
+			writer.Write(completeDate.Ticks);
 			writer.Write(hasDueDate);
 			writer.Write(hasStartDate);
 			writer.Write(notes);
@@ -156,8 +156,8 @@ namespace TaskTrackAnalyst
 			if (ver >= 2)
 			{
 				writer.Write((int)syncOutlookAs);
-				writer.Write(Convert.ToInt64(creationTime.Ticks));
-				writer.Write(Convert.ToInt64(lastModTime.Ticks));
+				writer.Write(creationTime.Ticks);
+				writer.Write(lastModTime.Ticks);
 				if (outlookId == null)
 				{
 					outlookId = "";

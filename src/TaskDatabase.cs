@@ -120,7 +120,7 @@ namespace TaskTrackAnalyst
 			// The Outlook sync time is written only in version 2 and later.
 			if (ver >= 2)
 			{
-				writer.Write(Convert.ToInt64(lastOutlookSyncTime.Ticks));
+				writer.Write(lastOutlookSyncTime.Ticks);
 			}
 		}
 

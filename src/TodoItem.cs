@@ -39,8 +39,8 @@ namespace TaskTrackAnalyst
 			{
 				writer.Write(desc);
 			}
-			writer.Write(Convert.ToInt64(date.Ticks));
-			writer.Write(Convert.ToInt64(completeDate.Ticks));
+			writer.Write(date.Ticks);
+			writer.Write(completeDate.Ticks);
 
 			if (notes == null)
 				notes = "";

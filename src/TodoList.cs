@@ -12,7 +12,7 @@ namespace TaskTrackAnalyst
 
 		public void SaveToFile(BinaryWriter writer, int ver)
 		{
-			writer.Write(Convert.ToInt64(date.Ticks));
+			writer.Write(date.Ticks);
 			writer.Write(firstTodoItemId);
 			writer.Write(lastTodoItemId);
 		}

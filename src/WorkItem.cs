@@ -85,8 +85,8 @@ namespace TaskTrackAnalyst
 			writer.Write(nextWorkItemId);
 			writer.Write(prevWorkItemId);
 
-			writer.Write(Convert.ToInt64(start.Ticks));
-			writer.Write(Convert.ToInt64(end.Ticks));
+			writer.Write(start.Ticks);
+			writer.Write(end.Ticks);
 
 			writer.Write(firstContactListId);
 			writer.Write(lastContactListId);
@@ -124,8 +124,8 @@ namespace TaskTrackAnalyst
 
 			if (ver >= 2)
 			{
-				writer.Write(Convert.ToInt64(creationTime.Ticks));
-				writer.Write(Convert.ToInt64(lastModTime.Ticks));
+				writer.Write(creationTime.Ticks);
+				writer.Write(lastModTime.Ticks);
 				if (outlookId == null)
 				{
 					outlookId = "";
