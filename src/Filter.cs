@@ -1,4 +1,3 @@
-using TaskTrackAnalyst;
 using System;
 using System.IO;
 
