@@ -115,27 +115,27 @@ namespace TaskTrackAnalyst
 
  
 			// To stop "focus rectangle" on button
-			((Infragistics.Win.UltraControlBase)mainTabControl).DrawFilter = new NoFocusRect();
-			((Infragistics.Win.UltraControlBase)contactsTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)allContactDetailsTabControl).DrawFilter= new NoFocusRect();
-			((Infragistics.Win.UltraControlBase)resourceDetailsTabControl).DrawFilter = new NoFocusRect();
-			((Infragistics.Win.UltraControlBase)resourcesTabControl).DrawFilter = new NoFocusRect();
-			((Infragistics.Win.UltraControlBase)categoryTabControl).DrawFilter = new NoFocusRect();
-			((Infragistics.Win.UltraControlBase)filterTabControl).DrawFilter = new NoFocusRect();
- 			((Infragistics.Win.UltraControlBase)overviewTaskTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)overviewWorkListTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)overviewWorkTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)scheduleTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)todoTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)overviewWorkListByDateTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)ultraTabControl3).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)ultraTabControl5).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)contactsTaskLogTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)contactsDayLogTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)resourcesTaskLogTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)resourcesDayLogTabControl).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)todoTabControl2).DrawFilter = new NoFocusRect(); 
-			((Infragistics.Win.UltraControlBase)todoTabControl3).DrawFilter = new NoFocusRect(); 
+			mainTabControl.DrawFilter = new NoFocusRect();
+			contactsTabControl.DrawFilter = new NoFocusRect(); 
+			allContactDetailsTabControl.DrawFilter= new NoFocusRect();
+			resourceDetailsTabControl.DrawFilter = new NoFocusRect();
+			resourcesTabControl.DrawFilter = new NoFocusRect();
+			categoryTabControl.DrawFilter = new NoFocusRect();
+			filterTabControl.DrawFilter = new NoFocusRect();
+ 			overviewTaskTabControl.DrawFilter = new NoFocusRect(); 
+			overviewWorkListTabControl.DrawFilter = new NoFocusRect(); 
+			overviewWorkTabControl.DrawFilter = new NoFocusRect(); 
+			scheduleTabControl.DrawFilter = new NoFocusRect(); 
+			todoTabControl.DrawFilter = new NoFocusRect(); 
+			overviewWorkListByDateTabControl.DrawFilter = new NoFocusRect(); 
+			ultraTabControl3.DrawFilter = new NoFocusRect(); 
+			ultraTabControl5.DrawFilter = new NoFocusRect(); 
+			contactsTaskLogTabControl.DrawFilter = new NoFocusRect(); 
+			contactsDayLogTabControl.DrawFilter = new NoFocusRect(); 
+			resourcesTaskLogTabControl.DrawFilter = new NoFocusRect(); 
+			resourcesDayLogTabControl.DrawFilter = new NoFocusRect(); 
+			todoTabControl2.DrawFilter = new NoFocusRect(); 
+			todoTabControl3.DrawFilter = new NoFocusRect(); 
 			
 			 
 			dlgOutlookOptions = new ImportOutlookOptionsDialog();
