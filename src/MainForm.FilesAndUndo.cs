@@ -567,10 +567,10 @@ namespace TaskTrackAnalyst
 				// table.
 				taskThatHasWkItem.workedThisTask += _w.end-_w.start;
 
-				Task subtask = (Task) taskdb.tables[TASK][taskThatHasWkItem.parentID];
-				while ( subtask != null ){
-					subtask.workedSubTasks += _w.end-_w.start;
-					subtask = (Task) taskdb.tables[TASK][subtask.parentID];	  
+				Task ancestor = (Task) taskdb.tables[TASK][taskThatHasWkItem.parentID];
+				while ( ancestor != null ){
+					ancestor.workedSubTasks += _w.end-_w.start;
+					ancestor = (Task) taskdb.tables[TASK][ancestor.parentID];	  
 				}
                 
 				Appointment _apt = workItemCalendarInfo.Appointments.Add(_w.start, _w.end,taskThatHasWkItem.desc);
