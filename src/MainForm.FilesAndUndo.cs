@@ -940,88 +940,76 @@ namespace TaskTrackAnalyst
 
 
 			/* save Category */
-			ICollection _c = taskdb.tables[CATEGORY].Keys;
-			foreach ( int _i in _c ){
+			foreach ( int _i in taskdb.tables[CATEGORY].Keys ){
 				Category _ct = (Category) taskdb.tables[CATEGORY][_i];
 				_ct.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 			/* save Todolist */
-			ICollection _c2 = taskdb.TodoLists.Keys;
-			foreach ( DateTime _d in _c2 ){
+			foreach ( DateTime _d in taskdb.TodoLists.Keys ){
 				TodoList _o = (TodoList) taskdb.TodoLists[_d];
 				_o.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 			/* save todoitems */
-			ICollection _c3 = taskdb.TodoItems.Keys;
-			foreach ( int _i in _c3 ){
+			foreach ( int _i in taskdb.TodoItems.Keys ){
 				TodoItem _ti = (TodoItem) taskdb.TodoItems[_i];
 				_ti.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 			/* save daily notes */
-			ICollection _c4 = taskdb.DailyNotes.Keys;
-			foreach ( DateTime _d in _c4){
+			foreach ( DateTime _d in taskdb.DailyNotes.Keys){
 				DailyNote _dn = (DailyNote) taskdb.DailyNotes[_d];
 				_dn.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 
 			/* save contacts */
-			ICollection _c5 = taskdb.Contacts.Keys;
-			foreach ( int _i in _c5){
+			foreach ( int _i in taskdb.Contacts.Keys){
 				Contact _ct = (Contact) taskdb.Contacts[_i];
 				_ct.SaveToFile ( _bw, programFileFormatVersion );
 			}
 			
 			/* save notes */
-			ICollection _c11 = taskdb.Notes.Keys;
-			foreach ( int _i in _c11){
+			foreach ( int _i in taskdb.Notes.Keys){
 				Notes _n = (Notes) taskdb.Notes[_i];
 				_n.SaveToFile ( _bw, programFileFormatVersion );
 			}
 			
 			/* save filters*/
-			ICollection _c6 = taskdb.tables[FILTER].Keys;
-			foreach ( int _i in _c6){
+			foreach ( int _i in taskdb.tables[FILTER].Keys){
 				Filter _f = (Filter) taskdb.tables[FILTER][_i];
 				_f.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 			/* save filtertabs*/
-			ICollection _c7 = taskdb.FilterTabs.Keys;
-			foreach ( int _i in _c7){
+			foreach ( int _i in taskdb.FilterTabs.Keys){
 				FilterTab _f = (FilterTab) taskdb.FilterTabs[_i];
 				_f.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 			/* save priorities */
-			ICollection _c8 = taskdb.tables[PRIORITY].Keys;
-			foreach ( int _i in _c8){
+			foreach ( int _i in taskdb.tables[PRIORITY].Keys){
 				Priority _p = (Priority) taskdb.tables[PRIORITY][_i];
 				_p.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 			/* save status levels */
-			ICollection _c9 = taskdb.tables[STATUS].Keys;
-			foreach ( int _i in _c9){
+			foreach ( int _i in taskdb.tables[STATUS].Keys){
 				Status _s = (Status) taskdb.tables[STATUS][_i];
 				_s.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 
 			/* save resources */
-			ICollection _c10 = taskdb.tables[RESOURCE].Keys;
-			foreach ( int _i in _c10){
+			foreach ( int _i in taskdb.tables[RESOURCE].Keys){
 				Resource _r = (Resource) taskdb.tables[RESOURCE][_i];
 				_r.SaveToFile ( _bw, programFileFormatVersion );
 			}
 
 
 			/* save listitems */
-			ICollection _c12 = taskdb.tables[LISTITEM].Keys;
-			foreach ( int _i in _c12){
+			foreach ( int _i in taskdb.tables[LISTITEM].Keys){
 				ListItem _l = (ListItem) taskdb.tables[LISTITEM][_i];
 				_l.SaveToFile ( _bw, programFileFormatVersion );
 			}
@@ -1029,8 +1017,7 @@ namespace TaskTrackAnalyst
 
 			// Save tasks
 			
-			ICollection _tk = taskdb.tables[TASK].Keys;
-			foreach ( int _i in _tk ){
+			foreach ( int _i in taskdb.tables[TASK].Keys ){
 				Task _t = (Task) taskdb.tables[TASK][_i];
 				_t.SaveToFile ( _bw, programFileFormatVersion );
 			}
@@ -1038,8 +1025,7 @@ namespace TaskTrackAnalyst
 
 
 			/* save workitems */ 
-			ICollection _c13 = taskdb.WorkItems.Keys;
-			foreach ( int _i in _c13){
+			foreach ( int _i in taskdb.WorkItems.Keys){
 				WorkItem _w = (WorkItem) taskdb.WorkItems[_i];
 				_w.SaveToFile ( _bw, programFileFormatVersion );
 			}
