@@ -650,8 +650,8 @@ namespace TaskTrackAnalyst
 				e.Graphics.DrawString(str, printFont, printBrush, labelXPos, yPos, stringFormat);
 				if (task.priorityId > 0)
 				{
-					Priority newPriority = (Priority) taskdb.tables[PRIORITY][task.priorityId];
-					str = newPriority.name;
+					Priority priority = (Priority) taskdb.tables[PRIORITY][task.priorityId];
+					str = priority.name;
 					e.Graphics.DrawString(str, printFont, printBrush, dataXPos, yPos, stringFormat);
 				}
 				yPos += lineHeight;
@@ -661,8 +661,8 @@ namespace TaskTrackAnalyst
 				e.Graphics.DrawString(str, printFont, printBrush, labelXPos, yPos, stringFormat);
 				if (task.categoryId > 0)
 				{
-					Category newCategory = (Category) taskdb.tables[CATEGORY][task.categoryId];
-					str = newCategory.name;
+					Category category = (Category) taskdb.tables[CATEGORY][task.categoryId];
+					str = category.name;
 					e.Graphics.DrawString(str, printFont, printBrush, dataXPos, yPos, stringFormat);
 				}			
 				yPos += lineHeight;
