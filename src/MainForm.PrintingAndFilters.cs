@@ -211,9 +211,9 @@ namespace TaskTrackAnalyst
 					if (TaskIsComplete(task))
 					{
 						if (task.complete)
-							e.Graphics.DrawImage(imageList1.Images[12], xPos + blockWidth, yPos, imageSize, imageSize);
+							e.Graphics.DrawImage(imageList1.Images[CommonFormStuffCS.Images.TASK_GREEN_CHECK], xPos + blockWidth, yPos, imageSize, imageSize);
 						else		
-							e.Graphics.DrawImage(imageList1.Images[13], xPos + blockWidth, yPos, imageSize, imageSize);
+							e.Graphics.DrawImage(imageList1.Images[CommonFormStuffCS.Images.TASK_GRAY_CHECK], xPos + blockWidth, yPos, imageSize, imageSize);
 					}
 					else
 						e.Graphics.DrawImage(imageList1.Images[11], xPos + blockWidth, yPos, imageSize, imageSize);
