@@ -433,17 +433,17 @@ namespace TaskTrackAnalyst
 
 			/* enter dailynotes */ 
 			taskdb.DailyNotes = new Hashtable();
-			DailyNote _t;
+			DailyNote _dn;
 			for ( int i=0; i < taskdb.TotalDailyNotes; i++ ){
-				_t = new DailyNote();
-				_t.LoadFromFile ( _br, _version );
+				_dn = new DailyNote();
+				_dn.LoadFromFile ( _br, _version );
 
 				// Empty diary notes are still read to keep the stream aligned, but are not kept,
 				// so the next save drops them.
-				if ( (_t.note != null) && (_t.note.Length > 0) )
+				if ( (_dn.note != null) && (_dn.note.Length > 0) )
 				{
-					taskdb.DailyNotes.Add(_t.date, _t);
-					DayLook dl = this.diaryMonthSelect.CalendarLook.GetDayLook ( _t.date, true );
+					taskdb.DailyNotes.Add(_dn.date, _dn);
+					DayLook dl = this.diaryMonthSelect.CalendarLook.GetDayLook ( _dn.date, true );
 					dl.Appearance.ForeColor = Color.Green;				
 					dl.Appearance.FontData.Italic = DefaultableBoolean.True;
 				}
