@@ -358,7 +358,7 @@ if(c.subID > 0)
 
 // Iterative depth-first walk over the whole task tree: go down to the first child, else to the
 // next sibling, else climb up parents to the first one that has a next sibling.
-t = (Task)taskdb.tables[TASK][(int)taskdb.FirstRoot[TASK]];
+t = (Task)taskdb.tables[TASK][taskdb.FirstRoot[TASK]];
 while(t != null)
 	{
 	if(t.categoryId == c.ID)
@@ -430,7 +430,7 @@ return false;
 //
 private bool CategoryUsedInFilters(Category c)
 {
-Filter f = (Filter)taskdb.tables[FILTER][(int)taskdb.FirstRoot[FILTER]];
+Filter f = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
 while(f != null)
 	{
 	if(CategoryUsedInFilter(c, f)) return true;
@@ -526,7 +526,7 @@ if(c.subID > 0)
 		}
 	}
 
-t = (Task)taskdb.tables[TASK][(int)taskdb.FirstRoot[TASK]];
+t = (Task)taskdb.tables[TASK][taskdb.FirstRoot[TASK]];
 while(t != null)
 	{
 	if(t.categoryId == c.ID)
@@ -592,7 +592,7 @@ private void PurgeCategoryFromAllFilters(Category c)
 {
 for(Category sub = (Category)taskdb.tables[CATEGORY][c.subID]; sub != null; sub = (Category)taskdb.tables[CATEGORY][sub.nextID])
 	PurgeCategoryFromAllFilters(sub);
-Filter f = (Filter)taskdb.tables[FILTER][(int)taskdb.FirstRoot[FILTER]];
+Filter f = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
 while(f != null)
 	{
 	PurgeCategoryFromFilter(c, f);

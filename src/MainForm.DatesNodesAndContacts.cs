@@ -869,7 +869,7 @@ namespace TaskTrackAnalyst
 		{
 			// Is this contact in use ??
 
-			if (((TreeNode) taskdb.tables[TASK][taskdb.FirstRoot[TASK]]) != null)
+			if (taskdb.tables[TASK][taskdb.FirstRoot[TASK]] != null)
 			{
 				TreeNode t = (TreeNode) taskdb.tables[TASK][taskdb.FirstRoot[TASK]];
 				while (t != null)
@@ -1055,7 +1055,7 @@ namespace TaskTrackAnalyst
 		/// </summary>
 		void PurgeContactFromAllTasks(Contact c)
 		{
-			if (((TreeNode) taskdb.tables[TASK][taskdb.FirstRoot[TASK]]) != null)
+			if (taskdb.tables[TASK][taskdb.FirstRoot[TASK]] != null)
 			{
 				TreeNode t = (TreeNode) taskdb.tables[TASK][taskdb.FirstRoot[TASK]];
 				while (t != null)
@@ -1064,7 +1064,7 @@ namespace TaskTrackAnalyst
 					if (ContactInTask(c, (Task) t))
 					{
 						// remove this person
-						RemoveContactFromTask((Task) t, (int) c.ID);
+						RemoveContactFromTask((Task) t, c.ID);
 					}
 					if (((Task) t).firstWorkItemId > 0)
 					{
@@ -1075,7 +1075,7 @@ namespace TaskTrackAnalyst
 							if (ContactInWorkItem(c, workItem))
 							{
 								// remove this person
-								RemoveContactFromWorkItem(workItem, (int) c.ID);
+								RemoveContactFromWorkItem(workItem, c.ID);
 							} 
 							workItem = (WorkItem) 
 								taskdb.WorkItems[workItem.nextWorkItemId];

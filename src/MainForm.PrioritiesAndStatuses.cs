@@ -256,8 +256,8 @@ namespace TaskTrackAnalyst
                         priorityTree1_DropHightLight_DrawFilter.ClearDropHighlight();
                         return;
                   }
-                  Priority ip = taskdb.tables[PRIORITY][(int)selectedPriorityId] as Priority;
-                  Priority ipd = taskdb.tables[PRIORITY][(int)Convert.ToInt32(item.Key)] as Priority;
+                  Priority ip = taskdb.tables[PRIORITY][selectedPriorityId] as Priority;
+                  Priority ipd = taskdb.tables[PRIORITY][Convert.ToInt32(item.Key)] as Priority;
                   // Refused when the target is a descendant of the dragged entry, since the move
                   // would create a cycle.
                   if (IsParentTreeNodeOf(ip, ipd))
@@ -996,8 +996,8 @@ namespace TaskTrackAnalyst
                         statusTree1_DropHightLight_DrawFilter.ClearDropHighlight();
                         return;
                   }
-                  Status ip = taskdb.tables[STATUS][(int)selectedStatusId] as Status;
-                  Status ipd = taskdb.tables[STATUS][(int)Convert.ToInt32(item.Key)] as Status;
+                  Status ip = taskdb.tables[STATUS][selectedStatusId] as Status;
+                  Status ipd = taskdb.tables[STATUS][Convert.ToInt32(item.Key)] as Status;
                   if (IsParentTreeNodeOf(ip, ipd))
                   {
                         e.Effect = DragDropEffects.None;

@@ -58,69 +58,69 @@ namespace TaskTrackAnalyst
 						// itself is running.
 						if (wi.running || t.running)
 						{
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start scheduled work period now"].SharedProps.Enabled = false;
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Resume this work period"].SharedProps.Enabled = false;
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start new work period of same task"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Start scheduled work period now"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Resume this work period"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Start new work period of same task"].SharedProps.Enabled = false;
 							if (t.complete)
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Stop this work period"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Stop this work period"].SharedProps.Enabled = false;
 							}
 							else
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Stop this work period"].SharedProps.Enabled = okayToRun;
+								ultraToolbarsManager1.Tools["Stop this work period"].SharedProps.Enabled = okayToRun;
 							}
 							// The task is running but this period is not, so the period can still
 							// be closed on its schedule.
 							if (wi.running == false)
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = okayToRun;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = okayToRun;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Stop this work period"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = okayToRun;
+								ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = okayToRun;
+								ultraToolbarsManager1.Tools["Stop this work period"].SharedProps.Enabled = false;
 							}
 							else
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
 							}
 						}
 						else
 						{
 							if (t.running)
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start scheduled work period now"].SharedProps.Enabled = false;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Resume this work period"].SharedProps.Enabled = false;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start new work period of same task"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start scheduled work period now"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Resume this work period"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start new work period of same task"].SharedProps.Enabled = false;
 							}
 							else
 							{
 								if (t.complete == true)
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start new work period of same task"].SharedProps.Enabled = false;
+									ultraToolbarsManager1.Tools["Start new work period of same task"].SharedProps.Enabled = false;
 								}
 								else
 								{
 									// A new period of the same task is offered only after this
 									// period has run once.
-									if (wi.hasrun) ((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start new work period of same task"].SharedProps.Enabled = okayToRun;
-									else ((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start new work period of same task"].SharedProps.Enabled = false;
+									if (wi.hasrun) ultraToolbarsManager1.Tools["Start new work period of same task"].SharedProps.Enabled = okayToRun;
+									else ultraToolbarsManager1.Tools["Start new work period of same task"].SharedProps.Enabled = false;
 								}
 							}
 							// A period that has already run, or belongs to a complete task, cannot
 							// be started again as scheduled.
 							if (t.complete || wi.hasrun)
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start scheduled work period now"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start scheduled work period now"].SharedProps.Enabled = false;
 							}
 							else
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start scheduled work period now"].SharedProps.Enabled = okayToRun;
+								ultraToolbarsManager1.Tools["Start scheduled work period now"].SharedProps.Enabled = okayToRun;
 							}
 							if (t.complete || wi.hasrun)
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
 							}
 							else
 							{
@@ -128,13 +128,13 @@ namespace TaskTrackAnalyst
 								// start time, so both start-as-scheduled actions are disabled.
 								if (wi.start > DateTime.Now)
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
+									ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
+									ultraToolbarsManager1.Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
 								}
 								else
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = okayToRun;
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = okayToRun;
+									ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = okayToRun;
+									ultraToolbarsManager1.Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = okayToRun;
 								}
 							}
 							// Resume needs a period that has run, on a task that is not complete
@@ -143,74 +143,74 @@ namespace TaskTrackAnalyst
 							{
 								if (t.running)
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Resume this work period"].SharedProps.Enabled = false;
+									ultraToolbarsManager1.Tools["Resume this work period"].SharedProps.Enabled = false;
 								}
 								else
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Resume this work period"].SharedProps.Enabled = okayToRun;
+									ultraToolbarsManager1.Tools["Resume this work period"].SharedProps.Enabled = okayToRun;
 								}
 							}
 							else
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Resume this work period"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Resume this work period"].SharedProps.Enabled = false;
 							}
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Stop this work period"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Stop this work period"].SharedProps.Enabled = false;
 							// Finish as scheduled is allowed only after the scheduled end has
 							// passed, for a period that never ran, on an incomplete task.
 							if (wi.end < DateTime.Now)
 							{
 								if (wi.hasrun)
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
+									ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
 								}
 								else
 								{
 									if (t.complete)
 									{
-										((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
+										ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
 									}
 									else
 									{
-										((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = okayToRun;
+										ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = okayToRun;
 									}
 								}
 							}
 							else
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
 							}
 						}
-						((UltraToolbarsManager)ultraToolbarsManager1).Tools["Go to associated task details"].SharedProps.Enabled = okayToRun;
+						ultraToolbarsManager1.Tools["Go to associated task details"].SharedProps.Enabled = okayToRun;
 						// A list id above zero means at least one contact is attached to the
 						// period.
 						if (wi.firstContactListId > 0)
 						{
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Remove contact from work period"].SharedProps.Enabled = okayToRun;
+							ultraToolbarsManager1.Tools["Remove contact from work period"].SharedProps.Enabled = okayToRun;
 						}
 						else
 						{
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Remove contact from work period"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Remove contact from work period"].SharedProps.Enabled = false;
 						}
 						if (wi.firstResourceListId > 0)
 						{
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Remove resource from work period"].SharedProps.Enabled = okayToRun;
+							ultraToolbarsManager1.Tools["Remove resource from work period"].SharedProps.Enabled = okayToRun;
 						}
 						else
 						{
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Remove resource from work period"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Remove resource from work period"].SharedProps.Enabled = false;
 						}
 
 						// An anchorTaskId of 0 means no anchor task is set.
 						if (anchorTaskId == 0)
 						{
-							((UltraToolbarsManager)ultraToolbarsManager1).Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
+							ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 						}
 						else
 						{
 							Task to = (Task)taskdb.tables[TASK][anchorTaskId];
 							if (to == null)
 							{
-								((UltraToolbarsManager)ultraToolbarsManager1).Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
+								ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 							}
 							else
 							{
@@ -222,16 +222,16 @@ namespace TaskTrackAnalyst
 									// anchor task are running.
 									if (t.running && to.running)
 									{
-										((UltraToolbarsManager)ultraToolbarsManager1).Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
+										ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 									}
 									else
 									{
-										((UltraToolbarsManager)ultraToolbarsManager1).Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = okayToRun;
+										ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = okayToRun;
 									}
 								}
 								else
 								{
-									((UltraToolbarsManager)ultraToolbarsManager1).Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
+									ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 								}
 							}
 						}
@@ -252,18 +252,18 @@ namespace TaskTrackAnalyst
 				}
 				else
 				{
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start scheduled work period now"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Resume this work period"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Stop this work period"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Start new work period of same task"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Go to associated task details"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Remove contact from work period"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Remove resource from work period"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Re-parent under Ad-Hoc tasks"].SharedProps.Enabled = false;
-					((UltraToolbarsManager)ultraToolbarsManager1).Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Start scheduled work period now"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Resume this work period"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Stop this work period"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Start work period as scheduled, finish Now"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Start as Scheduled and Continue Running"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Start new work period of same task"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Finish work period as scheduled"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Go to associated task details"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Remove contact from work period"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Remove resource from work period"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Re-parent under Ad-Hoc tasks"].SharedProps.Enabled = false;
+					ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 				}
 			}
 		}
