@@ -424,7 +424,7 @@ namespace TaskTrackAnalyst
 					)
 					treenode.LeftImages.Add(6);
 				else
-					treenode.LeftImages.Add(0);
+					treenode.LeftImages.Add(CommonFormStuffCS.Images.IM_TIMER_LIGHT);
 			}
 
 			// Left Image - 4
@@ -442,7 +442,7 @@ namespace TaskTrackAnalyst
 			// Left Image - 2
 			// Billable Item information icon ( $ )
 			if (t.isBillable)
-				treenode.LeftImages.Add(7);
+				treenode.LeftImages.Add(CommonFormStuffCS.Images.BILLABLE);
 
 
 			// Left Image - 1
