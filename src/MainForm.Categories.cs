@@ -115,25 +115,25 @@ private void PopulateCategoryTree(TreeNodesCollection Nodes, int id)
 // nodes go stale after this call.
 Nodes.Clear();
 
-Category task = (Category)taskdb.tables[CATEGORY][id];
-while(task != null)
+Category cat = (Category)taskdb.tables[CATEGORY][id];
+while(cat != null)
 	{
 	UltraTreeNode node;
 	string nodetext;
-	if(debug) nodetext = task.ID.ToString() + ": " + task.name;
-	else nodetext = task.name;
+	if(debug) nodetext = cat.ID.ToString() + ": " + cat.name;
+	else nodetext = cat.name;
 	// The node key is the category ID as text, and GetCategoryFromTreeKey depends on that.
-	node = Nodes.Add(task.ID.ToString(),nodetext);
-	node.Expanded = task.expanded;
-	node.Tag = task;
-	task.treenode = node;
-	SetCategoryAppearance(node, task);
+	node = Nodes.Add(cat.ID.ToString(),nodetext);
+	node.Expanded = cat.expanded;
+	node.Tag = cat;
+	cat.treenode = node;
+	SetCategoryAppearance(node, cat);
 
-	if(task.subID > 0)
+	if(cat.subID > 0)
 		{
-		PopulateCategoryTree(node.Nodes, task.subID);
+		PopulateCategoryTree(node.Nodes, cat.subID);
 		}
-	task = (Category)taskdb.tables[CATEGORY][task.nextID];
+	cat = (Category)taskdb.tables[CATEGORY][cat.nextID];
 	}
 }
 //
@@ -334,8 +334,8 @@ categoryTree1_DropHightLight_DrawFilter.EdgeSensitivity = e.Node.Bounds.Height /
 Category GetCategoryFromTreeKey(string strkey)
 {
 // Throws on a key that isn't numeric. Returns null for an unknown id.
-int taskid = Convert.ToInt32(strkey);
-Category cat = (Category)taskdb.tables[CATEGORY][taskid];
+int id = Convert.ToInt32(strkey);
+Category cat = (Category)taskdb.tables[CATEGORY][id];
 
 return cat;
 }
@@ -603,28 +603,28 @@ PopulateAllFiltersTrees();
 //
 // RemoveCategory - remove given category and all sub-categories recursively
 //
-void RemoveCategory(Category t)
+void RemoveCategory(Category c)
 {
 // clean category out of any tasks and filters if necessary
-if(t.inUse)
+if(c.inUse)
 	{
-	PurgeCategoryTreeFromAllTasks(t);
-	PurgeCategoryFromAllFilters(t);
+	PurgeCategoryTreeFromAllTasks(c);
+	PurgeCategoryFromAllFilters(c);
 	SaveTasks();
 	}
 
-if(t.subID > 0)
+if(c.subID > 0)
 	{
-	Category subtask = (Category)taskdb.tables[t.tableID][t.subID];
-	while(subtask != null)
+	Category sub = (Category)taskdb.tables[c.tableID][c.subID];
+	while(sub != null)
 		{
-		RemoveCategory(subtask);
-		// This rereads t.subID, not the sibling's nextID. That relies on RemoveTreeNode unlinking
+		RemoveCategory(sub);
+		// This rereads c.subID, not the sibling's nextID. That relies on RemoveTreeNode unlinking
 		// each removed child so subID moves on; otherwise the loop would never end.
-		subtask = (Category)taskdb.tables[t.tableID][t.subID];
+		sub = (Category)taskdb.tables[c.tableID][c.subID];
 		}
 	}
-RemoveTreeNode(t);
+RemoveTreeNode(c);
 SaveCategories();
 // Filters may show category styling, so they are marked for refresh after any change.
 filtersChanged = true;

@@ -43,18 +43,18 @@ namespace TaskTrackAnalyst
 
             private void PurgePriorityTreeFromAllTasks(Priority p)
             {
-                  Priority c;
+                  Priority sub;
                   if (p.subID > 0)
                   {
-                        c = taskdb.tables[PRIORITY][p.subID] as Priority;
-                        while (c != null)
+                        sub = taskdb.tables[PRIORITY][p.subID] as Priority;
+                        while (sub != null)
                         {
                               // Children are purged first, so a task that points at any descendant
                               // of p is also reset. Each recursive call walks every task once, so
-                              // the cost is the number of statuses in the subtree times the number
+                              // the cost is the number of priorities in the subtree times the number
                               // of tasks.
-                              PurgePriorityTreeFromAllTasks(c);
-                              c = taskdb.tables[PRIORITY][c.nextID] as Priority;
+                              PurgePriorityTreeFromAllTasks(sub);
+                              sub = taskdb.tables[PRIORITY][sub.nextID] as Priority;
                         }
                   }
 
@@ -142,32 +142,32 @@ namespace TaskTrackAnalyst
                   // Rebuilt once after every root is processed, not once per removed filter.
                   PopulateAllFiltersTrees();
             }
-            private void RemovePriority(Priority t)
+            private void RemovePriority(Priority p)
             {
                   // inUse is set before deletion is confirmed. Only entries flagged that way pay
                   // for the full task and filter purge. Tasks are saved here because their
                   // priority ids were cleared to 0.
-                  if (t.inUse) 
+                  if (p.inUse) 
                   {
-                        PurgePriorityTreeFromAllTasks(t);
-                        PurgePriorityFromAllFilters(t);
+                        PurgePriorityTreeFromAllTasks(p);
+                        PurgePriorityFromAllFilters(p);
                         SaveTasks();
                   }
 
-                  if (t.subID > 0)
+                  if (p.subID > 0)
                   {
-                        Priority t1 = taskdb.tables[t.tableID][t.subID] as Priority;
-                        while (t1 != null)
+                        Priority sub = taskdb.tables[p.tableID][p.subID] as Priority;
+                        while (sub != null)
                         {
-                              RemovePriority(t1);
-                              // Re-reads t.subID on each pass instead of following nextID, because
+                              RemovePriority(sub);
+                              // Re-reads p.subID on each pass instead of following nextID, because
                               // the recursive RemovePriority call unlinks the child it was given.
                               // Removal keeps going until no first child is left.
-                              t1 = taskdb.tables[t.tableID][t.subID] as Priority;
+                              sub = taskdb.tables[p.tableID][p.subID] as Priority;
                         }
                   }
 
-                  RemoveTreeNode(t);
+                  RemoveTreeNode(p);
                   SavePriority();
                   filtersChanged = true;
             }
@@ -548,13 +548,13 @@ namespace TaskTrackAnalyst
 
             private bool StatusUsedInFilters(Status c)
             {
-                  Filter r = taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]] as Filter;
-                  while (r != null)
+                  Filter f = taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]] as Filter;
+                  while (f != null)
                   {
-                        if (StatusUsedInFilter(c, r)) 
+                        if (StatusUsedInFilter(c, f)) 
                               return true;
 
-                        r = taskdb.tables[FILTER][r.nextID] as Filter;
+                        f = taskdb.tables[FILTER][f.nextID] as Filter;
                   }
                   return false;
             }
@@ -637,17 +637,17 @@ namespace TaskTrackAnalyst
             }
             private void PurgeStatusTreeFromAllTasks(Status s)
             {
-                  Status c;
+                  Status sub;
                   if (s.subID > 0)
                   {
-                        c = taskdb.tables[STATUS][s.subID] as Status;
-                        while (c != null)
+                        sub = taskdb.tables[STATUS][s.subID] as Status;
+                        while (sub != null)
                         {
                               // Recurse into sub-statuses first so that tasks using any descendant
                               // also lose their status. A subtree of 3 statuses means 3 full
                               // passes over all tasks.
-                              PurgeStatusTreeFromAllTasks(c);
-                              c = taskdb.tables[STATUS][c.nextID] as Status;
+                              PurgeStatusTreeFromAllTasks(sub);
+                              sub = taskdb.tables[STATUS][sub.nextID] as Status;
                         }
                   }
 
@@ -720,31 +720,31 @@ namespace TaskTrackAnalyst
                   }
                   PopulateAllFiltersTrees();
             }
-            private void RemoveStatus(Status t)
+            private void RemoveStatus(Status s)
             {
                   // inUse is set by statusTree1_BeforeDelete when StatusInUse found a reference.
                   // The purge clears that status and every sub-status from tasks and filters, then
                   // saves the tasks.
-                  if (t.inUse)
+                  if (s.inUse)
                   {
-                        PurgeStatusTreeFromAllTasks(t);
-                        PurgeStatusFromAllFilters(t);
+                        PurgeStatusTreeFromAllTasks(s);
+                        PurgeStatusFromAllFilters(s);
                         SaveTasks();
                   }
 
-                  if (t.subID > 0)
+                  if (s.subID > 0)
                   {
-                        Status t1 = taskdb.tables[t.tableID][t.subID] as Status;
-                        while (t1 != null)
+                        Status sub = taskdb.tables[s.tableID][s.subID] as Status;
+                        while (sub != null)
                         {
-                              RemoveStatus(t1);
-                              // Re-reads t.subID on each pass because RemoveStatus unlinks the
+                              RemoveStatus(sub);
+                              // Re-reads s.subID on each pass because RemoveStatus unlinks the
                               // child it was given. The loop stops once no first child is left.
-                              t1 = taskdb.tables[t.tableID][t.subID] as Status;
+                              sub = taskdb.tables[s.tableID][s.subID] as Status;
                         }
                   }
 
-                  RemoveTreeNode(t);
+                  RemoveTreeNode(s);
                   SaveStatus();
                   filtersChanged = true;
             }

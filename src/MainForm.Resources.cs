@@ -266,28 +266,28 @@ namespace TaskTrackAnalyst {
 			PopulateAllFiltersTrees(); // filter trees may have changed
 		}
 
-		private void RemoveResource(Resource t)
+		private void RemoveResource(Resource r)
 		{
 			// References are purged only when BeforeDelete found the resource in use.
-			if(t.inUse) {
-				PurgeResourceTreeFromAllTasks(t);
-				PurgeResourceFromAllFilters(t);
+			if(r.inUse) {
+				PurgeResourceTreeFromAllTasks(r);
+				PurgeResourceFromAllFilters(r);
 				SaveTasks();
 				SaveWorkItems();
 			}
 
-			if(t.subID > 0) {
-				Resource rc = (Resource) taskdb.tables[t.tableID][t.subID];
+			if(r.subID > 0) {
+				Resource rc = (Resource) taskdb.tables[r.tableID][r.subID];
 				while(rc != null) {
 					RemoveResource(rc);
 					// Re-reads subID each time instead of following nextID, which needs
 					// RemoveTreeNode to move subID to the next child; if it does not, this never
 					// ends.
-					rc = (Resource) taskdb.tables[t.tableID][t.subID];
+					rc = (Resource) taskdb.tables[r.tableID][r.subID];
 				}
 			}
 
-			RemoveTreeNode(t);
+			RemoveTreeNode(r);
 			SaveResources();
 		}
 
