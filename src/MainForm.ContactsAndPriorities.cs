@@ -35,10 +35,10 @@ namespace TaskTrackAnalyst {
 
 		private void PurgeContactFromAllFilters(Contact c)
 		{
-			Filter sub = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
-			while (sub != null) {
-				PurgeContactFromFilter(c, sub);
-				sub = (Filter)taskdb.tables[FILTER][sub.nextID];
+			Filter f = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
+			while (f != null) {
+				PurgeContactFromFilter(c, f);
+				f = (Filter)taskdb.tables[FILTER][f.nextID];
 			}
 			PopulateAllFiltersTrees();
 		}
@@ -574,10 +574,10 @@ namespace TaskTrackAnalyst {
 
 		private bool PriorityUsedInFilters(Priority c)
 		{
-			Filter sub = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
-			while (sub != null) {
-				if (PriorityUsedInFilter(c, sub)) return true;
-				sub = (Filter)taskdb.tables[FILTER][sub.nextID];
+			Filter f = (Filter)taskdb.tables[FILTER][taskdb.FirstRoot[FILTER]];
+			while (f != null) {
+				if (PriorityUsedInFilter(c, f)) return true;
+				f = (Filter)taskdb.tables[FILTER][f.nextID];
 			}
 			return false;
 		}

@@ -265,16 +265,16 @@ public partial class MainForm : System.Windows.Forms.Form
 		}
 
 
-		// nextw keeps the current item while removew moves on first, because the current entry is
+		// removew keeps the current item while w moves on first, because the current entry is
 		// removed from WorkItems before the next id would be read.
-		WorkItem removew = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
-		while(removew!=null){
-			WorkItem nextw = removew;
-			removew = (WorkItem)taskdb.WorkItems[removew.nextWorkItemId];
-			workItemCalendarInfo.Appointments.Remove(nextw.apt);
-			taskdb.WorkItems.Remove(nextw.workitemId);
+		WorkItem w = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
+		while(w!=null){
+			WorkItem removew = w;
+			w = (WorkItem)taskdb.WorkItems[w.nextWorkItemId];
+			workItemCalendarInfo.Appointments.Remove(removew.apt);
+			taskdb.WorkItems.Remove(removew.workitemId);
 			taskdb.TotalWorkItems--;
-			nextw = null;
+			removew = null;
 		}
 
 		System.Collections.ICollection tlists = taskdb.TodoLists.Keys;
@@ -652,24 +652,24 @@ public partial class MainForm : System.Windows.Forms.Form
 	{
 		int score_a = 0;
 		int score_b = 0;
-		Priority priofirst = (Priority)taskdb.tables[PRIORITY][taskdb.FirstRoot[PRIORITY]];
+		Priority prio = (Priority)taskdb.tables[PRIORITY][taskdb.FirstRoot[PRIORITY]];
 		bool found = false;
-		while((priofirst!=null) && (found == false)){
-			if(priofirst.ID == a){
+		while((prio!=null) && (found == false)){
+			if(prio.ID == a){
 				found = true;
 			}else{
 				score_a++;
-				priofirst = (Priority)taskdb.tables[PRIORITY][priofirst.nextID];
+				prio = (Priority)taskdb.tables[PRIORITY][prio.nextID];
 			}
 		}
-		priofirst = (Priority)taskdb.tables[PRIORITY][taskdb.FirstRoot[PRIORITY]];
+		prio = (Priority)taskdb.tables[PRIORITY][taskdb.FirstRoot[PRIORITY]];
 		found = false;
-		while((priofirst!=null) && (found == false)){
-			if(priofirst.ID == b){
+		while((prio!=null) && (found == false)){
+			if(prio.ID == b){
 				found = true;
 			}else{
 				score_b++;
-				priofirst = (Priority)taskdb.tables[PRIORITY][priofirst.nextID];
+				prio = (Priority)taskdb.tables[PRIORITY][prio.nextID];
 			}
 		}
 		return (score_a > score_b);

@@ -207,8 +207,8 @@ namespace TaskTrackAnalyst
 						}
 						else
 						{
-							Task to = (Task)taskdb.tables[TASK][anchorTaskId];
-							if (to == null)
+							Task anchorTask = (Task)taskdb.tables[TASK][anchorTaskId];
+							if (anchorTask == null)
 							{
 								ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 							}
@@ -220,7 +220,7 @@ namespace TaskTrackAnalyst
 								{
 									// Reparenting is blocked when both the source task and the
 									// anchor task are running.
-									if (t.running && to.running)
+									if (t.running && anchorTask.running)
 									{
 										ultraToolbarsManager1.Tools["Reparent Work Period to Anchor Task"].SharedProps.Enabled = false;
 									}
@@ -373,15 +373,15 @@ namespace TaskTrackAnalyst
 
 		private bool TaskTreeInUse(Task t)
 		{
-			Task dt;
+			Task subt;
 
 			if (t.subID > 0)
 			{
-				dt = (Task)taskdb.tables[TASK][t.subID];
-				while (dt != null)
+				subt = (Task)taskdb.tables[TASK][t.subID];
+				while (subt != null)
 				{
-					if (TaskTreeInUse(dt)) return true;
-					dt = (Task)taskdb.tables[TASK][dt.nextID];
+					if (TaskTreeInUse(subt)) return true;
+					subt = (Task)taskdb.tables[TASK][subt.nextID];
 				}
 			}
 			if (t.firstWorkItemId > 0)
@@ -391,8 +391,8 @@ namespace TaskTrackAnalyst
 			ICollection todos = taskdb.TodoItems.Keys;
 			foreach (int k in todos)
 			{
-				TodoItem r = (TodoItem)taskdb.TodoItems[k];
-				if (r.taskId == t.ID)
+				TodoItem ti = (TodoItem)taskdb.TodoItems[k];
+				if (ti.taskId == t.ID)
 				{
 					return true;
 				}				
