@@ -335,9 +335,7 @@ Category GetCategoryFromTreeKey(string strkey)
 {
 // Throws on a key that isn't numeric. Returns null for an unknown id.
 int id = Convert.ToInt32(strkey);
-Category cat = (Category)taskdb.tables[CATEGORY][id];
-
-return cat;
+return (Category)taskdb.tables[CATEGORY][id];
 }
 //
 // CategoryInUse - check if a category is in use by any tasks

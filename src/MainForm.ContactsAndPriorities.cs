@@ -105,8 +105,7 @@ namespace TaskTrackAnalyst {
 		private Contact GetContactFromTreeKey(string strkey)
 		{
 			int iKey = Convert.ToInt32(strkey);
-			Contact c = (Contact)taskdb.Contacts[iKey];
-			return c;
+			return (Contact)taskdb.Contacts[iKey];
 		}
 
 		/// <summary>
@@ -410,8 +409,7 @@ namespace TaskTrackAnalyst {
 		private Priority GetPriorityFromTreeKey(string strkey)
 		{
 			int iKey = Convert.ToInt32(strkey);
-			Priority p = (Priority)taskdb.tables[PRIORITY][iKey];
-			return p;
+			return (Priority)taskdb.tables[PRIORITY][iKey];
 		}
 
 		/// <summary>

@@ -351,8 +351,7 @@ namespace TaskTrackAnalyst
             {
                   int key;
                   key = Convert.ToInt32(strkey);
-                  Status c = taskdb.tables[STATUS][key] as Status;
-                  return c;
+                  return taskdb.tables[STATUS][key] as Status;
             }
 
             /// <summary>
@@ -1037,8 +1036,7 @@ namespace TaskTrackAnalyst
             {
                   int key;
                   key = Convert.ToInt32(strkey);
-                  Resource c = taskdb.tables[RESOURCE][key] as Resource;
-                  return c;
+                  return taskdb.tables[RESOURCE][key] as Resource;
             }
 
             private void resourceTree_AfterNodeChanged(object sender, NodeEventArgs e)

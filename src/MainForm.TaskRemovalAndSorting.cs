@@ -760,17 +760,13 @@ public partial class MainForm : System.Windows.Forms.Form
 	private Task GetTaskFromTreeKey(string strkey)
 	{
 		Int32 id = Convert.ToInt32(strkey);
-		Task t;
-		t = (Task)taskdb.tables[TASK][id];
-		return t;
+		return (Task)taskdb.tables[TASK][id];
 	}
 
 	private Task GetTaskFromTaskId(int id)
 	{
 		
-		Task t;
-		t = (Task)taskdb.tables[TASK][id];
-		return t;
+		return (Task)taskdb.tables[TASK][id];
 	}
 
 	private void overviewTaskTabControl_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
