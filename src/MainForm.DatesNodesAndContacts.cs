@@ -384,10 +384,10 @@ namespace TaskTrackAnalyst
 
 			if (before.prevID > 0)
 			{
-				TreeNode prevpath = 
+				TreeNode prevTreeNode = 
 					(TreeNode) taskdb.tables[t.tableID][before.prevID];
-				prevpath.nextID = t.ID;
-				t.prevID = prevpath.ID;
+				prevTreeNode.nextID = t.ID;
+				t.prevID = prevTreeNode.ID;
 			}
 			else
 			{
@@ -395,9 +395,9 @@ namespace TaskTrackAnalyst
 
 				if (t.parentID > 0)
 				{
-					TreeNode parentpath = 
+					TreeNode parentTreeNode = 
 						(TreeNode) taskdb.tables[t.tableID][t.parentID];
-					parentpath.subID = t.ID;
+					parentTreeNode.subID = t.ID;
 				}
 				else
 				{
@@ -418,10 +418,10 @@ namespace TaskTrackAnalyst
 
 			if (afterTreeNode.nextID > 0)
 			{
-				TreeNode nextnodepath = 
+				TreeNode nextTreeNode = 
 					(TreeNode) taskdb.tables[t.tableID][afterTreeNode.nextID];
-				nextnodepath.prevID = t.ID;
-				t.nextID = nextnodepath.ID;
+				nextTreeNode.prevID = t.ID;
+				t.nextID = nextTreeNode.ID;
 			}
 			else
 			{
