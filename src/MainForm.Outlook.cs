@@ -110,7 +110,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
 
 
 			//Now process the contact items in the Outlook list
@@ -272,7 +272,7 @@ namespace TaskTrackAnalyst
 				// Only positive keys are acted on.
 				if (deleteable[i] > 0)
 				{
-					c = (Contact)taskdb.Contacts[(int)deleteable[i]];
+					c = (Contact)taskdb.Contacts[deleteable[i]];
 					RemoveContact(c);
 					removeTreeRequired = true;
 				}
@@ -300,7 +300,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
 
 
 			//Now process the contact items in the Outlook list
@@ -464,7 +464,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 		
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderTasks);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderTasks);
 
 			//Now process the task items in the Outlook task list
 			Task t;
@@ -643,7 +643,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 		
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderTasks);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderTasks);
 
 			//Now process the task items in the Outlook task list
 			int itemCount = objFolder.Items.Count;
@@ -744,7 +744,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 		
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderNotes);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderNotes);
 
 			//Now process the note items in the Outlook notes list
 
@@ -923,7 +923,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 		
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderNotes);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderNotes);
 
 			//Now process the note items in the Outlook notes list
 			int itemCount = objFolder.Items.Count;
@@ -1148,7 +1148,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
 
 
 			//Now process the appointment items in the Outlook calendar
@@ -1336,7 +1336,7 @@ namespace TaskTrackAnalyst
 				objNamespace = objOutlook.GetNamespace ("MAPI");
 			}
 
-			objFolder = (Outlook.MAPIFolder)objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
+			objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
 
 
 			//Now process the appointment items in the Outlook calendar
