@@ -188,12 +188,12 @@ namespace TaskTrackAnalyst
 
 								//make a new outlook record for the original item
 								//from the track analyst record
-								Outlook.ContactItem item2;
-								item2 = (Outlook.ContactItem)objOutlook.CreateItem(Outlook.OlItemType.olContactItem);
-								if (item2 != null)
+								Outlook.ContactItem newItem;
+								newItem = (Outlook.ContactItem)objOutlook.CreateItem(Outlook.OlItemType.olContactItem);
+								if (newItem != null)
 								{
-									UpdateOutlookContactFromContact(item2, c);
-									c.outlookId = item2.EntryID;
+									UpdateOutlookContactFromContact(newItem, c);
+									c.outlookId = newItem.EntryID;
 								}
 
 								//Establish synchronization for track analyst item
@@ -533,12 +533,12 @@ namespace TaskTrackAnalyst
 
 								//make a new outlook record for the original item
 								//from the track analyst record
-								Outlook.TaskItem item2;
-								item2 = (Outlook.TaskItem)objOutlook.CreateItem(Outlook.OlItemType.olTaskItem);
-								if (item2 != null)
+								Outlook.TaskItem newItem;
+								newItem = (Outlook.TaskItem)objOutlook.CreateItem(Outlook.OlItemType.olTaskItem);
+								if (newItem != null)
 								{
-									UpdateOutlookTask(item2, t);
-									t.outlookId = item2.EntryID;
+									UpdateOutlookTask(newItem, t);
+									t.outlookId = newItem.EntryID;
 								}
 
 								//Establish synchronization for track analyst item
@@ -814,12 +814,12 @@ namespace TaskTrackAnalyst
 
 								//make a new outlook record for the original item
 								//from the track analyst record
-								Outlook.NoteItem item2;
-								item2 = (Outlook.NoteItem)objOutlook.CreateItem(Outlook.OlItemType.olNoteItem);
-								if (item2 != null)
+								Outlook.NoteItem newItem;
+								newItem = (Outlook.NoteItem)objOutlook.CreateItem(Outlook.OlItemType.olNoteItem);
+								if (newItem != null)
 								{
-									UpdateOutlookNote(item2, t);
-									t.outlookId = item2.EntryID;
+									UpdateOutlookNote(newItem, t);
+									t.outlookId = newItem.EntryID;
 								}
 
 								//Establish synchronization for track analyst item
@@ -1222,12 +1222,12 @@ namespace TaskTrackAnalyst
 
 								//make a new outlook record for the original item
 								//from the track analyst record
-								Outlook.AppointmentItem item2;
-								item2 = (Outlook.AppointmentItem)objOutlook.CreateItem(Outlook.OlItemType.olAppointmentItem);
-								if (item2 != null)
+								Outlook.AppointmentItem newItem;
+								newItem = (Outlook.AppointmentItem)objOutlook.CreateItem(Outlook.OlItemType.olAppointmentItem);
+								if (newItem != null)
 								{
-									UpdateOutlookAppointment(item2, w);
-									w.outlookId = item2.EntryID;
+									UpdateOutlookAppointment(newItem, w);
+									w.outlookId = newItem.EntryID;
 								}
 
 								//Establish synchronization for track analyst item
