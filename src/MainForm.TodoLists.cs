@@ -18,7 +18,7 @@ namespace TaskTrackAnalyst
 	{
 		private void taskTree1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			UltraTreeNode node = this.taskTree1.GetNodeFromPoint((int)(e.X), (int)(e.Y));
+			UltraTreeNode node = this.taskTree1.GetNodeFromPoint(e.X, e.Y);
 
 			// This records which tree, tab control and view are current, so later toolbar commands
 			// act on the right control.
@@ -93,9 +93,9 @@ namespace TaskTrackAnalyst
 					// With no task selected, the details panel is disabled and its tab title is
 					// struck out as a visual cue.
 					this.taskDetailsPanel.Enabled = false;
-                    ((UltraTab)this.overviewWorkTabControl.Tabs["Task Details"]).Appearance.FontData.Strikeout = DefaultableBoolean.True;
+                    this.overviewWorkTabControl.Tabs["Task Details"].Appearance.FontData.Strikeout = DefaultableBoolean.True;
 
-                    if ((string)this.overviewWorkTabControl.SelectedTab.Key == "List by Task")
+                    if (this.overviewWorkTabControl.SelectedTab.Key == "List by Task")
 					{
 						this.workTree1.Nodes.Clear();
 						DateTime beginPeriod = SelectedPeriodBegin(this.overviewWorkListTabControl);
@@ -109,7 +109,7 @@ namespace TaskTrackAnalyst
 						this.EnsureTreetopVisible(this.workTree1);
 
 					}
-					else if ((string)this.overviewWorkTabControl.SelectedTab.Key == "List by Date")
+					else if (this.overviewWorkTabControl.SelectedTab.Key == "List by Date")
 					{
 						this.workTree2.Nodes.Clear();
 						DateTime beginPeriod = this.SelectedPeriodBegin(this.overviewWorkListByDateTabControl);
@@ -231,18 +231,18 @@ namespace TaskTrackAnalyst
 
 			this.ReflectTaskComplete(t);
 
-			if ((string)this.overviewWorkTabControl.SelectedTab.Key == "Todo")
+			if (this.overviewWorkTabControl.SelectedTab.Key == "Todo")
 			{
 				this.PopulateDailyTodoList(this.todoTree1, this.todoTabControl);
 			}
-			if ((string)this.overviewWorkTabControl.SelectedTab.Key == "List by Task")
+			if (this.overviewWorkTabControl.SelectedTab.Key == "List by Task")
 			{
 				if (this.selectedTaskId == 0)
 					this.ShowTaskWorkLog();
 				else
 					this.ShowTaskWorkLog(this.selectedTaskId);
 			}
-			if ((string)this.overviewWorkTabControl.SelectedTab.Key == "List by Date")
+			if (this.overviewWorkTabControl.SelectedTab.Key == "List by Date")
 			{
 				if (this.selectedTaskId == 0)
 					this.ShowTaskWorkLog();
@@ -270,7 +270,7 @@ namespace TaskTrackAnalyst
 		private void todoTree_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			UltraTree tree = sender as UltraTree;
-			UltraTreeNode node = tree.GetNodeFromPoint((int)(e.X), (int)(e.Y));
+			UltraTreeNode node = tree.GetNodeFromPoint(e.X, e.Y);
 			this.selectedTree = tree;
 			this.dayviewselected = false;
 			this.selectedTabControl = null;
