@@ -386,11 +386,11 @@ namespace TaskTrackAnalyst
 
 			while (todoItem != null)
 			{
-				Task gtft = this.GetTaskFromTaskId(todoItem.taskId);
+				Task task = this.GetTaskFromTaskId(todoItem.taskId);
 
-				if (gtft != null)
+				if (task != null)
 				{
-					UltraTreeNode tn = node.Nodes.Add(todoItem.todoItemId.ToString(), gtft.desc);
+					UltraTreeNode tn = node.Nodes.Add(todoItem.todoItemId.ToString(), task.desc);
 					// Item nodes have a null Tag, while day header nodes carry their DateTime.
 					// This tells the two kinds apart.
 					tn.Tag = null;
