@@ -328,7 +328,7 @@ private void mainTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 	if(curtime.Date > lastTimerRunTime.Date)
 		{
 		// new day - go through todos and move ucompleted ones to new day
-		bool theSame = false;
+		bool movedTodos = false;
 		TodoList tl = (TodoList)taskdb.TodoLists[lastTimerRunTime.Date];
 		if(tl != null)
 			{
@@ -342,12 +342,12 @@ private void mainTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 					// not completed - move it to new day
 					DetachTodoItem(tl, ti);
 					AddDailyTodo(ti, curtime.Date);
-					theSame = true;
+					movedTodos = true;
 					}
 				ti = next;
 				}
 			}
-		if(theSame)
+		if(movedTodos)
 			{
 			SaveTodos();
 			if(mainTabControl.SelectedTab.Key == "Tasks")
