@@ -564,41 +564,41 @@ namespace TaskTrackAnalyst
                 // Walk the task's work item chain from the first item until reaching the first
                 // item whose start is not earlier than the new one. The chain stays sorted by
                 // start time, and equal starts place the new item before the existing one.
-                WorkItem wnew = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
-                while (wnew != null && w.start > wnew.start)
+                WorkItem wexisting = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
+                while (wexisting != null && w.start > wexisting.start)
                 {
-                    wnew = (WorkItem)taskdb.WorkItems[wnew.nextWorkItemId];
+                    wexisting = (WorkItem)taskdb.WorkItems[wexisting.nextWorkItemId];
                 }
 
                 // Falling off the end of the chain means every existing item started earlier, so
                 // the new item becomes the tail. Example: starts 09:00 and 10:00 with a new item
                 // at 11:00 gives 09:00, 10:00, 11:00.
-                if (wnew == null)
+                if (wexisting == null)
                 {
                     // newer than others, so insert at end to list
                     w.nextWorkItemId = 0;
                     w.prevWorkItemId = t.lastWorkItemId;
-                    wnew = (WorkItem)taskdb.WorkItems[t.lastWorkItemId];
-                    wnew.nextWorkItemId = w.workitemId;
+                    wexisting = (WorkItem)taskdb.WorkItems[t.lastWorkItemId];
+                    wexisting.nextWorkItemId = w.workitemId;
                     t.lastWorkItemId = w.workitemId;
                 }
-                else if (wnew.workitemId == t.firstWorkItemId)
+                else if (wexisting.workitemId == t.firstWorkItemId)
                 {
                     // older than all others, so insert at start to list
                     w.prevWorkItemId = 0;
                     w.nextWorkItemId = t.firstWorkItemId;
-                    wnew = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
-                    wnew.prevWorkItemId = w.workitemId;
+                    wexisting = (WorkItem)taskdb.WorkItems[t.firstWorkItemId];
+                    wexisting.prevWorkItemId = w.workitemId;
                     t.firstWorkItemId = w.workitemId;
                 }
                 else
                 {
                     // insert in middle of list
-                    w.nextWorkItemId = wnew.workitemId;
-                    w.prevWorkItemId = wnew.prevWorkItemId;
+                    w.nextWorkItemId = wexisting.workitemId;
+                    w.prevWorkItemId = wexisting.prevWorkItemId;
                     WorkItem wp = (WorkItem)taskdb.WorkItems[w.prevWorkItemId];
                     wp.nextWorkItemId = w.workitemId;
-                    wnew.prevWorkItemId = w.workitemId;
+                    wexisting.prevWorkItemId = w.workitemId;
                 }
             }
             t.lastModTime = DateTime.Now;
