@@ -886,8 +886,8 @@ namespace TaskTrackAnalyst
             p = view.PointToClient(p);
 
             // try to get a time slot
-            TimeSlot t = view.GetTimeSlotFromPoint(p);
-            if(t == null)
+            TimeSlot slot = view.GetTimeSlotFromPoint(p);
+            if(slot == null)
                 return;
 
             // Check if this is for a different selectedDay
@@ -916,7 +916,7 @@ namespace TaskTrackAnalyst
 
                 if (selectedTree == todoTree1) {
                     TodoItem td = GetTodoItemFromTodoTreeKey(node.Key);
-                    AddScheduledWorkItem(t, td.taskId.ToString());
+                    AddScheduledWorkItem(slot, td.taskId.ToString());
                 }
                 else if (selectedTree == allContactsTree)
                 {
@@ -945,7 +945,7 @@ namespace TaskTrackAnalyst
 
                     }
                 }
-                else AddScheduledWorkItem(t, node.Key);
+                else AddScheduledWorkItem(slot, node.Key);
 
                 // The dropped node is reselected in the source tree after each item is handled.
                 UltraTreeNode n = selectedTree.GetNodeByKey(node.Key);
