@@ -1053,7 +1053,7 @@ namespace TaskTrackAnalyst
             if (w.running)
             {
                 a.BarColor = System.Drawing.Color.Red;
-                a.Appearance.Image = imageList1.Images[0];
+                a.Appearance.Image = imageList1.Images[CommonFormStuffCS.Images.IM_TIMER_LIGHT];
             }
             else
             {
@@ -1075,12 +1075,12 @@ namespace TaskTrackAnalyst
             // complete tasks are reversed out and a stop sign
             if (TaskIsComplete(t))
             {
-                if (!w.hasrun) {a.Appearance.Image = imageList1.Images[5];}
+                if (!w.hasrun) {a.Appearance.Image = imageList1.Images[CommonFormStuffCS.Images.IM_TIMER_ZERO];}
                 if (w.running) {a.Appearance.Image = imageList1.Images[6];}
 				if (!w.running && w.hasrun)
 				{
-					if(t.complete){a.Appearance.Image = imageList1.Images[12];}
-					else{a.Appearance.Image = imageList1.Images[13];}
+					if(t.complete){a.Appearance.Image = imageList1.Images[CommonFormStuffCS.Images.TASK_GREEN_CHECK];}
+					else{a.Appearance.Image = imageList1.Images[CommonFormStuffCS.Images.TASK_GRAY_CHECK];}
 				}
             }
         }
