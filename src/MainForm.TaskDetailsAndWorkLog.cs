@@ -1438,8 +1438,8 @@ namespace TaskTrackAnalyst
 
 				PopulateWorkLogTreeByDate(tree, taskid, begin, end);
 
-				Task son = (Task)taskdb.tables[TASK][taskid];
-				taskid = son.nextID;
+				Task t = (Task)taskdb.tables[TASK][taskid];
+				taskid = t.nextID;
 			}
 
 			// Top node is the earliest day
