@@ -571,14 +571,14 @@ public partial class MainForm : System.Windows.Forms.Form
     /// Subtasks are checked before the task itself. The first match anywhere in the subtree returns
     /// true.
     /// </summary>
-    private bool ContactIsActiveInTask(Contact r, Task t)
+    private bool ContactIsActiveInTask(Contact c, Task t)
     {
     Task st;
     if ( t.subID > 0 ) {
         st =
             (Task) taskdb.tables[TASK][t.subID];
         while ( st != null ) {
-        if ( ContactIsActiveInTask(r,st) ) {
+        if ( ContactIsActiveInTask(c,st) ) {
             return true;
         }
         st =
@@ -587,7 +587,7 @@ public partial class MainForm : System.Windows.Forms.Form
     }
     // No subtasks contain this contact, let's look at this task.
     bool inContactReferenceList;
-    inContactReferenceList = ContactInTask(r,t);
+    inContactReferenceList = ContactInTask(c,t);
     WorkItem w =
         (WorkItem) taskdb.WorkItems[t.firstWorkItemId];
     while ( w != null ) {
@@ -598,7 +598,7 @@ public partial class MainForm : System.Windows.Forms.Form
         if (inContactReferenceList) {
             return true;
         }
-        if ( ContactInWorkItem(r,w) ) {
+        if ( ContactInWorkItem(c,w) ) {
             return true;
         }
         }
