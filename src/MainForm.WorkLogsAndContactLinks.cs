@@ -1005,7 +1005,7 @@ public partial class MainForm : System.Windows.Forms.Form
     // An unbounded period walks the to-do list keys instead of stepping day by day. Stepping from
     // MinValue toward MaxValue would mean millions of iterations.
     if ( begin == System.DateTime.MinValue || end == System.DateTime.MaxValue ) {
-        ICollection keys = (ICollection) this.taskdb.TodoLists.Keys;
+        ICollection keys = this.taskdb.TodoLists.Keys;
         foreach ( System.DateTime key in keys ) {
         // The begin date is rounded down to midnight. A begin of 3 Mar 14:00 still takes in the 3
         // Mar list.
