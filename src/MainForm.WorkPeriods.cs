@@ -1007,8 +1007,7 @@ namespace TaskTrackAnalyst
             w.start = e.Appointment.StartDateTime;
             w.end = e.Appointment.EndDateTime;
             w.lastModTime = DateTime.Now;
-            Appointment a = w.apt;
-            SetAppointmentAppearanceFromWorkItem(a,w);
+            SetAppointmentAppearanceFromWorkItem(w.apt,w);
             SaveWorkItems();
         }
 
@@ -1020,8 +1019,7 @@ namespace TaskTrackAnalyst
                 w.start = a.StartDateTime;
                 w.end = a.EndDateTime;
                 w.lastModTime = DateTime.Now;
-                Appointment a2 = w.apt;
-                SetAppointmentAppearanceFromWorkItem(a2,w);
+                SetAppointmentAppearanceFromWorkItem(w.apt,w);
             }
 
             SaveWorkItems();
