@@ -710,9 +710,7 @@ namespace TaskTrackAnalyst
 
         private TodoItem GetTodoItemFromTodoTreeKey(string key)
         {
-            int tdi = Convert.ToInt32(key);
-            TodoItem td = (TodoItem)taskdb.TodoItems[tdi];
-            return td;
+            return (TodoItem)taskdb.TodoItems[Convert.ToInt32(key)];
         }
         /// <summary>
         /// Creates a to-do for task t on day, appended at the end of that day's list. It returns
