@@ -22,7 +22,7 @@ namespace TaskTrackAnalyst
         /// The contact task-log, day-log and to-do tab controls each show one shared tree on every
         /// tab; contact details start disabled.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeContacts()
         {
             Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance33 = new Infragistics.Win.Appearance();

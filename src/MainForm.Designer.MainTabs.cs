@@ -16,7 +16,7 @@ namespace TaskTrackAnalyst
 		/// <summary>
 		/// Ends initialization and resumes layout for every control; keep those calls last.
 		/// </summary>
-		private void InitializeComponentPart10() {
+		private void InitializeMainTabs() {
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TaskTrackAnalyst.MainForm));
 			Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();

@@ -18,7 +18,7 @@ namespace TaskTrackAnalyst
 		/// <summary>
 		/// Icon buttons sit on a 30-pixel grid (x 10 to 220); each grid shares one click handler.
 		/// </summary>
-		private void InitializeComponentPart6()
+		private void InitializePriorities()
 		{
 			//
 			// priorityImageButton34

@@ -24,7 +24,7 @@ namespace TaskTrackAnalyst
     public partial class MainForm : System.Windows.Forms.Form
     {
         [System.Diagnostics.DebuggerStepThrough()]
-        private void InitializeComponentPart5()
+        private void InitializeResourcesAndCategories()
         {
             Infragistics.Win.Appearance appearance86 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab32 = new Infragistics.Win.UltraWinTabControl.UltraTab();

@@ -23,7 +23,7 @@ namespace TaskTrackAnalyst
 		/// Lays out the status editor and tree tabs; image buttons use a 30-pixel grid, columns x =
 		/// 10 through 220.
 		/// </summary>
-		private void InitializeComponentPart7()
+		private void InitializeStatuses()
 		{
 			Infragistics.Win.Appearance appearance46 = new Infragistics.Win.Appearance("46");
 			Infragistics.Win.Appearance appearance45 = new Infragistics.Win.Appearance("45");

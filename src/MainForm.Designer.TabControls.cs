@@ -13,7 +13,7 @@ namespace TaskTrackAnalyst
 		/// <summary>
 		/// Shared trees appear on every tab; mainTimer raises Elapsed on the UI thread.
 		/// </summary>
-		private void InitializeComponentPart8()
+		private void InitializeTabControls()
 		{
 			Infragistics.Win.UltraWinTree.Override _Override28 = new Infragistics.Win.UltraWinTree.Override();
 			Infragistics.Win.Appearance appearance129 = new Infragistics.Win.Appearance();

@@ -25,7 +25,7 @@ namespace TaskTrackAnalyst
         /// Tab lists with a shared tree show that one tree under every tab, so a tab change reuses
         /// it; the task panel starts disabled.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeTaskDetails()
         {
             this.diaryTextEditor.Appearance.AlphaLevel = ((short)(169));
             this.diaryTextEditor.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));

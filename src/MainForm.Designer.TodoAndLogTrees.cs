@@ -25,7 +25,7 @@ namespace TaskTrackAnalyst
     {
         #region Auto-Generated Code
 
-        private void InitializeComponentPart2()
+        private void InitializeTodoAndLogTrees()
         {
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinTree.Override override6 = new Infragistics.Win.UltraWinTree.Override();

@@ -9,7 +9,7 @@ namespace TaskTrackAnalyst
 {
 	public partial class MainForm : System.Windows.Forms.Form
 	{
-        private void InitializeComponentPart9()
+        private void InitializeToolbars()
         {
             Infragistics.Win.UltraWinToolbars.UltraToolbar UltraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("UltraToolbar1");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupCategory = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Tasks");

@@ -772,15 +772,15 @@ namespace TaskTrackAnalyst
             // 
             this.ultraTabPageControl9.Controls.Add(this.todoTree1);
             this.ultraTabPageControl9.Location = new System.Drawing.Point(1, 20);
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
-            this.InitializeComponentPart7();
-            this.InitializeComponentPart8();
-            this.InitializeComponentPart9();
-            this.InitializeComponentPart10();
+            this.InitializeTodoAndLogTrees();
+            this.InitializeTaskDetails();
+            this.InitializeContacts();
+            this.InitializeResourcesAndCategories();
+            this.InitializePriorities();
+            this.InitializeStatuses();
+            this.InitializeTabControls();
+            this.InitializeToolbars();
+            this.InitializeMainTabs();
         }
     }
 }
