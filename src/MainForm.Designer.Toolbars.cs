@@ -12,8 +12,8 @@ namespace TaskTrackAnalyst
         private void InitializeToolbars()
         {
             Infragistics.Win.UltraWinToolbars.UltraToolbar UltraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("UltraToolbar1");
-            Infragistics.Win.UltraWinToolbars.PopupMenuTool popupCategory = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Tasks");
-            Infragistics.Win.UltraWinToolbars.PopupMenuTool popupTaskDetails = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("PopupMenuTool2");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool popupTasks = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Tasks");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool popupUnselectedTaskTools = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("PopupMenuTool2");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupFilterTab = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Filter Tabs");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupCategoryTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Category");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupCategorySmallTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Category Small");
@@ -92,7 +92,7 @@ namespace TaskTrackAnalyst
             Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonStopTask = new Infragistics.Win.UltraWinToolbars.ButtonTool("Stop this work period");
             Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
-            Infragistics.Win.UltraWinToolbars.PopupMenuTool mnuBatteryStatsTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Timers");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool mnuTimers = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Timers");
             Infragistics.Win.UltraWinToolbars.ButtonTool button3NewDoc = new Infragistics.Win.UltraWinToolbars.ButtonTool("New");
             Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool button3SaveDoc = new Infragistics.Win.UltraWinToolbars.ButtonTool("Save");
@@ -143,13 +143,13 @@ namespace TaskTrackAnalyst
             Infragistics.Win.UltraWinToolbars.ButtonTool ButtonPrintDay = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Day");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonResumeWP = new Infragistics.Win.UltraWinToolbars.ButtonTool("Resume this work period");
             Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonStopWP2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Complete this Work");
-            Infragistics.Win.UltraWinToolbars.ButtonTool OpenFilter = new Infragistics.Win.UltraWinToolbars.ButtonTool("Apply Filter");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonCompleteThisWork = new Infragistics.Win.UltraWinToolbars.ButtonTool("Complete this Work");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonApplyFilter = new Infragistics.Win.UltraWinToolbars.ButtonTool("Apply Filter");
             Infragistics.Win.UltraWinToolbars.ButtonTool ToolRemoveResource = new Infragistics.Win.UltraWinToolbars.ButtonTool("Remove Resource");
             Infragistics.Win.UltraWinToolbars.ButtonTool toolStatus = new Infragistics.Win.UltraWinToolbars.ButtonTool("Status");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupContactsTool1 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Contacts Menu");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddContact = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Contact");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonHightContact = new Infragistics.Win.UltraWinToolbars.ButtonTool("Toggle Highlighting This Contact");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonHighlightContact = new Infragistics.Win.UltraWinToolbars.ButtonTool("Toggle Highlighting This Contact");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonSyncContact = new Infragistics.Win.UltraWinToolbars.ButtonTool("Sync with Outlook");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonPrintContactList = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print Contact List");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonPrintContactDetail = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Contact's Details");
@@ -168,13 +168,13 @@ namespace TaskTrackAnalyst
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddFilter2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Filter");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool PopupPriorityTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Priority Menu");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddPriority = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Priority");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubCategory3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Priority");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubPriority = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Priority");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddPriority2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Priority");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool PopupStatusTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Status Menu");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddStatus = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Status");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubStatus = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Status");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddStatus2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Status");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubStatus2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Resource");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubResource2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Resource");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonEqual2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Equal");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonNotEqual = new Infragistics.Win.UltraWinToolbars.ButtonTool("Not Equal");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonGreater = new Infragistics.Win.UltraWinToolbars.ButtonTool("Greater");
@@ -182,9 +182,9 @@ namespace TaskTrackAnalyst
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonSmaller = new Infragistics.Win.UltraWinToolbars.ButtonTool("Smaller");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonSmallerEqual = new Infragistics.Win.UltraWinToolbars.ButtonTool("Smaller Equal");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonNot2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("NOT");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubCategory4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Priority");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubPriority2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Priority");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddSubStatus3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Sub-Status");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonHightContact2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Toggle Highlighting This Contact");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonHighlightContact2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Toggle Highlighting This Contact");
             Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupContactGroup3 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Contact Groups");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonAddCategoryIcon = new Infragistics.Win.UltraWinToolbars.ButtonTool("Add Category Icon");
@@ -241,13 +241,13 @@ namespace TaskTrackAnalyst
             Infragistics.Win.UltraWinToolbars.ButtonTool WeekPrintButton = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Week");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool PopupMonthView = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Month View");
             Infragistics.Win.UltraWinToolbars.ButtonTool MonthPrintButton = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Month");
-            Infragistics.Win.UltraWinToolbars.ButtonTool ButtonPrintTaskDetails = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print Tasks");
+            Infragistics.Win.UltraWinToolbars.ButtonTool ButtonPrintTasks2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print Tasks");
             Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool ButtonPrintLog = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Log");
             Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool ButtonPrintTodoList = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Todo List");
             Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
-            Infragistics.Win.UltraWinToolbars.PopupMenuTool PopTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Todo");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool popTodoTool = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Todo");
             Infragistics.Win.UltraWinToolbars.ButtonTool PopPrintTodoList = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print This Todo List");
             Infragistics.Win.UltraWinToolbars.ButtonTool PopPrintDiary = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print Diary");
             Infragistics.Win.Appearance appearance28 = new Infragistics.Win.Appearance();
@@ -259,7 +259,7 @@ namespace TaskTrackAnalyst
             Infragistics.Win.Appearance appearance30 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool PopUpPrintDetail = new Infragistics.Win.UltraWinToolbars.ButtonTool("Print Task Details");
             Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonFinishWPasScheduled3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Start work period as scheduled, finish Now");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonStartWPFinishAsScheduled2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Start work period as scheduled, finish Now");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonStartNewWorkPeriod3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Start new work period of same task");
             Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.StateButtonTool ButtonOnlyResource = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Resource Only", "");
@@ -307,8 +307,8 @@ namespace TaskTrackAnalyst
             UltraToolbar1.ShowInToolbarList = false;
             UltraToolbar1.Text = "Selected Task Tools";
             UltraToolbar1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            popupCategory,
-            popupTaskDetails,
+            popupTasks,
+            popupUnselectedTaskTools,
             popupFilterTab,
             popupCategoryTool,
             popupCategorySmallTool,
@@ -463,7 +463,7 @@ namespace TaskTrackAnalyst
             buttonStopTask.SharedProps.Caption = "Stop This Work Period";
             appearance7.Image = 22;
             buttonStopTask.SharedProps.AppearancesSmall.Appearance = appearance7;
-            mnuBatteryStatsTool.SharedProps.Caption = "Timers";
+            mnuTimers.SharedProps.Caption = "Timers";
             button3NewDoc.SharedProps.Caption = "New";
             appearance8.Image = 26;
             button3NewDoc.SharedProps.AppearancesSmall.Appearance = appearance8;
@@ -529,18 +529,18 @@ namespace TaskTrackAnalyst
             buttonResumeWP.SharedProps.Caption = "Resume This Work Period";
             appearance11.Image = 23;
             buttonResumeWP.SharedProps.AppearancesSmall.Appearance = appearance11;
-            buttonStopWP2.SharedProps.Caption = "Complete This Work";
-            OpenFilter.SharedProps.Caption = "Apply Filter";
+            buttonCompleteThisWork.SharedProps.Caption = "Complete This Work";
+            buttonApplyFilter.SharedProps.Caption = "Apply Filter";
             ToolRemoveResource.SharedProps.Caption = "Remove Resource";
             toolStatus.SharedProps.Caption = "Status";
             popupContactsTool1.SharedProps.Caption = "Contacts";
-            buttonHightContact.InstanceProps.IsFirstInGroup = true;
+            buttonHighlightContact.InstanceProps.IsFirstInGroup = true;
             buttonSyncContact.InstanceProps.IsFirstInGroup = true;
             buttonPrintContactList.InstanceProps.IsFirstInGroup = true;
             buttonClearContactList.InstanceProps.IsFirstInGroup = true;
             popupContactsTool1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             buttonAddContact,
-            buttonHightContact,
+            buttonHighlightContact,
             buttonSyncContact,
             buttonPrintContactList,
             buttonPrintContactDetail,
@@ -571,14 +571,14 @@ namespace TaskTrackAnalyst
             PopupPriorityTool.SharedProps.Caption = "Priority Menu";
             PopupPriorityTool.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             buttonAddPriority,
-            buttonAddSubCategory3});
+            buttonAddSubPriority});
             buttonAddPriority2.SharedProps.Caption = "Add Priority";
             PopupStatusTool.SharedProps.Caption = "Status Menu";
             PopupStatusTool.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             buttonAddStatus,
             buttonAddSubStatus});
             buttonAddStatus2.SharedProps.Caption = "Add Status";
-            buttonAddSubStatus2.SharedProps.Caption = "Add Sub-Resource";
+            buttonAddSubResource2.SharedProps.Caption = "Add Sub-Resource";
             buttonEqual2.SharedProps.Caption = "=";
             buttonNotEqual.SharedProps.Caption = "!=";
             buttonGreater.SharedProps.Caption = ">";
@@ -586,11 +586,11 @@ namespace TaskTrackAnalyst
             buttonSmaller.SharedProps.Caption = "<";
             buttonSmallerEqual.SharedProps.Caption = "<=";
             buttonNot2.SharedProps.Caption = "NOT OF";
-            buttonAddSubCategory4.SharedProps.Caption = "Add Sub-Priority";
+            buttonAddSubPriority2.SharedProps.Caption = "Add Sub-Priority";
             buttonAddSubStatus3.SharedProps.Caption = "Add Sub-Status";
             appearance12.Image = 10;
-            buttonHightContact2.SharedProps.AppearancesSmall.Appearance = appearance12;
-            buttonHightContact2.SharedProps.Caption = "Toggle Highlighting This Contact";
+            buttonHighlightContact2.SharedProps.AppearancesSmall.Appearance = appearance12;
+            buttonHighlightContact2.SharedProps.Caption = "Toggle Highlighting This Contact";
             popupContactGroup3.SharedProps.Caption = "Contact Groups";
             buttonAddCategoryIcon.SharedProps.Caption = "Add Category Icon";
             ButtonExportContactGroups.SharedProps.Caption = "Export";
@@ -672,16 +672,16 @@ namespace TaskTrackAnalyst
             PopupMonthView.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             MonthPrintButton});
             appearance25.Image = 20;
-            ButtonPrintTaskDetails.SharedProps.AppearancesSmall.Appearance = appearance25;
-            ButtonPrintTaskDetails.SharedProps.Caption = "Print These Tasks";
+            ButtonPrintTasks2.SharedProps.AppearancesSmall.Appearance = appearance25;
+            ButtonPrintTasks2.SharedProps.Caption = "Print These Tasks";
             appearance26.Image = 20;
             ButtonPrintLog.SharedProps.AppearancesSmall.Appearance = appearance26;
             ButtonPrintLog.SharedProps.Caption = "Print This Log";
             appearance27.Image = 20;
             ButtonPrintTodoList.SharedProps.AppearancesSmall.Appearance = appearance27;
             ButtonPrintTodoList.SharedProps.Caption = "Print This Todo List";
-            PopTool.SharedProps.Caption = "Todo";
-            PopTool.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            popTodoTool.SharedProps.Caption = "Todo";
+            popTodoTool.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             PopPrintTodoList});
             appearance28.Image = 20;
             PopPrintDiary.SharedProps.AppearancesSmall.Appearance = appearance28;
@@ -698,7 +698,7 @@ namespace TaskTrackAnalyst
             appearance31.Image = 20;
             PopUpPrintDetail.SharedProps.AppearancesSmall.Appearance = appearance31;
             PopUpPrintDetail.SharedProps.Caption = "Print This Task's Details";
-            buttonFinishWPasScheduled3.SharedProps.Caption = "Start Work Period As Scheduled and Finish Now";
+            buttonStartWPFinishAsScheduled2.SharedProps.Caption = "Start Work Period As Scheduled and Finish Now";
             appearance32.Image = 24;
             buttonStartNewWorkPeriod3.SharedProps.AppearancesSmall.Appearance = appearance32;
             buttonStartNewWorkPeriod3.SharedProps.Caption = "Start New Work Period of Same Task";
@@ -783,7 +783,7 @@ namespace TaskTrackAnalyst
             button3SaveAsDoc,
             buttonStartNewWorkPeriod,
             buttonStopTask,
-            mnuBatteryStatsTool,
+            mnuTimers,
             button3NewDoc,
             button3SaveDoc,
             buttonOptions2,
@@ -806,8 +806,8 @@ namespace TaskTrackAnalyst
             popupFilterTool,
             popupWorkItem2,
             buttonResumeWP,
-            buttonStopWP2,
-            OpenFilter,
+            buttonCompleteThisWork,
+            buttonApplyFilter,
             ToolRemoveResource,
             toolStatus,
             popupContactsTool1,
@@ -820,7 +820,7 @@ namespace TaskTrackAnalyst
             buttonAddPriority2,
             PopupStatusTool,
             buttonAddStatus2,
-            buttonAddSubStatus2,
+            buttonAddSubResource2,
             buttonEqual2,
             buttonNotEqual,
             buttonGreater,
@@ -828,9 +828,9 @@ namespace TaskTrackAnalyst
             buttonSmaller,
             buttonSmallerEqual,
             buttonNot2,
-            buttonAddSubCategory4,
+            buttonAddSubPriority2,
             buttonAddSubStatus3,
-            buttonHightContact2,
+            buttonHighlightContact2,
             popupContactGroup3,
             buttonAddCategoryIcon,
             ButtonExportContactGroups,
@@ -864,16 +864,16 @@ namespace TaskTrackAnalyst
             PopToolPrintMonth,
             PopupWeekView,
             PopupMonthView,
-            ButtonPrintTaskDetails,
+            ButtonPrintTasks2,
             ButtonPrintLog,
             ButtonPrintTodoList,
-            PopTool,
+            popTodoTool,
             PopPrintDiary,
             popDiaryTool,
             ButtonPrintContactList,
             ButtonPrintContactDetails,
             PopUpPrintDetail,
-            buttonFinishWPasScheduled3,
+            buttonStartWPFinishAsScheduled2,
             buttonStartNewWorkPeriod3,
             ButtonOnlyResource,
             ButtonOnlyTask,
