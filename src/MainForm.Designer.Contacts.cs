@@ -39,7 +39,7 @@ namespace TaskTrackAnalyst
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab13 = new Infragistics.Win.UltraWinTabControl.UltraTab();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab14 = new Infragistics.Win.UltraWinTabControl.UltraTab();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab15 = new Infragistics.Win.UltraWinTabControl.UltraTab();
-            Infragistics.Win.UltraWinTree.Override treeViewReportOverride6 = new Infragistics.Win.UltraWinTree.Override();
+            Infragistics.Win.UltraWinTree.Override allContactsTreeOverride1 = new Infragistics.Win.UltraWinTree.Override();
             Infragistics.Win.Appearance appearance35 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab16 = new Infragistics.Win.UltraWinTabControl.UltraTab();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab17 = new Infragistics.Win.UltraWinTabControl.UltraTab();
@@ -626,11 +626,11 @@ namespace TaskTrackAnalyst
             this.allContactsTree.ImageList = this.imageList1;
             this.allContactsTree.Location = new System.Drawing.Point(0, 0);
             this.allContactsTree.Name = "allContactsTree";
-            treeViewReportOverride6.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
-            treeViewReportOverride6.LabelEdit = Infragistics.Win.DefaultableBoolean.True;
-            treeViewReportOverride6.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
-            treeViewReportOverride6.Sort = Infragistics.Win.UltraWinTree.SortType.Ascending;
-            this.allContactsTree.Override = treeViewReportOverride6;
+            allContactsTreeOverride1.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+            allContactsTreeOverride1.LabelEdit = Infragistics.Win.DefaultableBoolean.True;
+            allContactsTreeOverride1.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Extended;
+            allContactsTreeOverride1.Sort = Infragistics.Win.UltraWinTree.SortType.Ascending;
+            this.allContactsTree.Override = allContactsTreeOverride1;
             this.allContactsTree.ShowLines = false;
             this.allContactsTree.ShowRootLines = false;
             this.allContactsTree.Size = new System.Drawing.Size(257, 626);
